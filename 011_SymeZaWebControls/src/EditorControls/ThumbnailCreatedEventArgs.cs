@@ -1,0 +1,9 @@
+using System.Drawing.Imaging;
+
+namespace SymeZa.WebControls.EditorControls
+{
+	/// <summary>
+	/// Handler signature taking the sender and ThumbnailCreatedEventArgs.
+	/// </summary>
+	public delegate void ThumbnailCreatedEventHandler(object sender, ThumbnailCreatedEventArgs e);
+}
