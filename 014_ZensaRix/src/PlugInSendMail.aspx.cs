@@ -220,7 +220,8 @@ namespace ZensaRix
 
                         #region Credential.
 
-                        oClient.UseDefaultCredentials = true;
+                        // The default credentials, as UseDefaultCredentials = true gives them (Mono does not implement that setter).
+                        oClient.Credentials = System.Net.CredentialCache.DefaultNetworkCredentials;
 
                         #endregion
 

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace SymeZa.Tests
+{
+    /// <summary>The site's folders, a fresh editor database made from the schema, and the running site.</summary>
+    internal static class TestSite
+    {
+        public static readonly string Root = FindRoot();
+        public static readonly string Web = Path.Combine(Root, "web");
+
+        /// <summary>URL of the site started by test.sh.</summary>
+        public static string Url
+        {
+            get { return Environment.GetEnvironmentVariable("SYMEZA_URL") ?? "http://127.0.0.1:8080"; }
+        }
+
+        private static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "web", "web.config")))
+                dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        /// <summary>A new application folder with App_Data\data.mdb made from the schema.</summary>
+        public static string NewApplication()
+        {
+            string app = Path.Combine(Path.GetTempPath(), "symeza-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(app, "App_Data"));
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(app, "App_Data", "data.mdb")))
+            {
+                conn.Open();
+                using (SqliteCommand cmd = new SqliteCommand(File.ReadAllText(Path.Combine(Web, "App_Data", "schema.sql")), conn))
+                    cmd.ExecuteNonQuery();
+            }
+            return app;
+        }
+
+        /// <summary>An open ManageDatabase on a new application's editor database, as the pages open it.</summary>
+        public static ManageDatabase OpenDatabase(out string app)
+        {
+            app = NewApplication();
+            ManageApplication objApplication = new ManageApplication("");
+            objApplication.ApplicationPath = app;
+            ManageDatabase objDatabase = new ManageDatabase();
+            objDatabase.ConnectionString = objApplication.ConnectionString;
+            objDatabase.OpenConnection();
+            return objDatabase;
+        }
+    }
+}
