@@ -20,7 +20,6 @@ Xvfb "$DISPLAY" -screen 0 1024x768x16 -nolisten tcp >"$RUN/xvfb.log" 2>&1 &
 XVFB=$!
 fastcgi-mono-server4 /applications=/:"$WEB" /socket=tcp:127.0.0.1:$FCGI_PORT >"$RUN/fastcgi.log" 2>&1 &
 FCGI=$!
-trap 'kill $FCGI $XVFB 2>/dev/null' EXIT
 
 cat > "$RUN/nginx.conf" <<CONF
 daemon off;
@@ -50,4 +49,8 @@ http {
 }
 CONF
 echo "Site: http://127.0.0.1:$PORT/Default.aspx"
-nginx -c "$RUN/nginx.conf" -p "$RUN"
+nginx -c "$RUN/nginx.conf" -p "$RUN" &
+NGINX=$!
+trap 'kill $NGINX $FCGI $XVFB 2>/dev/null' EXIT
+trap 'exit 0' TERM INT
+wait $NGINX

@@ -7,7 +7,7 @@ mkdir -p "$ROOT/.run"
 dotnet build "$ROOT/SymeZa.slnx" -c Release -v q -nologo
 "$ROOT/start.sh" "$PORT" >"$ROOT/.run/site-$PORT.log" 2>&1 &
 SITE=$!
-trap 'kill $SITE 2>/dev/null; wait $SITE 2>/dev/null' EXIT
+trap 'kill $SITE 2>/dev/null; wait $SITE 2>/dev/null || true' EXIT
 export MONO_IOMAP=all SYMEZA_URL="http://127.0.0.1:$PORT"
 for i in $(seq 1 60); do
     curl -s -o /dev/null "$SYMEZA_URL/web.config" && break
