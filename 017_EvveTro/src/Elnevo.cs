@@ -156,6 +156,13 @@ public class ManageApplication
     protected string pwd = string.Empty;
 
     /// <summary>
+    /// Constructor without the database password
+    /// </summary>
+    public ManageApplication()
+    {
+    }
+
+    /// <summary>
     /// Constructor
     /// </summary>
     public ManageApplication(string pw)
