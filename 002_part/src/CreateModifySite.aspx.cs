@@ -19,7 +19,7 @@ public partial class CreateModifySite : System.Web.UI.Page
     ManageApplication objApplication =new ManageApplication(Resources.Resource.ConnectionString);
     ManageDatabase objDatabase = new ManageDatabase();
     SymeZaSecurity.ManageSecurity objSecurity = new SymeZaSecurity.ManageSecurity();
-    ManageIucundeTreeView IucTV = new ManageIucundeTreeView();
+    ManageElnevoTreeView IucTV = new ManageElnevoTreeView();
 
     public string PathIcon;
 

@@ -58,7 +58,7 @@ public class SymeZaControls_Program_Dialogs_Publication : System.Web.UI.Page, Sy
     //Instance Connection String and Object declaration
     private ManageApplication objApplication = new ManageApplication(Resources.Resource.ConnectionString);
     private ManageDatabase objDatabase = new ManageDatabase();
-    private ManageIucundeTreeView IucTV = new ManageIucundeTreeView();
+    private ManageElnevoTreeView IucTV = new ManageElnevoTreeView();
 
     protected DefaultProfile Profile
     {

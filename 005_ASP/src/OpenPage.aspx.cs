@@ -17,7 +17,7 @@ public partial class SymeZaControls_Program_Dialogs_OpenPage : System.Web.UI.Pag
 {
 	private ManageApplication objApplication = new ManageApplication(Resources.Resource.ConnectionString);
 	private ManageDatabase objDatabase = new ManageDatabase();
-	private ManageIucundeTreeView IucTV = new ManageIucundeTreeView();
+	private ManageElnevoTreeView IucTV = new ManageElnevoTreeView();
 	public  string PathIcon;
 	public  string IDSitoCorrente;
 

@@ -24,7 +24,7 @@ public partial class SymeZaControls_Program_Dialogs_PageProperties : System.Web.
 
     private ManageApplication objApplication = new ManageApplication(Resources.Resource.ConnectionString);
     private ManageDatabase objDatabase = new ManageDatabase();
-    private ManageIucundeTreeView IucTV = new ManageIucundeTreeView();
+    private ManageElnevoTreeView IucTV = new ManageElnevoTreeView();
 
     public string strTitolo = string.Empty;
     public string strTabPag1 = string.Empty;

@@ -29,7 +29,7 @@ public class SymeZaControls_Program_Dialogs_Import : System.Web.UI.Page
 
     private ManageApplication objApplication = new ManageApplication(Resources.Resource.ConnectionString);
     private ManageDatabase objDatabase = new ManageDatabase();
-    private ManageIucundeTreeView IucTV = new ManageIucundeTreeView();
+    private ManageElnevoTreeView IucTV = new ManageElnevoTreeView();
 
     public string strSiteStyle = string.Empty;
     private string strApplicationTitle = string.Empty;

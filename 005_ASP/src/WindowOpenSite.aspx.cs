@@ -10,7 +10,7 @@ public partial class WindowOpenSite : System.Web.UI.Page
     private ManageApplication objApplication = new ManageApplication(Resources.Resource.ConnectionString);
     private ManageDatabase objDatabase = new ManageDatabase();
 
-    private ManageIucundeTreeView IucTV = new ManageIucundeTreeView();
+    private ManageElnevoTreeView IucTV = new ManageElnevoTreeView();
 
     // strSiteStyle :: Skin dei componenti del portale Iucunde
     public string strSiteStyle = string.Empty;

@@ -16,7 +16,7 @@ public partial class SymeZaControls_Program_Dialogs_Publication : System.Web.UI.
     public string msgSelectSite = string.Empty;
     private ManageApplication objApplication= new ManageApplication(Resources.Resource.ConnectionString);
 	private ManageDatabase objDatabase= new ManageDatabase();
-	private ManageIucundeTreeView IucTV= new ManageIucundeTreeView();
+	private ManageElnevoTreeView IucTV = new ManageElnevoTreeView();
 
 	protected void Page_Load(object sender, System.EventArgs e)
 	{	// Put user code to initialize the page here

@@ -3,6 +3,7 @@ namespace SymeZa.WebControls
 //ContainerTag is used for tags of other elemetns
 	public enum ContainerTag
 	{
+		Default	= 0, 
 		Table	= 1, 
 		Tr	= 2, 
 		Td	= 4, 

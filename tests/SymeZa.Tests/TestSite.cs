@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Net.Http;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace SymeZa.Tests
@@ -48,6 +51,38 @@ namespace SymeZa.Tests
             objDatabase.ConnectionString = objApplication.ConnectionString;
             objDatabase.OpenConnection();
             return objDatabase;
+        }
+    
+
+        /// <summary>An open ManageDatabase on the running site's editor database.</summary>
+        public static ManageDatabase SiteDatabase()
+        {
+            ManageApplication objApplication = new ManageApplication("");
+            objApplication.ApplicationPath = Web;
+            ManageDatabase objDatabase = new ManageDatabase();
+            objDatabase.ConnectionString = objApplication.ConnectionString;
+            objDatabase.OpenConnection();
+            return objDatabase;
+        }
+
+        private static readonly HttpClient http = new HttpClient();
+
+        /// <summary>GET of a page of the running site.</summary>
+        public static string Get(string path)
+        {
+            return http.GetStringAsync(Url + path).Result;
+        }
+
+        /// <summary>Posts a page back as its form would: its hidden fields, then the given ones.</summary>
+        public static string PostBack(string path, string page, Dictionary<string, string> fields)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form[m.Groups[1].Value] = System.Net.WebUtility.HtmlDecode(m.Groups[2].Value);
+            foreach (KeyValuePair<string, string> field in fields)
+                form[field.Key] = field.Value;
+            HttpResponseMessage response = http.PostAsync(Url + path, new FormUrlEncodedContent(form)).Result;
+            return response.Content.ReadAsStringAsync().Result;
         }
     }
 }

@@ -376,6 +376,31 @@ INSERT INTO tabSUP_Parametro (IDParametro, Valore) VALUES (48, '');             
 INSERT INTO tabSUP_Parametro (IDParametro, Valore) VALUES (49, '');                -- version id of the database
 
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1, NULL, NULL, NULL, NULL);
+-- Captions of the dialogs: open site, open page, delete page or site
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (100, 'WindowOpenSite.aspx', 'tabTitle', 'Apri sito', 'Open site');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (101, 'WindowOpenSite.aspx', 'LabelSiteList', 'Siti', 'Sites');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (102, 'WindowOpenSite.aspx', 'LabelSiteName', 'Nome del sito:', 'Site name:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (103, 'WindowOpenSite.aspx', 'ButtonConfirms', 'Apri', 'Open');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (104, 'WindowOpenSite.aspx', 'ButtonCancel', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (105, 'WindowOpenSite.aspx', 'errNoSito', 'Scegliere un sito', 'Choose a site');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (106, 'WindowOpenSite.aspx', 'strAggiorna', 'Aggiorna', 'Refresh');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (107, 'OpenPage.aspx', 'Tab', 'Apri pagina', 'Open page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (108, 'OpenPage.aspx', 'lblSiteName', 'Sito:', 'Site:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (109, 'OpenPage.aspx', 'lblPageName', 'Pagina:', 'Page:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (110, 'OpenPage.aspx', 'btnOK', 'Apri', 'Open');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (111, 'OpenPage.aspx', 'btnAnnulla', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (112, 'OpenPage.aspx', 'SelectPageJs', 'Scegliere una pagina', 'Choose a page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (113, 'OpenPage.aspx', 'errNoPage', 'Pagina non trovata', 'Page not found');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (114, 'DeletePage.aspx', 'TitoloPagina', 'Elimina', 'Delete');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (115, 'DeletePage.aspx', 'Tab', 'Elimina pagina o sito', 'Delete page or site');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (116, 'DeletePage.aspx', 'btnCancella', 'Elimina', 'Delete');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (117, 'DeletePage.aspx', 'btnChiudi', 'Chiudi', 'Close');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (118, 'DeletePage.aspx', 'SelectPageJs', 'Scegliere una pagina o un sito', 'Choose a page or a site');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (119, 'DeletePage.aspx', 'AreYouSureCancelSiteJs', 'Eliminare il sito e tutte le sue pagine?', 'Delete the site and all its pages?');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (120, 'DeletePage.aspx', 'AreYouSureCancelPageJs', 'Eliminare la pagina?', 'Delete the page?');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (121, 'DeletePage.aspx', 'strElimina', 'Elimina', 'Delete');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (122, 'DeletePage.aspx', 'strAggiorna', 'Aggiorna', 'Refresh');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (123, 'DeletePage.aspx', 'strHomePageCheck', 'La pagina iniziale del sito non si può eliminare', 'The home page of a site cannot be deleted');
 
 INSERT INTO tabWRK_Sito_Default (IDSito, Descrizione, IDHomePage, Larghezza, Allineamento, TextFont, BackgroundAudio, AudioLoop,
     StileCSSLink, StileCSSScrollBar, SetCaratteri, FlagModifica, StileTabelle, IDtrnsIn, IDtrnsOut, TimetrnsEnter, TimetrnsExit,
