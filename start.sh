@@ -7,7 +7,7 @@ WEB="$ROOT/web"
 PORT="${1:-8080}"
 FCGI_PORT=$((PORT + 1000))
 RUN="$ROOT/.run/$PORT"
-mkdir -p "$RUN/tmp" "$WEB/Public/File/Temp"
+mkdir -p "$RUN/tmp" "$WEB/Public/File/Temp" "$WEB/SymeZaControls/Program/Temp"
 
 # The databases are made from the schema when absent.
 for db in "$WEB/App_Data/data.mdb" "$WEB/Public/File/data0.mdb"; do

@@ -170,7 +170,7 @@ public class Public_Default : System.Web.UI.Page
                     case "errBasketPage":
                         errBasketPage = objOleDbDataReaderTesto.GetString(1);
                         break;
-                    case "errNoHomePagePbl":
+                    case "errBasketPagePbl":
                         errBasketPagePbl = objOleDbDataReaderTesto.GetString(1);
                         break;
                     case "iuc_str_ss":
@@ -1364,9 +1364,6 @@ public class Public_Default : System.Web.UI.Page
     //Metodo CreazioneCSS
     protected void CreazioneCSS(string strIDSito, int intCSS_Text, int intCSS_Link, int intCSS_Page, int intCSS_Tabelle)
     {
-        intCSS_Link = 0;
-        intCSS_Tabelle = 0;
-
         if (strIDSito != null)
         {
             //Verifica i parametri in ingresso

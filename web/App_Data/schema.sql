@@ -408,3 +408,547 @@ INSERT INTO tabWRK_Sito_Default (IDSito, Descrizione, IDHomePage, Larghezza, All
 VALUES (1, '', -1, '780', 'center', 0, '', 0,
     0, 0, '**1META HTTP-EQUIV=**2Content-Type**2 CONTENT=**2text/html; charset=UTF-8**2**3', 0, 0, 0, 0, 2, 2,
     '', '', '', '', '', 0);
+
+-- Captions of the public page (Public/Default.aspx) and the demo header it shows for the demo edition
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2000, 'PublicDefault.aspx', 'errNoHomePage', 'Il sito non ha una pagina iniziale', 'The site has no home page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2001, 'PublicDefault.aspx', 'errNoPageFound', 'Pagina non trovata', 'Page not found');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2002, 'PublicDefault.aspx', 'errBasketPage', 'La pagina è nel cestino', 'The page is in the recycle bin');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2003, 'PublicDefault.aspx', 'errBasketPagePbl', 'Pagina non disponibile', 'Page not available');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2004, 'Demo', 'Header', 'Versione dimostrativa', 'Demo version');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2005, 'Demo', 'HeaderWeb', 'Sito realizzato con la versione dimostrativa', 'Site made with the demo version');
+
+-- Captions of the site dialogs: create or modify a site, recycle bin, broken-link report, page, font
+-- and colour pickers, about box, mail form, iframe (with the rows of other forms they read)
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1500, 'CreateModifySite.aspx', 'strTitoloNS', 'Nuovo sito', 'New site');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1501, 'CreateModifySite.aspx', 'strTitoloMS', 'Proprietà del sito', 'Site properties');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1502, 'CreateModifySite.aspx', 'btnOk', 'OK', 'OK');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1503, 'CreateModifySite.aspx', 'btnAnnulla', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1504, 'CreateModifySite.aspx', 'tabDenom', 'Denominazione', 'Name');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1505, 'CreateModifySite.aspx', 'tabProp', 'Proprietà', 'Properties');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1506, 'CreateModifySite.aspx', 'tabChiavi', 'Parole chiave', 'Keywords');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1507, 'CreateModifySite.aspx', 'lblNomeSito', 'Siti', 'Sites');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1508, 'CreateModifySite.aspx', 'lblTitoloSito', 'Nome del sito:', 'Site name:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1509, 'CreateModifySite.aspx', 'lblHomePage', 'Pagina iniziale:', 'Home page:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1510, 'CreateModifySite.aspx', 'lblLarghezza', 'Larghezza:', 'Width:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1511, 'CreateModifySite.aspx', 'lblPosizPag', 'Posizione della pagina:', 'Page alignment:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1512, 'CreateModifySite.aspx', 'lblStileTab', 'Stile delle tabelle:', 'Table style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1513, 'CreateModifySite.aspx', 'lblStileBScor', 'Stile della barra di scorrimento:', 'Scroll bar style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1514, 'CreateModifySite.aspx', 'lblTransiz', 'Transizioni', 'Transitions');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1515, 'CreateModifySite.aspx', 'chkEntrata', 'In entrata', 'On enter');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1516, 'CreateModifySite.aspx', 'chkUscita', 'In uscita', 'On exit');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1517, 'CreateModifySite.aspx', 'lblDurata', 'Durata (secondi):', 'Duration (seconds):');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1518, 'CreateModifySite.aspx', 'lblSuonoSott', 'Suono di sottofondo', 'Background sound');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1519, 'CreateModifySite.aspx', 'lblSuono', 'Suono:', 'Sound:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1520, 'CreateModifySite.aspx', 'btnSfoglia', 'Sfoglia', 'Browse');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1521, 'CreateModifySite.aspx', 'rdoRipetuto', 'Ripetuto', 'Repeated');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1522, 'CreateModifySite.aspx', 'rdoNonRipetuto', 'Una volta', 'Once');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1523, 'CreateModifySite.aspx', 'lblRipetuto', 'Riproduzione:', 'Playback:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1524, 'CreateModifySite.aspx', 'lblRipristina', 'Ripristina i valori preimpostati', 'Restore the default values');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1525, 'CreateModifySite.aspx', 'lblStatistiche', 'Statistiche', 'Statistics');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1526, 'CreateModifySite.aspx', 'lblDTCreaz', 'Creato il:', 'Created:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1527, 'CreateModifySite.aspx', 'lblDTUMod', 'Ultima modifica:', 'Last modified:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1528, 'CreateModifySite.aspx', 'lblPriPubbl', 'Prima pubblicazione:', 'First published:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1529, 'CreateModifySite.aspx', 'lblUltPubbl', 'Ultima pubblicazione:', 'Last published:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1530, 'CreateModifySite.aspx', 'lblPagAttive', 'Pagine pubblicate:', 'Published pages:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1531, 'CreateModifySite.aspx', 'lblPagInattive', 'Pagine non pubblicate:', 'Unpublished pages:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1532, 'CreateModifySite.aspx', 'lblPagTot', 'Pagine in tutto:', 'Total pages:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1533, 'CreateModifySite.aspx', 'lblParoleChiave', 'Parole chiave:', 'Keywords:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1534, 'CreateModifySite.aspx', 'lblInfoPChiave', '(separate da virgole)', '(comma-separated)');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1535, 'CreateModifySite.aspx', 'lblgenerator', 'Generatore:', 'Generator:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1536, 'CreateModifySite.aspx', 'lblMail', 'E-mail:', 'E-mail:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1537, 'CreateModifySite.aspx', 'lblDescrizione', 'Descrizione:', 'Description:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1538, 'CreateModifySite.aspx', 'lblAutore', 'Autore:', 'Author:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1539, 'CreateModifySite.aspx', 'errValoreTempo', 'Valore non valido: inserire un numero da <**2> a <**3>', 'Invalid value: enter a number from <**2> to <**3>');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1540, 'CreateModifySite.aspx', 'errCampoNullo', 'Il campo <***> è obbligatorio', 'The field <***> is required');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1541, 'CreateModifySite.aspx', 'errNomeEsistente', 'Esiste già un sito con questo nome', 'A site with this name already exists');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1542, 'CreateModifySite.aspx', 'strNessunValore', '(nessuno)', '(none)');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1543, 'CreateModifySite.aspx', 'errNoSito', 'Scegliere un sito', 'Choose a site');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1544, 'CreateModifySite.aspx', 'strErrNomeSito', 'Inserire il nome del sito', 'Enter the site name');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1545, 'CreateModifySite.aspx', 'strErrRinominaSito', 'Impossibile rinominare il sito', 'The site cannot be renamed');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1546, 'CreateModifySite.aspx', 'strAggiorna', 'Aggiorna', 'Refresh');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1547, 'CreateModifySite.aspx', 'lblPreimpostate', 'Valori preimpostati', 'Default values');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1548, 'CreateModifySite.aspx', 'lblCellAlign', 'Allineamento delle celle', 'Cell alignment');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1549, 'ChrNotAllowed', 'errChrNotAllowed', 'Il nome non può contenere i caratteri {0}', 'The name cannot contain the characters {0}');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1550, 'GetFilePath.aspx', 'lblEstensioniAud', '*.mp3,*.wav,*.mid,*.wma', '*.mp3,*.wav,*.mid,*.wma');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1551, 'RestorePage.aspx', 'Titolo', 'Cestino', 'Recycle bin');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1552, 'RestorePage.aspx', 'btnRipristina', 'Ripristina', 'Restore');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1553, 'RestorePage.aspx', 'btnCancel', 'Elimina', 'Delete');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1554, 'RestorePage.aspx', 'btnDeleteAll', 'Svuota il cestino', 'Empty the recycle bin');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1555, 'RestorePage.aspx', 'btnAnnulla', 'Chiudi', 'Close');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1556, 'RestorePage.aspx', 'SelectPageJs', 'Scegliere una pagina o un sito', 'Choose a page or a site');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1557, 'RestorePage.aspx', 'AreYouSureCancelSiteJs', 'Eliminare definitivamente il sito?', 'Delete the site for good?');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1558, 'RestorePage.aspx', 'AreYouSureCancelPageJs', 'Eliminare definitivamente la pagina?', 'Delete the page for good?');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1559, 'RestorePage.aspx', 'jsSicuro', 'Confermare?', 'Confirm?');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1560, 'RestorePage.aspx', 'areYouSureCancellAll', 'Svuotare il cestino?', 'Empty the recycle bin?');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1561, 'RestorePage.aspx', 'strAggiorna', 'Aggiorna', 'Refresh');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1562, 'RestorePage.aspx', 'existElement', 'Esiste già un elemento con questo nome', 'An element with this name already exists');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1563, 'RestorePage.aspx', 'existMorePages', 'Il sito ha più pagine con lo stesso titolo', 'The site has several pages with the same title');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1564, 'ReportPage.aspx', 'strTitolo', 'Collegamenti interrotti', 'Broken links');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1565, 'ReportPage.aspx', 'strTitoloLink', 'Verifica dei collegamenti del', 'Link check of');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1566, 'ReportPage.aspx', 'strSito', 'Sito:', 'Site:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1567, 'ReportPage.aspx', 'strNomePagina', 'Pagina', 'Page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1568, 'ReportPage.aspx', 'strFile', 'File', 'File');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1569, 'ReportPage.aspx', 'strLink', 'Collegamento', 'Link');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1570, 'ReportPage.aspx', 'strMessOk', 'Nessun collegamento interrotto', 'No broken links');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1571, 'ReportPage.aspx', 'strMessKo', 'Collegamenti interrotti o verso altri siti', 'Broken links or links to other sites');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1572, 'ReportPage.aspx', 'lblExternalFile', 'File multimediali esterni', 'External media files');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1573, 'InsertIucPage.aspx', 'strTitle', 'Collegamento a una pagina', 'Link to a page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1574, 'InsertIucPage.aspx', 'tbTitle1', 'Pagina', 'Page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1575, 'InsertIucPage.aspx', 'lblPage', 'Pagina:', 'Page:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1576, 'InsertIucPage.aspx', 'btnOK', 'OK', 'OK');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1577, 'InsertIucPage.aspx', 'btnClose', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1578, 'FormatoCarattere.aspx', 'strTitle', 'Carattere', 'Font');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1579, 'FormatoCarattere.aspx', 'TabCarattere', 'Carattere', 'Font');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1580, 'FormatoCarattere.aspx', 'btnOK', 'OK', 'OK');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1581, 'FormatoCarattere.aspx', 'btnAnnulla', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1582, 'FormatoCarattere.aspx', 'lblCarattere', 'Tipo di carattere:', 'Font:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1583, 'FormatoCarattere.aspx', 'lblDimensione', 'Dimensione:', 'Size:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1584, 'FormatoCarattere.aspx', 'lblCarattereTipografico', 'Stile:', 'Style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1585, 'FormatoCarattere.aspx', 'lblNormale', 'Normale', 'Regular');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1586, 'FormatoCarattere.aspx', 'lblCorsivo', 'Corsivo', 'Italic');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1587, 'FormatoCarattere.aspx', 'lblGrassetto', 'Grassetto', 'Bold');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1588, 'FormatoCarattere.aspx', 'lblEffetti', 'Effetti', 'Effects');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1589, 'FormatoCarattere.aspx', 'lblApice', 'Apice', 'Superscript');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1590, 'FormatoCarattere.aspx', 'lblPedice', 'Pedice', 'Subscript');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1591, 'FormatoCarattere.aspx', 'lblBarrato', 'Barrato', 'Strikethrough');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1592, 'FormatoCarattere.aspx', 'lblSottolineato', 'Sottolineato', 'Underline');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1593, 'FormatoCarattere.aspx', 'lblColore', 'Colore', 'Colour');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1594, 'FormatoCarattere.aspx', 'lblColoreTesto', 'Testo:', 'Text:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1595, 'FormatoCarattere.aspx', 'lblColoreSfondo', 'Sfondo:', 'Background:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1596, 'ShowColor.aspx', 'lblTitle', 'Colore', 'Colour');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1597, 'ShowColor.aspx', 'lblColoreRGB', 'Colore RGB', 'RGB colour');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1598, 'ShowColor.aspx', 'lblRosso', 'Rosso:', 'Red:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1599, 'ShowColor.aspx', 'lblVerde', 'Verde:', 'Green:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1600, 'ShowColor.aspx', 'lblBlu', 'Blu:', 'Blue:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1601, 'ShowColor.aspx', 'lblColore', 'Colore:', 'Colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1602, 'ShowColor.aspx', 'lblCodice', 'Codice:', 'Code:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1603, 'ShowColor.aspx', 'btnCapture', 'OK', 'OK');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1604, 'ShowColor.aspx', 'btnCancel', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1605, 'ShowColor.aspx', 'strNoValore', 'Inserire valori da 0 a 255', 'Enter values from 0 to 255');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1606, 'AboutDialog.aspx', 'lblTitolo', 'Informazioni', 'About');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1607, 'AboutDialog.aspx', 'lblChiudi', 'Chiudi', 'Close');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1608, 'AboutDialog.aspx', 'lblEdizione', 'Edizione:', 'Edition:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1609, 'AboutDialog.aspx', 'lblDiritti', 'Tutti i diritti riservati', 'All rights reserved');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1616, 'ManageMailElement.aspx', 'lblTitle', 'Modulo di posta', 'Mail form');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1617, 'ManageMailElement.aspx', 'lblTab1', 'Campi', 'Fields');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1618, 'ManageMailElement.aspx', 'lblTab2', 'Messaggio', 'Message');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1619, 'ManageMailElement.aspx', 'lblFrom', 'Mittente:', 'From:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1620, 'ManageMailElement.aspx', 'lblTo', 'Destinatario:', 'To:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1621, 'ManageMailElement.aspx', 'lblCc', 'Cc:', 'Cc:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1622, 'ManageMailElement.aspx', 'lblBcc', 'Ccn:', 'Bcc:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1623, 'ManageMailElement.aspx', 'lblSubject', 'Oggetto:', 'Subject:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1624, 'ManageMailElement.aspx', 'lblButton', 'Pulsanti', 'Buttons');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1625, 'ManageMailElement.aspx', 'lblSubmit', 'Invia:', 'Submit:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1626, 'ManageMailElement.aspx', 'lblReset', 'Azzera:', 'Reset:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1627, 'ManageMailElement.aspx', 'lblClose', 'Chiudi:', 'Close:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1628, 'ManageMailElement.aspx', 'lblServer', 'Server di posta', 'Mail server');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1629, 'ManageMailElement.aspx', 'lblSmtp', 'SMTP:', 'SMTP:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1630, 'ManageMailElement.aspx', 'lblPort', 'Porta:', 'Port:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1631, 'ManageMailElement.aspx', 'lblBodyMail', 'Testo della mail', 'Mail text');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1632, 'ManageMailElement.aspx', 'lblBody', 'Testo:', 'Text:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1633, 'ManageMailElement.aspx', 'lblBodyDesc', '(i campi come #nome#)', '(fields as #name#)');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1634, 'ManageMailElement.aspx', 'lblModule', 'Campi del modulo', 'Form fields');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1635, 'ManageMailElement.aspx', 'lblValid', 'Verifica', 'Check');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1636, 'ManageMailElement.aspx', 'lblObbl', 'Campi obbligatori', 'Required fields');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1637, 'ManageMailElement.aspx', 'lblMessage', 'Messaggi', 'Messages');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1638, 'ManageMailElement.aspx', 'lblMessOk', 'Invio riuscito:', 'Sent:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1639, 'ManageMailElement.aspx', 'lblMessKo', 'Invio non riuscito:', 'Not sent:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1640, 'ManageMailElement.aspx', 'lblMessObbl', 'Campi mancanti:', 'Missing fields:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1641, 'ManageMailElement.aspx', 'btnOk', 'Salva', 'Save');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1642, 'ManageMailElement.aspx', 'btnCancel', 'Chiudi', 'Close');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1643, 'ManageMailElement.aspx', 'msgOk', 'Messaggio inviato', 'Message sent');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1644, 'ManageMailElement.aspx', 'msgKo', 'Invio non riuscito', 'Sending failed');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1645, 'ManageMailElement.aspx', 'msgObbl', 'Compilare i campi obbligatori', 'Fill in the required fields');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1646, 'ManageMailElement.aspx', 'strNone', '(nessuno)', '(none)');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1647, 'ManageMailElement.aspx', 'errFrom', 'Indicare il mittente', 'Give the sender');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1648, 'ManageMailElement.aspx', 'errTo', 'Indicare il destinatario', 'Give the recipient');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1649, 'ManageIframe.aspx', 'strTitle', 'Cornice', 'Frame');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1650, 'ManageIframe.aspx', 'tbTitle1', 'Aspetto', 'Layout');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1651, 'ManageIframe.aspx', 'tbTitle2', 'Contenuto', 'Contents');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1652, 'ManageIframe.aspx', 'lblLarg', 'Larghezza:', 'Width:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1653, 'ManageIframe.aspx', 'lblAlt', 'Altezza:', 'Height:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1654, 'ManageIframe.aspx', 'lblpx', 'px', 'px');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1655, 'ManageIframe.aspx', 'lblStile', 'Stile:', 'Style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1656, 'ManageIframe.aspx', 'lblScroll', 'Scorrimento:', 'Scrolling:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1657, 'ManageIframe.aspx', 'lblScrollYes', 'Sì', 'Yes');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1658, 'ManageIframe.aspx', 'lblScrollNo', 'No', 'No');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1659, 'ManageIframe.aspx', 'lblScrollAuto', 'Automatico', 'Auto');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1660, 'ManageIframe.aspx', 'lblName', 'Mostra:', 'Show:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1661, 'ManageIframe.aspx', 'url1', 'Pagina del sito:', 'Site page:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1662, 'ManageIframe.aspx', 'url2', 'Indirizzo:', 'Address:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1663, 'ManageIframe.aspx', 'url3', 'Plug-in:', 'Plug-in:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1664, 'ManageIframe.aspx', 'btnOK', 'OK', 'OK');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1665, 'ManageIframe.aspx', 'btnClose', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1666, 'ManageIframe.aspx', 'strErrVal', 'Dimensione non valida', 'Invalid size');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1667, 'ManageIframe.aspx', 'msgErrorPage', 'Scegliere il contenuto', 'Choose the contents');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (1668, 'ManageIframe.aspx', 'strNone', '(nessuno)', '(none)');
+-- Page alignments and transitions of the site dialog
+INSERT INTO tabSUP_Allineamento (IDAllineamento, TipoAllineamento1, TipoAllineamento2) VALUES (1, 'Sinistra', 'left');
+INSERT INTO tabSUP_Allineamento (IDAllineamento, TipoAllineamento1, TipoAllineamento2) VALUES (2, 'Centro', 'center');
+INSERT INTO tabSUP_Allineamento (IDAllineamento, TipoAllineamento1, TipoAllineamento2) VALUES (3, 'Destra', 'right');
+INSERT INTO tabSUP_EffettiTransizione (IDtrns, Effetto, L1, L2) VALUES (1, '<meta http-equiv="Page-<^^^>" content="blendTrans(Duration=<***>)">', 'Dissolvenza', 'Fade');
+INSERT INTO tabSUP_EffettiTransizione (IDtrns, Effetto, L1, L2) VALUES (2, '<meta http-equiv="Page-<^^^>" content="revealTrans(Duration=<***>,Transition=23)">', 'Casuale', 'Random');
+
+-- Captions of the start page (Default.aspx), the unsupported-browser page and the licence pages
+-- (Licence1.aspx reads its rows by position in IDTesto order: keep them in this order)
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES
+    (1000, 'Default.aspx', 'LabelCopyright', 'Copyright SymeZa', 'Copyright SymeZa'),
+    (1001, 'Default.aspx', 'LabelInfo1', 'Versione', 'Version'),
+    (1002, 'Default.aspx', 'LabelInfo2', 'Editor di siti web', 'Web site editor'),
+    (1003, 'Default.aspx', 'LabelInfo3', 'Tutti i diritti riservati', 'All rights reserved'),
+    (1004, 'Default.aspx', 'LabelNewSite', 'Crea un sito:', 'Create a site:'),
+    (1005, 'Default.aspx', 'HyperLinkNewSite', 'Nuovo sito', 'New site'),
+    (1006, 'Default.aspx', 'LabelOpenSite', 'Siti recenti:', 'Recent sites:'),
+    (1007, 'Default.aspx', 'HyperLinkOpen', 'Altri siti...', 'More sites...'),
+    (1008, 'Default.aspx', 'LabelViewAgain', 'Non mostrare più questo pannello', 'Do not show this panel again'),
+    (1009, 'Default.aspx', 'LicenceNumber', 'Chiave di licenza:', 'Licence key:'),
+    (1010, 'Default.aspx', 'errVersioning', 'Funzione non disponibile in questa edizione', 'Not available in this edition'),
+    (1011, 'Default.aspx', 'lblRegistered', 'Registrato', 'Registered'),
+    (1012, 'Default.aspx', 'strEdizStandard', 'Edizione standard', 'Standard edition'),
+    (1013, 'Default.aspx', 'strEdizAvanzata', 'Edizione avanzata', 'Advanced edition'),
+    (1014, 'Default.aspx', 'strEdizDemo', 'Edizione dimostrativa', 'Demo edition'),
+    (1015, 'browser.aspx', 'msg', 'SymeZa funziona solo con Internet Explorer.', 'SymeZa works only with Internet Explorer.'),
+    (1016, 'LicenceTr.aspx', 'lblMsgTr0', 'Il periodo di prova è finito: esporta i tuoi siti per non perderli.', 'The trial is over: export your sites so as not to lose them.'),
+    (1017, 'LicenceTr.aspx', 'lblMsgTr1', 'Versione dimostrativa', 'Demo version'),
+    (1018, 'LicenceTr.aspx', 'lblMsgTr2', 'Questa copia non ha una licenza valida.', 'This copy has no valid licence.'),
+    (1019, 'LicenceTr.aspx', 'lblMsgTr3', 'Attiva la licenza', 'Activate the licence'),
+    (1020, 'LicenceTr.aspx', 'cmdCloseTr3', 'Chiudi', 'Close'),
+    (1021, 'LicenceTr.aspx', 'cmdExportTr3', 'Esporta', 'Export'),
+    (1022, 'Licence.aspx', 'lblUploadDesc13', 'Per il corretto funzionamento installare Internet Explorer 7.', 'For correct operation install Internet Explorer 7.'),
+    (1023, 'Licence1.aspx', 'lblTitle', 'Attivazione della licenza', 'Licence activation'),
+    (1024, 'Licence1.aspx', 'lblInfo', 'Attiva la licenza acquistata.', 'Activate the licence you bought.'),
+    (1025, 'Licence1.aspx', 'cmdClose', 'Chiudi', 'Close'),
+    (1026, 'Licence1.aspx', 'cmdAuthorize', 'Attiva', 'Activate'),
+    (1027, 'Licence1.aspx', 'lblDescription', 'Inserire la mail e il numero d''ordine dell''acquisto.', 'Enter the mail and the order number of the purchase.'),
+    (1028, 'Licence1.aspx', 'lblMail', 'Mail:', 'Mail:'),
+    (1029, 'Licence1.aspx', 'lblOrder', 'Numero d''ordine:', 'Order number:'),
+    (1030, 'Licence1.aspx', 'lblRequired1', '*', '*'),
+    (1031, 'Licence1.aspx', 'lblRequired2', '*', '*'),
+    (1032, 'Licence1.aspx', 'hiddenError1', 'Inserire la mail', 'Enter the mail'),
+    (1033, 'Licence1.aspx', 'hiddenError2', 'Inserire il numero d''ordine', 'Enter the order number'),
+    (1034, 'Licence1.aspx', 'errEsito10', 'Attivazione non riuscita (10)', 'Activation failed (10)'),
+    (1035, 'Licence1.aspx', 'errEsito45', 'Attivazione non riuscita (45)', 'Activation failed (45)'),
+    (1036, 'Licence1.aspx', 'errEsito', 'Attivazione non riuscita', 'Activation failed'),
+    (1037, 'Licence1.aspx', 'errEsito44', 'Attivazione non riuscita (44)', 'Activation failed (44)'),
+    (1038, 'Licence1.aspx', 'errEsito9', 'Attivazione non riuscita (9)', 'Activation failed (9)'),
+    (1039, 'Licence1.aspx', 'errEsito12', 'Attivazione non riuscita (12)', 'Activation failed (12)'),
+    (1040, 'Licence1.aspx', 'errEsito48', 'Attivazione non riuscita (48)', 'Activation failed (48)'),
+    (1041, 'Licence1.aspx', 'errEsito46', 'Attivazione non riuscita (46)', 'Activation failed (46)'),
+    (1042, 'Licence1.aspx', 'errEsito47', 'Attivazione non riuscita (47)', 'Activation failed (47)'),
+    (1043, 'Licence1.aspx', 'lblDeLSuccess', 'Licenza disattivata', 'Licence deactivated');
+
+-- The application menu (TesterMenu, 003): top entries, then their items; URL is the item's script,
+-- which opens the start page's windows. '-' rows are filled with the recent sites.
+INSERT INTO tabSUP_MenuApplicativo (IDNode, IDNodePadre, L1, L2, FlagSeparatore, URL, PageDefault, PageEditor, CSS, CSSOver, CSSDisabled, CSSClicked) VALUES
+    (1000, NULL, 'Sito', 'Site', 0, NULL, 1, 1, 'MainItem', 'MainItemOver', 'MainItemDisabled', 'MainItemClicked'),
+    (1001, 1000, 'Nuovo sito', 'New site', 0, 'DaldaVexOpen(''WindowCreateNewSite'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1002, 1000, 'Apri sito', 'Open site', 0, 'DaldaVexOpen(''WindowOpenSite'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1003, 1000, 'Proprietà del sito', 'Site properties', 0, 'DaldaVexOpen(''WindowSiteProperty'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1004, 1000, 'Elimina pagina o sito', 'Delete page or site', 0, 'DaldaVexOpen(''DeletePage'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1005, 1000, 'Cestino', 'Recycle bin', 0, 'DaldaVexOpen(''RestorePage'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1006, 1000, NULL, NULL, 1, NULL, 1, 1, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1007, 1000, '-', '-', 0, NULL, 1, 1, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1008, 1000, '-', '-', 0, NULL, 1, 1, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1009, 1000, '-', '-', 0, NULL, 1, 1, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1100, NULL, 'Strumenti', 'Tools', 0, NULL, 1, 1, 'MainItem', 'MainItemOver', 'MainItemDisabled', 'MainItemClicked'),
+    (1101, 1100, 'Pubblica', 'Publish', 0, 'DaldaVexOpen(''Publication'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1102, 1100, 'Registro della pubblicazione', 'Publication log', 0, 'DaldaVexOpen(''PubblWinLog'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1103, 1100, 'Esporta', 'Export', 0, 'DaldaVexOpen(''Export'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1104, 1100, 'Importa', 'Import', 0, 'DaldaVexOpen(''Import'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1105, 1100, 'Carica un file', 'Upload a file', 0, 'DaldaVexOpen(''GetFilePath'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1106, 1100, 'Collegamenti interrotti', 'Broken links', 0, 'DaldaVexOpen(''ReportBrokenLink'');', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1107, 1100, 'Aspetto e lingua', 'Skin and language', 0, 'DaldaVexOpen(''DaldaVexSkinLanguageSettings'');', 1, 1, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1200, NULL, '?', '?', 0, NULL, 1, 1, 'MainItem', 'MainItemOver', 'MainItemDisabled', 'MainItemClicked'),
+    (1201, 1200, 'Guida', 'Help', 0, 'DaldaVexOpen(''Help'');', 1, 1, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1202, 1200, 'Pannello di benvenuto', 'Welcome panel', 0, 'iucSplash();', 1, 0, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1203, 1200, 'Supporto tecnico', 'Technical support', 0, 'DaldaVexOpen(''TechnicalSupport'');', 1, 1, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1204, 1200, 'Attiva la licenza', 'Activate the licence', 0, 'ActivateSymeZa();', 1, 1, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked'),
+    (1205, 1200, 'Informazioni', 'About', 0, 'DaldaVexOpen(''AboutDialog'');', 1, 1, 'MenuItem', 'MenuItemOver', 'MenuItemDisabled', 'MenuItemClicked');
+
+-- The demo menu of the menu-style preview (Public/MenuPreview.aspx): IDMenu 1
+INSERT INTO tabSUP_MenuDemo (IDMenu, IDNode, IDNodePadre, VoceNode) VALUES
+    (1, 1, NULL, 'Home'),
+    (1, 2, NULL, 'Prodotti'),
+    (1, 3, 2, 'Prodotto 1'),
+    (1, 4, 2, 'Prodotto 2'),
+    (1, 5, NULL, 'Contatti');
+
+-- Captions of the publication dialogs (publication settings, FTP publication window) and of the
+-- import and export dialogs. Publ_1..Publ_4 are the publish modes, in this order: all, changes,
+-- resume, all after removing the site's folders on the server.
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES
+    (4000, 'Publication.aspx', 'strTitle', 'Pubblicazione', 'Publication'),
+    (4001, 'Publication.aspx', 'strNSite', 'Sito:', 'Site:'),
+    (4002, 'Publication.aspx', 'lblparam', 'Parametri FTP', 'FTP settings'),
+    (4003, 'Publication.aspx', 'lblUser', 'Utente:', 'User:'),
+    (4004, 'Publication.aspx', 'lblPass', 'Password:', 'Password:'),
+    (4005, 'Publication.aspx', 'lblHost', 'Server:', 'Host:'),
+    (4006, 'Publication.aspx', 'lblPorta', 'Porta:', 'Port:'),
+    (4007, 'Publication.aspx', 'lblTimeOut', 'Timeout (s):', 'Timeout (s):'),
+    (4008, 'Publication.aspx', 'lblPath', 'Cartella sul server:', 'Folder on the server:'),
+    (4009, 'Publication.aspx', 'lblDBSource', 'Cartella del database:', 'Database folder:'),
+    (4010, 'Publication.aspx', 'lblpasv', 'FTP passivo', 'Passive FTP'),
+    (4011, 'Publication.aspx', 'lblmod', 'Pubblica:', 'Publish:'),
+    (4012, 'Publication.aspx', 'btnSlvParam', 'Salva parametri', 'Save settings'),
+    (4013, 'Publication.aspx', 'btnOk', 'Pubblica', 'Publish'),
+    (4014, 'Publication.aspx', 'btnChiudi', 'Chiudi', 'Close'),
+    (4015, 'Publication.aspx', 'msgSelectSite', 'Scegliere un sito', 'Choose a site'),
+    (4016, 'Publication.aspx', 'Publ_1', 'Tutto il sito', 'The whole site'),
+    (4017, 'Publication.aspx', 'Publ_2', 'Le modifiche dall''ultima pubblicazione', 'The changes since the last publication'),
+    (4018, 'Publication.aspx', 'Publ_3', 'Riprendi la pubblicazione interrotta', 'Resume the interrupted publication'),
+    (4019, 'Publication.aspx', 'Publ_4', 'Tutto il sito, cancellando prima le sue cartelle sul server', 'The whole site, removing its folders on the server first'),
+    (4020, 'WindowFTP.aspx', 'strPblOk', 'Pubblicazione completata', 'Publication completed'),
+    (4021, 'WindowFTP.aspx', 'strPblKo', 'Pubblicazione non riuscita: vedere il log', 'Publication failed: see the log'),
+    (4022, 'Export.aspx', 'LabelImpExp', 'Sito da esportare', 'Site to export'),
+    (4023, 'Export.aspx', 'ExportTo', 'Esporta in:', 'Export to:'),
+    (4024, 'Export.aspx', 'ButtonConfirms', 'Esporta', 'Export'),
+    (4025, 'Export.aspx', 'ButtonCancel', 'Annulla', 'Cancel'),
+    (4026, 'Export.aspx', 'MessageOk', 'Sito esportato in', 'Site exported to'),
+    (4027, 'Export.aspx', 'MessageKo', 'Esportazione in <**1> non riuscita, codice<**2>', 'Export to <**1> failed, code<**2>'),
+    (4028, 'Export.aspx', 'strExistingName', 'La cartella <***> esiste già: sovrascriverla?', 'The folder <***> exists: overwrite it?'),
+    (4029, 'Import.aspx', 'LabelImpExp', 'Cartella da importare', 'Folder to import'),
+    (4030, 'Import.aspx', 'ImportFrom', 'Importa da:', 'Import from:'),
+    (4031, 'Import.aspx', 'ButtonConfirms', 'Importa', 'Import'),
+    (4032, 'Import.aspx', 'ButtonCancel', 'Annulla', 'Cancel'),
+    (4033, 'Import.aspx', 'MessageOk', 'Sito importato:', 'Site imported:'),
+    (4034, 'Import.aspx', 'MessageKo', 'Importazione non riuscita, codice<***>', 'Import failed, code<***>'),
+    (4035, 'Import.aspx', 'MessageNOimport', 'Un sito esportato dalla versione dimostrativa non si può importare nella versione dimostrativa', 'A site exported from the demo version cannot be imported into the demo version'),
+    (4036, 'Import.aspx', 'AlertVersionMessage', 'Il sito viene da una versione più recente del programma', 'The site comes from a newer version of the program'),
+    (4037, 'Import.aspx', 'strNONCompatibile', 'Il sito viene da una versione del programma non compatibile', 'The site comes from a version of the program that is not compatible');
+
+-- Captions of the style dialogs (menu, page, text/table/link, shared styles, link picker, new style,
+-- special characters) and the value lists their combos show: NomeControllo is the CSS value
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3000, 'ManageStileCSS.aspx', 'tabTitle', 'Stili', 'Styles');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3001, 'ManageStileCSS.aspx', 'strNuovoStile', '(nuovo stile)', '(new style)');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3002, 'ManageStileCSS.aspx', 'strNovalue', '(nessuno)', '(none)');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3003, 'ManageStileCSS.aspx', 'ErrorInsertCSSName', 'Inserire il nome dello stile', 'Enter the name of the style');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3004, 'ManageStileCSS.aspx', 'strSeiSicuro', 'Eliminare lo stile?', 'Delete the style?');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3005, 'ManageStileCSS.aspx', 'btnAggiorna', 'Salva', 'Save');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3006, 'ManageStileCSS.aspx', 'btnAnnulla', 'Chiudi', 'Close');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3007, 'ManageStileCSS.aspx', 'lblCollegamentoDaVisitare', 'Collegamento da visitare', 'Link to visit');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3008, 'ManageStileCSS.aspx', 'lblCollegamentoVisitato', 'Collegamento visitato', 'Visited link');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3009, 'ManageStileCSS.aspx', 'lblMouseOver', 'Passaggio del mouse', 'Mouse over');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3010, 'ManageStileCSS.aspx', 'lblComposizioneStileSemplificata', 'Composizione semplificata', 'Simplified composition');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3011, 'ManageStileCSS.aspx', 'lblLegendBarraMenu', 'Barra del menu', 'Menu bar');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3012, 'ManageStileCSS.aspx', 'lblColoreBarraMenu', 'Colore della barra:', 'Bar colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3013, 'ManageStileCSS.aspx', 'lblAltezzaBarraMenu', 'Altezza della barra:', 'Bar height:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3014, 'ManageStileCSS.aspx', 'lblLarghezzaBarraMenu', 'Larghezza della barra:', 'Bar width:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3015, 'ManageStileCSS.aspx', 'lblAllineamentoImgMenu', 'Allineamento della barra:', 'Bar alignment:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3016, 'ManageStileCSS.aspx', 'lblLegendTendine', 'Tendine', 'Drop-downs');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3017, 'ManageStileCSS.aspx', 'lblColoreTendine', 'Colore della linea:', 'Line colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3018, 'ManageStileCSS.aspx', 'lblStileLineaTendine', 'Stile della linea:', 'Line style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3019, 'ManageStileCSS.aspx', 'lblSpessoreTendine', 'Spessore della linea:', 'Line width:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3020, 'ManageStileCSS.aspx', 'lblLegendDefinizioneStile', 'Definizione dello stile', 'Style definition');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3021, 'ManageStileCSS.aspx', 'lblCondizioniNormaliBarraMenu', 'Barra: normale', 'Bar: normal');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3022, 'ManageStileCSS.aspx', 'lblPassaggioMouseBarraMenu', 'Barra: passaggio del mouse', 'Bar: mouse over');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3023, 'ManageStileCSS.aspx', 'lblClickMouseBarraMenu', 'Barra: clic del mouse', 'Bar: mouse click');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3024, 'ManageStileCSS.aspx', 'lblCondizioniNormaliTendineMenu', 'Tendina: normale', 'Drop-down: normal');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3025, 'ManageStileCSS.aspx', 'lblPassaggioMouseTendineMenu', 'Tendina: passaggio del mouse', 'Drop-down: mouse over');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3026, 'ManageStileCSS.aspx', 'lblClickMouseTendineMenu', 'Tendina: clic del mouse', 'Drop-down: mouse click');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3027, 'ManageStileCSS.aspx', 'lblColoreSfondoMenu', 'Colore di sfondo:', 'Background colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3028, 'ManageStileCSS.aspx', 'lblAltezzaMenu', 'Altezza:', 'Height:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3029, 'ManageStileCSS.aspx', 'lblLarghezzaMenu', 'Larghezza:', 'Width:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3030, 'ManageStileCSS.aspx', 'lblLegendMarginiMenu', 'Margini', 'Margins');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3031, 'ManageStileCSS.aspx', 'lblBordoSuperioreMenu', 'Superiore:', 'Top:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3032, 'ManageStileCSS.aspx', 'lblBordoInferioreMenu', 'Inferiore:', 'Bottom:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3033, 'ManageStileCSS.aspx', 'lblBordoSinistroMenu', 'Sinistro:', 'Left:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3034, 'ManageStileCSS.aspx', 'lblBordoDestroMenu', 'Destro:', 'Right:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3035, 'ManageStileCSS.aspx', 'lblLegendImgMenu', 'Immagine di sfondo', 'Background image');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3036, 'ManageStileCSS.aspx', 'lblRipetizioneImgMenu', 'Ripetizione:', 'Repeat:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3037, 'ManageStileCSS.aspx', 'lblBackgoundAttachment', 'Scorrimento:', 'Attachment:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3038, 'ManageStileCSS.aspx', 'lblDistanzaBordoSinistroMenu', 'Distanza dal bordo sinistro:', 'Distance from the left edge:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3039, 'ManageStileCSS.aspx', 'lblLegendCarattereMenu', 'Carattere', 'Font');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3040, 'ManageStileCSS.aspx', 'lblColoreCarattereMenu', 'Colore:', 'Colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3041, 'ManageStileCSS.aspx', 'lblTipoCarattereMenu', 'Tipo di carattere:', 'Font:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3042, 'ManageStileCSS.aspx', 'lblDimensioneCarattereMenu', 'Dimensione:', 'Size:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3043, 'ManageStileCSS.aspx', 'lblCarattereTipograficoMenu', 'Stile:', 'Style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3044, 'ManageStileCSS.aspx', 'lblAllineamentoMenu', 'Allineamento:', 'Alignment:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3045, 'ManageStileCSS.aspx', 'lblLegendBordiMenu', 'Bordi', 'Borders');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3046, 'ManageStileCSS.aspx', 'lblColoreBordiMenu', 'Colore:', 'Colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3047, 'ManageStileCSS.aspx', 'lblTipoLineaBordiMenu', 'Tipo di linea:', 'Line style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3048, 'ManageStileCSS.aspx', 'lblSpessoreBordiMenu', 'Spessore:', 'Width:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3049, 'ManageStileCSS.aspx', 'lblLegendCondivisioneStileMenu', 'Condivisione', 'Sharing');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3050, 'ManageStileCSS.aspx', 'lblCondividiMenu', 'Rendi disponibile agli altri siti', 'Share with the other sites');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3051, 'ManageStileCSS.aspx', 'lblNomeMenuCondiviso', 'Nome dello stile condiviso:', 'Name of the shared style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3052, 'ManageStileCSS.aspx', 'lblAnteprimaMenu', 'Anteprima', 'Preview');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3053, 'ManageStileCSS.aspx', 'lblLegendBarreScorrimento', 'Barre di scorrimento', 'Scroll bars');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3054, 'ManageStileCSS.aspx', 'lblSuperficie', 'Superficie:', 'Face:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3055, 'ManageStileCSS.aspx', 'lblContornoIlluminato', 'Contorno illuminato:', 'Highlight:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3056, 'ManageStileCSS.aspx', 'lblContornoInOmbra', 'Contorno in ombra:', 'Shadow:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3057, 'ManageStileCSS.aspx', 'lblFiancoIlluminato', 'Fianco illuminato:', '3D light:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3058, 'ManageStileCSS.aspx', 'lblFiancoInOmbra', 'Fianco in ombra:', 'Dark shadow:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3059, 'ManageStileCSS.aspx', 'lblGuida', 'Guida:', 'Track:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3060, 'ManageStileCSS.aspx', 'lblFreccia', 'Freccia:', 'Arrow:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3061, 'ManageStileCSS.aspx', 'lblLegendSfondoStileContenuto', 'Sfondo', 'Background');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3062, 'ManageStileCSS.aspx', 'lblColoreSfondoStileContenuto', 'Colore di sfondo:', 'Background colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3063, 'ManageStileCSS.aspx', 'lblImmagineSelezStileCont', 'Immagine:', 'Image:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3064, 'ManageStileCSS.aspx', 'lblPosizioneSfondoStileCont', 'Ripetizione:', 'Repeat:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3065, 'ManageStileCSS.aspx', 'lblLegendMarginiStileContenuto', 'Margini della pagina', 'Page margins');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3066, 'ManageStileCSS.aspx', 'lblMargineSuperiore', 'Superiore:', 'Top:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3067, 'ManageStileCSS.aspx', 'lblMargineInferiore', 'Inferiore:', 'Bottom:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3068, 'ManageStileCSS.aspx', 'lblMargineDestro', 'Destro:', 'Right:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3069, 'ManageStileCSS.aspx', 'lblMargineSinistro', 'Sinistro:', 'Left:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3070, 'ManageStileCSS.aspx', 'lblLegendRendiDisponibileAltriContenuto', 'Condivisione', 'Sharing');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3071, 'ManageStileCSS.aspx', 'lblRendiDisponibile', 'Rendi disponibile agli altri siti', 'Share with the other sites');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3072, 'ManageStileCSS.aspx', 'lblNomeStileRendereDisponibile', 'Nome dello stile condiviso:', 'Name of the shared style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3073, 'ManageStileCSS.aspx', 'lblLegendTipoDiStile', 'Tipo di stile', 'Kind of style');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3074, 'ManageStileCSS.aspx', 'lblStileTesto', 'Testo', 'Text');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3075, 'ManageStileCSS.aspx', 'lblStileTabella', 'Tabella', 'Table');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3076, 'ManageStileCSS.aspx', 'lblStileCollegamento', 'Collegamento', 'Link');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3077, 'ManageStileCSS.aspx', 'lblBordoTesto', 'Bordo', 'Border');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3078, 'ManageStileCSS.aspx', 'lblColore', 'Colore:', 'Colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3079, 'ManageStileCSS.aspx', 'lblStile', 'Stile:', 'Style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3080, 'ManageStileCSS.aspx', 'lblSpessore', 'Spessore:', 'Width:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3081, 'ManageStileCSS.aspx', 'lblCollassamento', 'Bordi uniti:', 'Border collapse:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3082, 'ManageStileCSS.aspx', 'lblLegendMargini', 'Margini', 'Margins');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3083, 'ManageStileCSS.aspx', 'lblMargineInterno', 'Interno:', 'Padding:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3084, 'ManageStileCSS.aspx', 'lblMargineEsterno', 'Esterno:', 'Margin:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3085, 'ManageStileCSS.aspx', 'lblLegendAllineamento', 'Allineamento', 'Alignment');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3086, 'ManageStileCSS.aspx', 'lblLegendSfondo', 'Sfondo', 'Background');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3087, 'ManageStileCSS.aspx', 'lblColoreSfondo', 'Colore di sfondo:', 'Background colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3088, 'ManageStileCSS.aspx', 'lblImmagineImpostazione', 'Immagine:', 'Image:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3089, 'ManageStileCSS.aspx', 'lblPosizioneSfondo', 'Ripetizione:', 'Repeat:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3090, 'ManageStileCSS.aspx', 'lblLegendCarattere', 'Carattere', 'Font');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3091, 'ManageStileCSS.aspx', 'lblColoreCarattere', 'Colore:', 'Colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3092, 'ManageStileCSS.aspx', 'lblDisabilitaCampoAutomatico', 'A capo automatico', 'Word wrap');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3093, 'ManageStileCSS.aspx', 'lblTipoCarattere', 'Tipo di carattere:', 'Font:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3094, 'ManageStileCSS.aspx', 'lblDimensioneCarattere', 'Dimensione:', 'Size:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3095, 'ManageStileCSS.aspx', 'lblAllineamentoCarattere', 'Allineamento:', 'Alignment:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3096, 'ManageStileCSS.aspx', 'lblRientro', 'Rientro:', 'Indent:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3097, 'ManageStileCSS.aspx', 'lblpxRientro', 'px', 'px');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3098, 'ManageStileCSS.aspx', 'lblCarettereTipografico', 'Stile:', 'Style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3099, 'ManageStileCSS.aspx', 'lblEffetti', 'Effetti:', 'Decoration:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3100, 'ManageStileCSS.aspx', 'lblLegendCollegamento', 'Stati del collegamento', 'Link states');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3101, 'ManageStileCSS.aspx', 'lblLegendCondivisioneStile', 'Condivisione', 'Sharing');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3102, 'ManageStileCSS.aspx', 'lblDescrizione', 'Stili condivisi fra i siti', 'Styles shared by the sites');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3103, 'PopupLinkStyle.aspx', 'strStileLink', 'Stile del collegamento', 'Link style');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3104, 'PopupLinkStyle.aspx', 'lblCollegamentoDaVisitare', 'Collegamento da visitare', 'Link to visit');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3105, 'PopupLinkStyle.aspx', 'lblCollegamentoVisitato', 'Collegamento visitato', 'Visited link');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3106, 'PopupLinkStyle.aspx', 'lblMouseOver', 'Passaggio del mouse', 'Mouse over');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3107, 'PopupLinkStyle.aspx', 'lblTipoCursore', 'Cursore:', 'Cursor:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3108, 'PopupLinkStyle.aspx', 'lblColore', 'Colore:', 'Colour:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3109, 'PopupLinkStyle.aspx', 'lblTipoCarattereCollegamento', 'Tipo di carattere:', 'Font:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3110, 'PopupLinkStyle.aspx', 'lblDimensioneCarattereCollegamento', 'Dimensione:', 'Size:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3111, 'PopupLinkStyle.aspx', 'lblCarattereTipograficoCarattereCollegamento', 'Stile:', 'Style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3112, 'PopupLinkStyle.aspx', 'lblAllineamentoCarattereCollegamento', 'Allineamento:', 'Alignment:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3113, 'PopupLinkStyle.aspx', 'lblEffettiCarattereCollegamento', 'Effetti:', 'Decoration:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3114, 'PopupLinkStyle.aspx', 'strNovalue', '(nessuno)', '(none)');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3115, 'PopupLinkStyle.aspx', 'btnOK', 'OK', 'OK');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3116, 'PopupLinkStyle.aspx', 'btnAnnul', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3117, 'CreateNewStile.aspx', 'Title', 'Nuovo stile', 'New style');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3118, 'CreateNewStile.aspx', 'lblNome', 'Nome:', 'Name:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3119, 'CreateNewStile.aspx', 'lblCopiaSito', 'Copia da uno stile del sito:', 'Copy a style of the site:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3120, 'CreateNewStile.aspx', 'lblCopiaCssCondivisi', 'Copia da uno stile condiviso:', 'Copy a shared style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3121, 'CreateNewStile.aspx', 'lblResetCampi', 'Nessuna copia', 'No copy');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3122, 'CreateNewStile.aspx', 'btnCrea', 'Crea', 'Create');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3123, 'CreateNewStile.aspx', 'btnAnnulla', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3124, 'CreateNewStile.aspx', 'InsertNamePageJs', 'Inserire il nome dello stile', 'Enter the name of the style');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3125, 'CreateNewStile.aspx', 'ExistedName', 'Esiste già uno stile con questo nome', 'A style with this name already exists');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3126, 'CreateNewStile.aspx', 'AttenzioneSpazio', 'Il nome non può contenere spazi', 'The name cannot contain spaces');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3127, 'CreateNewStile.aspx', 'CarattereRiservato', 'Il nome contiene un carattere non ammesso', 'The name holds a character that is not allowed');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3128, 'Charset.aspx', 'lblTitle', 'Caratteri speciali', 'Special characters');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3129, 'Charset.aspx', 'btnInsert', 'Inserisci', 'Insert');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3130, 'Charset.aspx', 'btnCancel', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3131, 'Charset.aspx', 'CaratteriSp', '©, ®, ™, €, £, ¥, ¢, §, ¶, °, ±, ×, ÷, µ, ¼, ½, ¾, ¹, ²', '©, ®, ™, €, £, ¥, ¢, §, ¶, °, ±, ×, ÷, µ, ¼, ½, ¾, ¹, ²');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3132, 'Charset.aspx', 'CaratteriSp', '³, «, », ‹, ›, “, ”, ‘, ’, „, †, ‡, •, …, ‰, ¡, ¿, ß, æ', '³, «, », ‹, ›, “, ”, ‘, ’, „, †, ‡, •, …, ‰, ¡, ¿, ß, æ');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3133, 'textAlign', 'center', 'Centro', 'Center');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3134, 'textAlign', 'justify', 'Giustificato', 'Justify');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3135, 'textAlign', 'left', 'Sinistra', 'Left');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3136, 'textAlign', 'right', 'Destra', 'Right');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3137, 'cursor', 'auto', 'Automatico', 'Auto');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3138, 'cursor', 'crosshair', 'Mirino', 'Crosshair');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3139, 'cursor', 'default', 'Predefinito', 'Default');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3140, 'cursor', 'help', 'Guida', 'Help');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3141, 'cursor', 'move', 'Sposta', 'Move');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3142, 'cursor', 'pointer', 'Mano', 'Hand');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3143, 'cursor', 'text', 'Testo', 'Text');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3144, 'cursor', 'wait', 'Attesa', 'Wait');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3145, 'fontStyle', 'normal', 'Normale', 'Regular');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3146, 'fontStyle', 'italic', 'Corsivo', 'Italic');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3147, 'fontStyle', 'bold', 'Grassetto', 'Bold');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3148, 'fontStyle', 'italic-bold', 'Grassetto corsivo', 'Bold italic');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3149, 'textDecoration', 'line-through', 'Barrato', 'Strikethrough');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3150, 'textDecoration', 'overline', 'Linea sopra', 'Overline');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3151, 'textDecoration', 'underline', 'Sottolineato', 'Underline');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3152, 'border-style', 'none', 'Nessuno', 'None');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3153, 'border-style', 'dotted', 'Punteggiato', 'Dotted');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3154, 'border-style', 'dashed', 'Tratteggiato', 'Dashed');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3155, 'border-style', 'solid', 'Continuo', 'Solid');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3156, 'border-style', 'double', 'Doppio', 'Double');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3157, 'border-style', 'groove', 'Scanalato', 'Groove');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3158, 'border-style', 'ridge', 'Rilievo', 'Ridge');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3159, 'border-style', 'inset', 'Incassato', 'Inset');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3160, 'border-style', 'outset', 'Sporgente', 'Outset');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3161, 'border-collapse', 'collapse', 'Uniti', 'Collapse');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3162, 'border-collapse', 'separate', 'Separati', 'Separate');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3163, 'background-repeat', 'repeat', 'Ripeti', 'Repeat');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3164, 'background-repeat', 'repeat-x', 'Ripeti in orizzontale', 'Repeat across');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3165, 'background-repeat', 'repeat-y', 'Ripeti in verticale', 'Repeat down');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3166, 'background-repeat', 'no-repeat', 'Non ripetere', 'No repeat');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3167, 'backgroundAttachment', 'scroll', 'Scorre con la pagina', 'Scroll');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (3168, 'backgroundAttachment', 'fixed', 'Fisso', 'Fixed');
+
+-- CSS property names by IDProprietaCSS, as the style dialogs store them and ManageFileCss writes them
+-- (1-12 borders by side, 38-41 page margins, 44-47 menu item padding, 48-50 drop-down border)
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (1, 'border-top-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (2, 'border-top-style');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (3, 'border-top-width');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (4, 'border-bottom-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (5, 'border-bottom-style');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (6, 'border-bottom-width');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (7, 'border-left-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (8, 'border-left-style');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (9, 'border-left-width');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (10, 'border-right-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (11, 'border-right-style');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (12, 'border-right-width');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (13, 'border-collapse');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (14, 'background-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (15, 'background-image');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (16, 'background-position');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (17, 'background-attachment');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (18, 'color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (19, 'font-family');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (20, 'font-size');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (21, 'font-style');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (22, 'font-weight');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (23, 'text-align');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (24, 'text-decoration');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (25, 'text-indent');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (26, 'padding');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (27, 'margin');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (28, 'vertical-align');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (29, 'word-wrap');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (30, 'cursor');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (31, 'scrollbar-face-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (32, 'scrollbar-highlight-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (33, 'scrollbar-shadow-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (34, 'scrollbar-3dlight-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (35, 'scrollbar-darkshadow-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (36, 'scrollbar-track-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (37, 'scrollbar-arrow-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (38, 'margin-top');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (39, 'margin-bottom');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (40, 'margin-right');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (41, 'margin-left');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (42, 'height');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (43, 'width');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (44, 'padding-top');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (45, 'padding-bottom');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (46, 'padding-left');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (47, 'padding-right');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (48, 'border-color');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (49, 'border-style');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (50, 'border-width');
+INSERT INTO tabSUP_ProprietaCSS (IDProprietaCSS, ProprietaCSS) VALUES (51, 'background-repeat');
+
+-- Captions of the dictionary dialog (Page/WindowLanguageDictionary.aspx); dizionario_<key> names the
+-- dictionary SymeZaControls/Spell/TDF/<key>.tdf
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2500, 'LanguageDictionary.aspx', 'LabelDictList', 'Dizionari installati:', 'Installed dictionaries:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2501, 'LanguageDictionary.aspx', 'LabelDictName', 'Dizionario scelto:', 'Chosen dictionary:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2502, 'LanguageDictionary.aspx', 'ColumnTitle', 'Dizionario', 'Dictionary');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2503, 'LanguageDictionary.aspx', 'ButtonConfirms', 'Conferma', 'Confirm');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2504, 'LanguageDictionary.aspx', 'ButtonCancel', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2505, 'LanguageDictionary.aspx', 'HiddenAlertNoDict', 'Scegliere un dizionario', 'Choose a dictionary');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2506, 'LanguageDictionary.aspx', 'dizionario_it-IT', 'Italiano', 'Italian');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2507, 'LanguageDictionary.aspx', 'dizionario_en-US', 'Inglese (USA)', 'English (US)');
