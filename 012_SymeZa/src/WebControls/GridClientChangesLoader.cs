@@ -114,7 +114,8 @@ namespace SymeZa.WebControls
 				switch(argument)
 				{
 					case "NextPage":
-						if (this.owner.CurrentPageIndex < this.owner.PageCount)
+						// The last page's index is PageCount - 1: a next page request there stays on it.
+						if (this.owner.CurrentPageIndex < this.owner.PageCount - 1)
 						{
 							this.owner.CurrentPageIndex = this.owner.CurrentPageIndex + 1;
 							// Rebind after the index change so the new page's rows are loaded.
