@@ -9,9 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using SymeZaCms;
 using SymeZaSecurity;
-using JaltaTor;
 using System.IO;
 using System.Globalization;
 using System.Data.OleDb;

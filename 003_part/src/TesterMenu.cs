@@ -9,7 +9,8 @@ using System.Web.UI.HtmlControls;
 using System.Text;
 using SymeZa.WebControls;
 
-public partial class TesterMenu : System.Web.UI.MobileControls.MobileUserControl
+// Mono's System.Web.Mobile has no MobileUserControl: its base UserControl instead.
+public partial class TesterMenu : System.Web.UI.UserControl
 {
   /******************************************
   * Variables

@@ -112,9 +112,9 @@ public partial class Public_MenuPreview : System.Web.UI.Page {
 		
 		menu.CssFile = cssfile;
 		if ((menutype == "3") || (menutype == "4")) {
-			menu.RootGroup.Flow = SymeZa.WebControls.PresentationDirection.Right;
+			menu.RootGroup.Flow = SymeZa.WebControls.PresentationDirection.Horizontal;
 		} else {
-			menu.RootGroup.Flow = SymeZa.WebControls.PresentationDirection.Down;
+			menu.RootGroup.Flow = SymeZa.WebControls.PresentationDirection.Vertical;
 		}
 
 		menu.Dispose();

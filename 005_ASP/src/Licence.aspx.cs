@@ -20,7 +20,6 @@ using System.Security.Cryptography.Xml;                 //Add Reference System.S
 using System.Security.Permissions;
 using System.Security.Policy;
 using SymeZa;
-using SymeZa.Controls;
 using SymeZaSecurity;
 
 

@@ -41,7 +41,7 @@ NormeLor.prototype.ProcItem = function (item, groupId)
 		this.Show(item, groupId);
 };
 
-// Click on an enabled item: its OnClientClick runs (this is the item's element); an item with a
+// Click on an enabled item: its OnClientClick, then its OnClientItemSelect run (this is the item's element); an item with a
 // sub-group opens it, any other closes the menu.
 NormeLor.prototype.MouseUp = function (item, e)
 {
@@ -50,6 +50,8 @@ NormeLor.prototype.MouseUp = function (item, e)
 		return;
 	if (data[52])
 		new Function(data[52]).call(item);
+	if (data[54])
+		new Function(data[54]).call(item);
 	if (data[50] == "")
 		this.CloseAfter(null);
 	else
