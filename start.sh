@@ -9,6 +9,9 @@ FCGI_PORT=$((PORT + 1000))
 RUN="$ROOT/.run/$PORT"
 mkdir -p "$RUN/tmp" "$WEB/Public/File/Temp" "$WEB/SymeZaControls/Program/Temp"
 
+# The spell dictionaries are made from Debian's word lists when absent.
+sh "$WEB/SymeZaControls/Spell/make-tdf.sh"
+
 # The databases are made from the schema when absent.
 for db in "$WEB/App_Data/data.mdb" "$WEB/Public/File/data0.mdb"; do
     [ -f "$db" ] || sqlite3 "$db" < "$WEB/App_Data/schema.sql"
@@ -44,6 +47,7 @@ http {
             include /etc/nginx/fastcgi_params;
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
             fastcgi_param PATH_INFO "";
+            fastcgi_read_timeout 300s;
         }
     }
 }

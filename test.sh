@@ -14,4 +14,4 @@ for i in $(seq 1 60); do
     sleep 1
 done
 mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    "$ROOT/tests/SymeZa.Tests/bin/Release/SymeZa.Tests.dll" "$@"
+    "$ROOT/tests/SymeZa.Tests/bin/Release/SymeZa.Tests.dll" -parallel none "$@"

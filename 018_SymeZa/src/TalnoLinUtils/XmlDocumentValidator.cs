@@ -27,7 +27,7 @@ namespace SymeZa.TalnoLinUtils
 
 			XmlTextReader memoryReader = new XmlTextReader(new MemoryStream(Encoding.ASCII.GetBytes(xmlDoc.OuterXml)));
 			XmlValidatingReader validatingReader = new XmlValidatingReader(memoryReader);
-			validatingReader.XmlResolver = null;
+			memoryReader.XmlResolver = null; // Mono: a null resolver on the validating reader leaves its schemas unused
 			validatingReader.Schemas.Add(xmlSchCol);
 			validatingReader.ValidationEventHandler += new ValidationEventHandler(ValidationErrorHandler);
 

@@ -1543,7 +1543,7 @@ namespace SymeZa.WebControls
 			hashtable[ "CheckAllCaps" ] = CheckAllCaps;
 			hashtable[ "CustomAppendix" ] = CustomAppendix;
 			hashtable[ "AllowAddCustom" ] = AllowAddCustom;
-			hashtable[ "SpellCheckProvider" ] = this._spellCheckProvider;
+			hashtable[ "SpellCheckProvider" ] = SpellCheckProvider;
 			// Empty unless UseSession is on and the session is cookieless.
 			hashtable[ "SessionID" ] = sessionID1;
 			hashtable[ "SymeZaControlsDir" ] = SymeZaControlsDir;
