@@ -1,20 +1,21 @@
 #!/bin/bash
 # Starts the site: Xvfb, fastcgi-mono-server4 and nginx on 127.0.0.1 (default port 8080).
-# Usage: ./start.sh [port]   then open http://127.0.0.1:<port>/Default.aspx
+# Usage: ./start.sh [port] [site root]   then open http://127.0.0.1:<port>/Default.aspx
+# (a published site's folder is served the same way, as its own site root)
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
-WEB="$ROOT/web"
+WEB="$(cd "${2:-$ROOT/web}" && pwd)"
 PORT="${1:-8080}"
 FCGI_PORT=$((PORT + 1000))
 RUN="$ROOT/.run/$PORT"
 mkdir -p "$RUN/tmp" "$WEB/Public/File/Temp" "$WEB/SymeZaControls/Program/Temp"
 
 # The spell dictionaries are made from Debian's word lists when absent.
-sh "$WEB/SymeZaControls/Spell/make-tdf.sh"
+[ ! -f "$WEB/SymeZaControls/Spell/make-tdf.sh" ] || sh "$WEB/SymeZaControls/Spell/make-tdf.sh"
 
 # The databases are made from the schema when absent.
 for db in "$WEB/App_Data/data.mdb" "$WEB/Public/File/data0.mdb"; do
-    [ -f "$db" ] || sqlite3 "$db" < "$WEB/App_Data/schema.sql"
+    [ -f "$db" ] || [ ! -f "$WEB/App_Data/schema.sql" ] || sqlite3 "$db" < "$WEB/App_Data/schema.sql"
 done
 
 export MONO_IOMAP=all

@@ -1,13 +1,15 @@
 #!/bin/bash
-# Builds everything, starts the site on a test port and runs the tests under Mono.
+# Builds everything, starts the FTP server and the site on a test port and runs the tests under Mono.
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 PORT="${TEST_PORT:-8097}"
 mkdir -p "$ROOT/.run"
 dotnet build "$ROOT/SymeZa.slnx" -c Release -v q -nologo
+"$ROOT/ftp.sh" >"$ROOT/.run/ftp.log" 2>&1 &
+FTP=$!
 "$ROOT/start.sh" "$PORT" >"$ROOT/.run/site-$PORT.log" 2>&1 &
 SITE=$!
-trap 'kill $SITE 2>/dev/null; wait $SITE 2>/dev/null || true' EXIT
+trap 'kill $SITE $FTP 2>/dev/null; wait $SITE 2>/dev/null || true' EXIT
 export MONO_IOMAP=all SYMEZA_URL="http://127.0.0.1:$PORT"
 for i in $(seq 1 60); do
     curl -s -o /dev/null "$SYMEZA_URL/web.config" && break

@@ -378,7 +378,7 @@ public partial class CreateModifySite : System.Web.UI.Page
             strApplicationTitle = objDatabase.GetPropertyValue(1);
             try
             {
-                strLarghezza = (string)ViewState["strLarghezza"];
+                strLarghezza = ViewState["strLarghezza"].ToString();
             }
             catch
             {
@@ -388,7 +388,7 @@ public partial class CreateModifySite : System.Web.UI.Page
             strLargTo = objDatabase.GetPropertyValue(10);
             try
             {
-                strTransTime = (string)ViewState["strTransTime"];
+                strTransTime = ViewState["strTransTime"].ToString();
             }
             catch
             {
@@ -478,7 +478,7 @@ public partial class CreateModifySite : System.Web.UI.Page
                 {
                     if (Cntrl(Convert.ToString(dirInfo.GetFiles().GetValue(i))) == true)
                     {
-                        arrayMedia.Add(relPath + dirInfo.GetFiles().GetValue(i));
+                        arrayMedia.Add(relPath + ((FileInfo)dirInfo.GetFiles().GetValue(i)).Name); // Mono: ToString() is the full path
                     }
                 }
 
@@ -555,7 +555,6 @@ public partial class CreateModifySite : System.Web.UI.Page
                 #region "NuovoSito"
                 if (NuovoSito.Value == "1")
                 {
-                    CaricaNuovoSito(false);
                     DestroyFolderSite(Convert.ToInt32(hdnSiteID.Value));
                     DeleteCssBasic(hdnSiteID.Value);
                     BuildFolderSite(Convert.ToInt32(hdnSiteID.Value));
@@ -571,6 +570,7 @@ public partial class CreateModifySite : System.Web.UI.Page
                 Load_CSS("1");
                 Load_CSS("2");
                 Load_CSS("3");    
+                if (NuovoSito.Value == "1") CaricaNuovoSito(false);
             }
             #endregion
 

@@ -11,7 +11,7 @@ using System.Web.Profile;
 using System.Data.OleDb;
 using SymeZa.WebControls;
 
-public partial class SymeZaControls_Program_Dialogs_ManageRotator : System.Web.UI.Page
+public partial class SymeZaControls_Program_Dialogs_ManageIframe : System.Web.UI.Page
 {
     /// <summary>
     /// The connection string comes from the resource file; Page_Load sets the application path

@@ -287,7 +287,7 @@ public class SymeZaControls_Program_Dialogs_Export : System.Web.UI.Page
         // Backslashes become "/" for display.
         this.strExistingName = this.strExistingName.Replace("<***>", pathBase + "\\Export\\<***>").Replace("\\", "/");
         
-        // Windows folder names ignore case, so "export" and "Export" here are the same folder.
+        // The folder is "export", as ManageImportExport names it (names keep their case off Windows).
         if (!System.IO.Directory.Exists(pathBase + "\\export"))
         {
             try
@@ -299,7 +299,7 @@ public class SymeZaControls_Program_Dialogs_Export : System.Web.UI.Page
 
         
         //genero l'elenco delle cartelle esistenti
-        DirectoryInfo myDirs = new DirectoryInfo(pathBase + "\\Export");
+        DirectoryInfo myDirs = new DirectoryInfo(pathBase + "\\export");
         // Existing export folder names are joined with char 3, with no trailing separator. The
         // value is empty when there are no folders.
         DirectoryInfo[] mySubDirs = myDirs.GetDirectories();

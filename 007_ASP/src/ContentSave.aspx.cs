@@ -16,7 +16,7 @@ using System.Text;
 using System.Net.Mail;
 using System.Drawing.Imaging;
 
-public partial class Page_Script_ContentSave : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState, System.Web.UI.ICallbackEventHandler
+public partial class Page_Script_WindowFTP : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState, System.Web.UI.ICallbackEventHandler
 {
     #region Private variables
 
@@ -659,7 +659,8 @@ public partial class Page_Script_ContentSave : System.Web.UI.Page, System.Web.Se
 
                     if (Comando == "Create")
                     {
-                        string PWDpath = objFTP.PrintWorkingDirectory(false);
+                        // su Mono PWD non entra nella cartella e non dice se esiste: la si crea, e se c'è già il server rifiuta
+                        string PWDpath = "";
                         if (PWDpath == null || PWDpath == "" || PWDpath == string.Empty)
                         {
                             objFTP.createFtpRequest(hdntxtHost.Value,
@@ -744,10 +745,10 @@ public partial class Page_Script_ContentSave : System.Web.UI.Page, System.Web.Se
 
             if (!filesPending && count > 0)
             {
-                //aggiorna il default.aspx
+                //aggiorna il default.aspx (Public\Default.aspx: su Linux e sui server FTP come questo i nomi distinguono le maiuscole)
                 objFTP.createFtpRequest(
                     hdntxtHost.Value,
-                    strFtpServer + "/public/default.aspx", 
+                    strFtpServer + "/Public/Default.aspx", 
                     hdntxtUser.Value, 
                     hdntxtPass.Value, 
                     hdntxtPorta.Value, 
@@ -758,7 +759,7 @@ public partial class Page_Script_ContentSave : System.Web.UI.Page, System.Web.Se
 
                 objFTP.createFtpRequest(
                     hdntxtHost.Value,
-                    strFtpServer + "/public/default.aspx", 
+                    strFtpServer + "/Public/Default.aspx", 
                     hdntxtUser.Value, 
                     hdntxtPass.Value, 
                     hdntxtPorta.Value, 
@@ -766,7 +767,7 @@ public partial class Page_Script_ContentSave : System.Web.UI.Page, System.Web.Se
                     hdntxtPasv.Value
                 );
 
-                if (objFTP.UploadFile(PublicPath + "\\Public\\default.aspx", true))
+                if (objFTP.UploadFile(PublicPath + "\\Public\\Default.aspx", true))
                 {
                     //aggiorna le date
                     string selectDate = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");

@@ -1,4 +1,4 @@
-public partial class Page_Script_ContentSave
+public partial class Page_Script_WindowFTP
 {
     protected System.Web.UI.HtmlControls.HtmlInputHidden hdnIDSite;
     protected System.Web.UI.HtmlControls.HtmlInputHidden hdntxtUser;

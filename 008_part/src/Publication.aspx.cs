@@ -1,5 +1,4 @@
 using System;
-using SymeZaAmm;
 
 public partial class SymeZaControls_Program_Dialogs_Publication : System.Web.UI.Page
 {

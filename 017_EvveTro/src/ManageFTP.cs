@@ -1025,6 +1025,8 @@ public class ManageFTP
                     // count no longer changes.
                     waitObject.WaitOne(_timeOut, true);
                 }
+                // l'esito lo danno i callback (risposta del server o errore, anche di login): li si aspetta
+                waitObject.WaitOne();
 
                 // An exception stored by a callback decides the result; a stored StatusDescription
                 // alone does not.

@@ -589,6 +589,8 @@ public partial class ManageImportExport
                 if (result == 0)
                 {
                     DirectoryInfo fromDLLdirJ = new DirectoryInfo(pathBase + @"\Javascripts");
+                    // CopyAllDirsFiles crea solo le sottocartelle, e Javascripts può avere solo file
+                    Directory.CreateDirectory(origDir + "\\Javascripts");
                     if (CopyAllDirsFiles(true, fromDLLdirJ, origDir + "\\Javascripts", "", "EXP", pubblica, "Javascripts"))
                     {
                         result = 0;
@@ -1411,9 +1413,10 @@ public partial class ManageImportExport
 
                     #region Listato pubblicazione
 
-                    if (diArr[idx].FullName.ToUpper().IndexOf(@"\" + @"FILE" + @"\" + @"S") > -1)
+                    // su Mono FullName separa le cartelle con "/": la lista le vuole con "\" come su Windows
+                    if (diArr[idx].FullName.Replace("/", @"\").ToUpper().IndexOf(@"\" + @"FILE" + @"\" + @"S") > -1)
                     {
-                        try { textToList = diArr[idx].FullName.Substring(diArr[idx].FullName.ToUpper().IndexOf(@"\" + @"FILE" + @"\" + @"S") + (@"\" + @"FILE" + @"\" + @"S" + IDSite + @"\").Length); }
+                        try { textToList = diArr[idx].FullName.Replace("/", @"\").Substring(diArr[idx].FullName.Replace("/", @"\").ToUpper().IndexOf(@"\" + @"FILE" + @"\" + @"S") + (@"\" + @"FILE" + @"\" + @"S" + IDSite + @"\").Length); }
                         catch { textToList = null; }
                     }
                     else {
@@ -1475,14 +1478,14 @@ public partial class ManageImportExport
                 for (int idx = 0; idx < fiArr.Length; idx++)
                 {
                     #region Listato pubblicazione
-                    if (fiArr[idx].FullName.ToUpper().IndexOf(@"\" + @"PLUGINS" + @"\") > -1)
+                    if (fiArr[idx].FullName.Replace("/", @"\").ToUpper().IndexOf(@"\" + @"PLUGINS" + @"\") > -1)
                     {
-                        try { textToList = "|*PLUGINS*|" + fiArr[idx].FullName.Substring(fiArr[idx].FullName.ToUpper().IndexOf(@"\" + @"PLUGINS" + @"\") + (@"\" + @"PLUGINS" + @"\").Length); }
+                        try { textToList = "|*PLUGINS*|" + fiArr[idx].FullName.Replace("/", @"\").Substring(fiArr[idx].FullName.Replace("/", @"\").ToUpper().IndexOf(@"\" + @"PLUGINS" + @"\") + (@"\" + @"PLUGINS" + @"\").Length); }
                         catch { textToList = null; }
                     }
-                    else if (fiArr[idx].FullName.ToUpper().IndexOf(@"\" + @"FILE" + @"\" + @"S") > -1)
+                    else if (fiArr[idx].FullName.Replace("/", @"\").ToUpper().IndexOf(@"\" + @"FILE" + @"\" + @"S") > -1)
                     {
-                        try { textToList = fiArr[idx].FullName.Substring(fiArr[idx].FullName.ToUpper().IndexOf(@"\" + @"FILE" + @"\" + @"S") + (@"\" + @"FILE" + @"\" + @"S" + IDSite + @"\").Length); }
+                        try { textToList = fiArr[idx].FullName.Replace("/", @"\").Substring(fiArr[idx].FullName.Replace("/", @"\").ToUpper().IndexOf(@"\" + @"FILE" + @"\" + @"S") + (@"\" + @"FILE" + @"\" + @"S" + IDSite + @"\").Length); }
                         catch { textToList = null; }
                     }
                     else {
@@ -1714,8 +1717,8 @@ public partial class ManageImportExport
                     if (!diPub.Exists)
                         diPub.Create();
 
-                    fi1.CopyTo(diPub.FullName + @"\" + defaultaspx);
-                    fi3.CopyTo(diTo.FullName + @"\" + WebConf);
+                    fi1.CopyTo(diPub.FullName + @"\" + defaultaspx, true);
+                    fi3.CopyTo(diTo.FullName + @"\" + WebConf, true);
 
                     DirectoryInfo diBin = new DirectoryInfo(diTo.FullName + @"\Bin");
                     if (!diBin.Exists)
@@ -1726,6 +1729,10 @@ public partial class ManageImportExport
 
                     FileInfo fi6 = new FileInfo(pathBase + @"\" + @"Bin" + @"\" + @"NormeLor.Net2.dll");
                     fi6.CopyTo(diBin.FullName + @"\" + fi6.Name, true);
+
+                    // il provider Jet sostituito (System.Data.OleDb su SQLite) va con le DLL del prodotto
+                    FileInfo fi7 = new FileInfo(pathBase + @"\" + @"Bin" + @"\" + @"Jet.OleDb.dll");
+                    fi7.CopyTo(diBin.FullName + @"\" + fi7.Name, true);
                     
                     if (plugInAccess)
                     { 
@@ -1754,6 +1761,7 @@ public partial class ManageImportExport
 
                     archiveFTPoperation(idSito, "Upload", "f", pathBase + @"\" + @"Bin" + @"\" + @"EvveTro.Net2.dll", pathto.Replace(@"\", @"/") + @"/" + @"Bin/EvveTro.Net2.dll", "");
                     archiveFTPoperation(idSito, "Upload", "f", pathBase + @"\" + @"Bin" + @"\" + @"NormeLor.Net2.dll", pathto.Replace(@"\", @"/") + @"/" + @"Bin/NormeLor.Net2.dll", "");
+                    archiveFTPoperation(idSito, "Upload", "f", pathBase + @"\" + @"Bin" + @"\" + @"Jet.OleDb.dll", pathto.Replace(@"\", @"/") + @"/" + @"Bin/Jet.OleDb.dll", "");
 
                     if (plugInAccess)
                         archiveFTPoperation(idSito, "Upload", "f", pathBase + @"\" + @"Bin" + @"\" + @"ZensaRix.Net2.dll", pathto.Replace(@"\", @"/") + @"/" + @"Bin/ZensaRix.Net2.dll", "");
@@ -1772,6 +1780,7 @@ public partial class ManageImportExport
 
                     archiveFTPoperation(idSito, "Upload", "f", pathBase + @"\" + @"Bin" + @"\" + @"EvveTro.Net2.dll", pathto.Replace(@"\", @"/") + @"/" + @"Bin/EvveTro.Net2.dll", "");
                     archiveFTPoperation(idSito, "Upload", "f", pathBase + @"\" + @"Bin" + @"\" + @"NormeLor.Net2.dll", pathto.Replace(@"\", @"/") + @"/" + @"Bin/NormeLor.Net2.dll", "");
+                    archiveFTPoperation(idSito, "Upload", "f", pathBase + @"\" + @"Bin" + @"\" + @"Jet.OleDb.dll", pathto.Replace(@"\", @"/") + @"/" + @"Bin/Jet.OleDb.dll", "");
                     if (plugInAccess)
                         archiveFTPoperation(idSito, "Upload", "f", pathBase + @"\" + @"Bin" + @"\" + @"ZensaRix.Net2.dll", pathto.Replace(@"\", @"/") + @"/" + @"Bin/ZensaRix.Net2.dll", "");
 
@@ -2115,7 +2124,7 @@ public partial class ManageImportExport
                                             cPathSite = subpathBase_ + "/";
                                     else
                                         if (subpathBase_.EndsWith("/"))
-                                            cPathSite = "/" + cPathSite;
+                                            cPathSite = "/" + subpathBase_;
                                         else if (subpathBase_ != null && subpathBase_ != string.Empty && subpathBase_ != "")
                                             cPathSite = @"/" + subpathBase_ + @"/";
                                         else cPathSite = @"/";

@@ -954,3 +954,190 @@ INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2504,
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2505, 'LanguageDictionary.aspx', 'HiddenAlertNoDict', 'Scegliere un dizionario', 'Choose a dictionary');
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2506, 'LanguageDictionary.aspx', 'dizionario_it-IT', 'Italiano', 'Italian');
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (2507, 'LanguageDictionary.aspx', 'dizionario_en-US', 'Inglese (USA)', 'English (US)');
+
+-- Captions of the page-properties, upload, emoticon, script and home-page news dialogs
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5000, 'CreateModifySavePage.aspx', 'Titolo1', 'Nuova pagina', 'New page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5001, 'CreateModifySavePage.aspx', 'Titolo2', 'Proprietà della pagina', 'Page properties');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5002, 'CreateModifySavePage.aspx', 'Titolo3', 'Salva la pagina', 'Save the page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5003, 'CreateModifySavePage.aspx', 'TabDenPag', 'Denominazione', 'Name');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5004, 'CreateModifySavePage.aspx', 'TabImpPag', 'Proprietà', 'Properties');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5005, 'CreateModifySavePage.aspx', 'lblSito', 'Sito:', 'Site:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5006, 'CreateModifySavePage.aspx', 'lblNome', 'Nome della pagina:', 'Page name:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5007, 'CreateModifySavePage.aspx', 'btnOk', 'OK', 'OK');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5008, 'CreateModifySavePage.aspx', 'btnAnnulla', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5009, 'CreateModifySavePage.aspx', 'lblLarg', 'Larghezza:', 'Width:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5010, 'CreateModifySavePage.aspx', 'lblAlign', 'Posizione della pagina:', 'Page alignment:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5011, 'CreateModifySavePage.aspx', 'lblPubblica', 'Pubblica la pagina', 'Publish the page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5012, 'CreateModifySavePage.aspx', 'lblStileTabelle', 'Stile delle tabelle:', 'Table style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5013, 'CreateModifySavePage.aspx', 'lblStileScroll', 'Stile della pagina:', 'Page style:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5014, 'CreateModifySavePage.aspx', 'lblBordoTransizione', 'Transizioni', 'Transitions');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5015, 'CreateModifySavePage.aspx', 'chkEnter', 'In entrata', 'On enter');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5016, 'CreateModifySavePage.aspx', 'chkExit', 'In uscita', 'On exit');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5017, 'CreateModifySavePage.aspx', 'lblTime', 'Durata (secondi):', 'Duration (seconds):');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5018, 'CreateModifySavePage.aspx', 'lblBordoAudio', 'Suono di sottofondo', 'Background sound');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5019, 'CreateModifySavePage.aspx', 'lblAudio', 'Suono:', 'Sound:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5020, 'CreateModifySavePage.aspx', 'rdoRipetutoSi', 'Ripetuto', 'Repeated');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5021, 'CreateModifySavePage.aspx', 'rdoRipetutoNo', 'Una volta', 'Once');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5022, 'CreateModifySavePage.aspx', 'lblRipetuto', 'Riproduzione:', 'Playback:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5023, 'CreateModifySavePage.aspx', 'lblPreimpostate', 'Valori preimpostati', 'Default values');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5024, 'CreateModifySavePage.aspx', 'lblRipristina', 'Ripristina i valori del sito', 'Restore the site values');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5025, 'CreateModifySavePage.aspx', 'lblCellAlign', 'Allineamento delle celle', 'Cell alignment');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5026, 'CreateModifySavePage.aspx', 'lblStatistiche', 'Statistiche', 'Statistics');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5027, 'CreateModifySavePage.aspx', 'lblDateCreazione', 'Creata il:', 'Created:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5028, 'CreateModifySavePage.aspx', 'lblModifica', 'Ultima modifica:', 'Last modified:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5029, 'CreateModifySavePage.aspx', 'lblPrimaPub', 'Prima pubblicazione:', 'First published:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5030, 'CreateModifySavePage.aspx', 'lblUltimaPub', 'Ultima pubblicazione:', 'Last published:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5031, 'CreateModifySavePage.aspx', 'ErroreCampoVuoto', 'Il campo <***> è obbligatorio', 'The field <***> is required');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5032, 'CreateModifySavePage.aspx', 'ErroreAlfaNumerico', 'Valore non valido: inserire un numero da <**2> a <**3>', 'Invalid value: enter a number from <**2> to <**3>');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5033, 'CreateModifySavePage.aspx', 'strNessunValore', '(nessuno)', '(none)');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5034, 'CreateModifySavePage.aspx', 'errNomeEsistente', 'Esiste già una pagina con questo nome: sostituirla?', 'A page with this name exists: replace it?');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5035, 'CreateModifySavePage.aspx', 'strErrNomePagina', 'Inserire il nome della pagina', 'Enter the page name');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5036, 'GetFilePath.aspx', 'lblSelezionaFile', 'Carica un file', 'Upload a file');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5037, 'GetFilePath.aspx', 'tabTitolo1', 'Immagine', 'Image');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5038, 'GetFilePath.aspx', 'tabTitolo2', 'Suono', 'Sound');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5039, 'GetFilePath.aspx', 'lblPath', 'Cartella:', 'Folder:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5040, 'GetFilePath.aspx', 'lblFile', 'File:', 'File:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5041, 'GetFilePath.aspx', 'btnOk', 'Carica', 'Upload');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5042, 'GetFilePath.aspx', 'btnAnnulla', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5043, 'GetFilePath.aspx', 'lblEstensioni', 'Tipi ammessi:', 'Allowed types:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5044, 'GetFilePath.aspx', 'lblEstensioniImg', '*.gif,*.jpg,*.jpeg,*.png,*.bmp', '*.gif,*.jpg,*.jpeg,*.png,*.bmp');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5045, 'GetFilePath.aspx', 'errFileNonValido', 'Tipo di file non ammesso', 'File type not allowed');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5046, 'GetFilePath.aspx', 'errErroreAcq', 'Caricamento non riuscito', 'Upload failed');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5047, 'Emoticon.aspx', 'strTitle', 'Faccine', 'Emoticons');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5048, 'Emoticon.aspx', 'strTabTitle', 'Scegliere una faccina', 'Choose an emoticon');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5049, 'Emoticon.aspx', 'btnCancel', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5050, 'Emoticon.aspx', 'HdnErrorSel', 'Nessuna faccina nella cartella emoticon', 'No emoticon in the emoticon folder');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5051, 'ManageJavaScript.aspx', 'lblTitle', 'Script pronti', 'Ready-made scripts');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5052, 'ManageJavaScript.aspx', 'Tab1', 'Script', 'Scripts');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5053, 'ManageJavaScript.aspx', 'btnOK', 'Inserisci', 'Insert');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5054, 'ManageJavaScript.aspx', 'btnAnnulla', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5055, 'ManageJavaScript.aspx', 'errNoItemSelected', 'Scegliere uno script', 'Choose a script');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5056, 'ManageHomePage.aspx', 'Tab1', 'Edizioni', 'Editions');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5057, 'ManageHomePage.aspx', 'Tab2', 'Acquisisci', 'Import');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5058, 'ManageHomePage.aspx', 'lblNome', 'Edizioni acquisite:', 'Imported editions:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5059, 'ManageHomePage.aspx', 'btnOK', 'Inserisci', 'Insert');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5060, 'ManageHomePage.aspx', 'btnAnnulla', 'Annulla', 'Cancel');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5061, 'ManageHomePage.aspx', 'btnAcquisisci', 'Acquisisci le notizie', 'Import the news');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5062, 'ManageHomePage.aspx', 'btnClearList', 'Svuota l''elenco', 'Clear the list');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5063, 'ManageHomePage.aspx', 'strClearList', 'Eliminare tutte le edizioni acquisite?', 'Delete all the imported editions?');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5064, 'ManageHomePage.aspx', 'lblIndirizzo', 'Notizie da:', 'News from:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5065, 'ManageHomePage.aspx', 'lblIn', 'Immagini in:', 'Pictures in:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5066, 'ManageHomePage.aspx', 'chkSovra', 'Sostituisci l''edizione già acquisita', 'Replace the edition already imported');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5067, 'ManageHomePage.aspx', 'lblError', 'L''edizione è già stata acquisita', 'The edition has already been imported');
+-- Ready-made scripts of the script dialog (a page shows them through <img name=<NomeJavascript>_IucWebJavascript>)
+INSERT INTO tabSUP_Javascript (IDJavascript, NomeJavascript, Script, Campo) VALUES (1, 'DataOdierna', '<script type="text/javascript">document.write(new Date().toLocaleDateString());</script>', NULL);
+INSERT INTO tabSUP_Javascript (IDJavascript, NomeJavascript, Script, Campo) VALUES (2, 'Stampa', '<script type="text/javascript">document.write(''<a href="#" onclick="window.print(); return false;">Stampa</a>'');</script>', NULL);
+INSERT INTO tabSUP_Javascript (IDJavascript, NomeJavascript, Script, Campo) VALUES (3, 'UltimaModifica', '<script type="text/javascript">document.write(document.lastModified);</script>', NULL);
+
+-- Captions of the menu dialog (ManageMenu.aspx; its ContextMenu rows are read in IDTesto order:
+-- move up, move down, rename, delete, open in a new window, in the same window, in the search
+-- window), the skin and language dialog (SkinLanguageSettings.aspx), the banner dialog
+-- (ManageBunner.aspx), the rotator dialog (ManageRotator.aspx), help, technical support and the
+-- broken-link dialog (ReportBrokenLink.aspx)
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES
+    (5500, 'ManageMenu.aspx', 'HeaderPage', 'Menu del sito', 'Site menu'),
+    (5501, 'ManageMenu.aspx', 'Tab', 'Struttura del menu', 'Menu structure'),
+    (5502, 'ManageMenu.aspx', 'lblElencoPag', 'Pagine del sito:', 'Site pages:'),
+    (5503, 'ManageMenu.aspx', 'StrutturaSito', 'Menu:', 'Menu:'),
+    (5504, 'ManageMenu.aspx', 'strHomePage', 'Trascinare qui la pagina iniziale', 'Drag the home page here'),
+    (5505, 'ManageMenu.aspx', 'btnSalva', 'Salva', 'Save'),
+    (5506, 'ManageMenu.aspx', 'btnChiudi', 'Chiudi', 'Close'),
+    (5507, 'ManageMenu.aspx', 'lblAntemprima', 'Aspetto del menu', 'Menu layout'),
+    (5508, 'ManageMenu.aspx', 'cboMenuOrizzontale', 'Orizzontale', 'Horizontal'),
+    (5509, 'ManageMenu.aspx', 'cboMenuOrizzTend', 'Orizzontale a tendina', 'Horizontal drop-down'),
+    (5510, 'ManageMenu.aspx', 'cboMenuVerticale', 'Verticale', 'Vertical'),
+    (5511, 'ManageMenu.aspx', 'cboMenuVertTend', 'Verticale a tendina', 'Vertical drop-down'),
+    (5512, 'ManageMenu.aspx', 'lblStileTesto', 'Stile', 'Style'),
+    (5513, 'ManageMenu.aspx', 'lblFoglioStile', 'del menu:', 'of the menu:'),
+    (5514, 'ManageMenu.aspx', 'VoceNessuno', 'Nessuno', 'None'),
+    (5515, 'ManageMenu.aspx', 'lblVisualizzaTool', 'Mostra il titolo della pagina sulle voci', 'Show the page title on the items'),
+    (5516, 'ManageMenu.aspx', 'lblInserisciAutomaticamente', 'Mostra il menu in tutte le pagine', 'Show the menu on every page'),
+    (5517, 'ManageMenu.aspx', 'CarattereRiservato', 'Il nome non può contenere i caratteri < > | ? * / \ : . + né le virgolette', 'The name cannot contain the characters < > | ? * / \ : . + nor quotes'),
+    (5518, 'ManageMenu.aspx', 'ContextMenu', 'Sposta su', 'Move up'),
+    (5519, 'ManageMenu.aspx', 'ContextMenu', 'Sposta giù', 'Move down'),
+    (5520, 'ManageMenu.aspx', 'ContextMenu', 'Rinomina', 'Rename'),
+    (5521, 'ManageMenu.aspx', 'ContextMenu', 'Elimina', 'Delete'),
+    (5522, 'ManageMenu.aspx', 'ContextMenu', 'Apri in una nuova finestra', 'Open in a new window'),
+    (5523, 'ManageMenu.aspx', 'ContextMenu', 'Apri nella stessa finestra', 'Open in the same window'),
+    (5524, 'ManageMenu.aspx', 'ContextMenu', 'Apri nel riquadro di ricerca', 'Open in the search pane'),
+    (5530, 'SkinLanguageSettings.aspx', 'tabTitle', 'Aspetto e lingua', 'Skin and language'),
+    (5531, 'SkinLanguageSettings.aspx', 'LabelSkinLanguageSettings', 'Aspetto e lingua del programma', 'Skin and language of the program'),
+    (5532, 'SkinLanguageSettings.aspx', 'LabelLanguage', 'Lingua:', 'Language:'),
+    (5533, 'SkinLanguageSettings.aspx', 'LabelSkin', 'Aspetto:', 'Skin:'),
+    (5534, 'SkinLanguageSettings.aspx', 'ButtonConfirms', 'Conferma', 'Confirm'),
+    (5535, 'SkinLanguageSettings.aspx', 'ButtonCancel', 'Annulla', 'Cancel'),
+    (5536, 'SkinLanguageSettings.aspx', 'ErrorSkin', 'Nessun aspetto per questa lingua', 'No skin for this language'),
+    (5537, 'SkinLanguageSettings.aspx', 'confirmModify', 'Il programma verrà ricaricato. Continuare?', 'The program will be reloaded. Continue?'),
+    (5538, 'SkinLanguageSettings.aspx', 'errVersioning', 'Questa edizione non permette di cambiare la lingua', 'This edition does not allow changing the language'),
+    (5540, 'ManageBunner.aspx', 'strTitle', 'Banner', 'Banner'),
+    (5541, 'ManageBunner.aspx', 'LabelManageBanner', 'Proprietà del banner', 'Banner properties'),
+    (5542, 'ManageBunner.aspx', 'lblStruttura', 'Struttura', 'Structure'),
+    (5543, 'ManageBunner.aspx', 'lblLarg', 'Larghezza:', 'Width:'),
+    (5544, 'ManageBunner.aspx', 'lblAlt', 'Altezza:', 'Height:'),
+    (5545, 'ManageBunner.aspx', 'lblpxperc', 'px o %', 'px or %'),
+    (5546, 'ManageBunner.aspx', 'lblpx', 'px', 'px'),
+    (5547, 'ManageBunner.aspx', 'lblSfondo', 'Colore di sfondo:', 'Background colour:'),
+    (5548, 'ManageBunner.aspx', 'lblPosition', 'Posizione', 'Position'),
+    (5549, 'ManageBunner.aspx', 'lblLeft', 'Da sinistra:', 'From the left:'),
+    (5550, 'ManageBunner.aspx', 'lblTop', 'Dall''alto:', 'From the top:'),
+    (5551, 'ManageBunner.aspx', 'lblModalita', 'Modalità', 'Mode'),
+    (5552, 'ManageBunner.aspx', 'lblScroll', 'Segue lo scorrimento della pagina', 'Follows the page scrolling'),
+    (5553, 'ManageBunner.aspx', 'lblPulsante', 'Pulsante', 'Button'),
+    (5554, 'ManageBunner.aspx', 'lblbtnChiudi', 'Pulsante di chiusura', 'Close button'),
+    (5555, 'ManageBunner.aspx', 'lblStileB', 'Stile', 'Style'),
+    (5556, 'ManageBunner.aspx', 'lblStile', 'Foglio di stile:', 'Style sheet:'),
+    (5557, 'ManageBunner.aspx', 'lblOFtit', 'Contenuto che eccede', 'Overflowing content'),
+    (5558, 'ManageBunner.aspx', 'cboOFtit', 'In entrambe le direzioni:', 'In both directions:'),
+    (5559, 'ManageBunner.aspx', 'cboOFtitX', 'In orizzontale:', 'Horizontally:'),
+    (5560, 'ManageBunner.aspx', 'cboOFtitY', 'In verticale:', 'Vertically:'),
+    (5561, 'ManageBunner.aspx', 'cboOFauto', 'Automatico', 'Automatic'),
+    (5562, 'ManageBunner.aspx', 'cboOFhidden', 'Nascosto', 'Hidden'),
+    (5563, 'ManageBunner.aspx', 'cboOFscroll', 'Barre di scorrimento', 'Scroll bars'),
+    (5564, 'ManageBunner.aspx', 'cboOFvisible', 'Visibile', 'Visible'),
+    (5565, 'ManageBunner.aspx', 'cboOFinherit', 'Ereditato', 'Inherited'),
+    (5566, 'ManageBunner.aspx', 'strNessunValore', 'Nessuno', 'None'),
+    (5567, 'ManageBunner.aspx', 'strErrVal', 'Valore non valido', 'Invalid value'),
+    (5568, 'ManageBunner.aspx', 'btnOK', 'Conferma', 'Confirm'),
+    (5569, 'ManageBunner.aspx', 'btnClose', 'Annulla', 'Cancel'),
+    (5580, 'ManageRotator.aspx', 'strTitle', 'Testo scorrevole', 'Scrolling text'),
+    (5581, 'ManageRotator.aspx', 'LabelManageRotator', 'Proprietà del testo scorrevole', 'Scrolling text properties'),
+    (5582, 'ManageRotator.aspx', 'lblStruttura', 'Struttura', 'Structure'),
+    (5583, 'ManageRotator.aspx', 'lblLarghezza', 'Larghezza:', 'Width:'),
+    (5584, 'ManageRotator.aspx', 'lblAltezza', 'Altezza:', 'Height:'),
+    (5585, 'ManageRotator.aspx', 'lblSfondo', 'Colore di sfondo:', 'Background colour:'),
+    (5586, 'ManageRotator.aspx', 'lblModalità', 'Modalità:', 'Mode:'),
+    (5587, 'ManageRotator.aspx', 'lblScroll', 'Scorre', 'Scroll'),
+    (5588, 'ManageRotator.aspx', 'lblSlide', 'Entra e si ferma', 'Slide'),
+    (5589, 'ManageRotator.aspx', 'lblAlternate', 'Avanti e indietro', 'Alternate'),
+    (5590, 'ManageRotator.aspx', 'lblVelocità', 'Velocità', 'Speed'),
+    (5591, 'ManageRotator.aspx', 'lblAmount', 'Passo (px):', 'Step (px):'),
+    (5592, 'ManageRotator.aspx', 'lblDelay', 'Pausa (ms):', 'Delay (ms):'),
+    (5593, 'ManageRotator.aspx', 'lblRipetizione', 'Ripetizione:', 'Repeat:'),
+    (5594, 'ManageRotator.aspx', 'lblContinua', 'Continua', 'Endless'),
+    (5595, 'ManageRotator.aspx', 'lblLoop', 'Volte:', 'Times:'),
+    (5596, 'ManageRotator.aspx', 'lblDirezione', 'Direzione:', 'Direction:'),
+    (5597, 'ManageRotator.aspx', 'lblUp', 'Su', 'Up'),
+    (5598, 'ManageRotator.aspx', 'lblDown', 'Giù', 'Down'),
+    (5599, 'ManageRotator.aspx', 'lblRight', 'Destra', 'Right'),
+    (5600, 'ManageRotator.aspx', 'lblLeft', 'Sinistra', 'Left'),
+    (5601, 'ManageRotator.aspx', 'lblStileTesto', 'Stile', 'Style'),
+    (5602, 'ManageRotator.aspx', 'lblFoglioStile', 'Foglio di stile:', 'Style sheet:'),
+    (5603, 'ManageRotator.aspx', 'strNessunValore', 'Nessuno', 'None'),
+    (5604, 'ManageRotator.aspx', 'errValoreTempo', 'Valore non valido', 'Invalid value'),
+    (5605, 'ManageRotator.aspx', 'errMoreThan0', 'Il valore deve essere maggiore di 0', 'The value must be greater than 0'),
+    (5606, 'ManageRotator.aspx', 'strInsertValues', 'Inserire larghezza e altezza', 'Enter width and height'),
+    (5607, 'ManageRotator.aspx', 'btnOK', 'Conferma', 'Confirm'),
+    (5608, 'ManageRotator.aspx', 'btnClose', 'Annulla', 'Cancel'),
+    (5620, 'Help.aspx', 'lblTitolo', 'Guida', 'Help'),
+    (5621, 'Help.aspx', 'lblTab', 'Guida in linea', 'Online help'),
+    (5622, 'Help.aspx', 'lblChiudi', 'Chiudi', 'Close'),
+    (5625, 'TechnicalSupport.aspx', 'strTitle', 'Supporto tecnico', 'Technical support'),
+    (5626, 'TechnicalSupport.aspx', 'strTab', 'Supporto tecnico', 'Technical support'),
+    (5627, 'TechnicalSupport.aspx', 'strText', 'Per assistenza rivolgersi a chi ha installato il programma.', 'For support, ask whoever installed the program.'),
+    (5628, 'TechnicalSupport.aspx', 'strAnnullaButton', 'Chiudi', 'Close'),
+    (5630, 'ReportBrokenLink.aspx', 'strTitolo', 'Collegamenti interrotti', 'Broken links'),
+    (5631, 'ReportBrokenLink.aspx', 'lblSelect', 'Sito da controllare:', 'Site to check:'),
+    (5632, 'ReportBrokenLink.aspx', 'btnInizia', 'Inizia', 'Start'),
+    (5633, 'ReportBrokenLink.aspx', 'btnChiudi', 'Chiudi', 'Close'),
+    (5634, 'ReportBrokenLink.aspx', 'btnProsegui', 'Prosegui', 'Continue'),
+    (5635, 'ReportBrokenLink.aspx', 'btnInterrompi', 'Interrompi', 'Stop');
