@@ -1319,7 +1319,7 @@ public class SymeZaControls_Program_Dialogs_CSSContent : global::System.Web.UI.P
             if (this.chkRendiDisponibile.Checked)
             {
                 this.inserisciNuovoStileCondiviso(intNewIDSitoCondiviso, intIdSito, intFlagModifica, now, intFlagTipoCSS);
-                this.immaginiStiliCondivisi(intIdSito, intTitoloCSS);
+                this.immaginiStiliCondivisi(intIdSito, this.txtStileCondividere.Text); // the shared style's title (inserisciNuovoStileCondiviso leaves it in the box) names its image folder
             }
 
             // nuovo stile da modificare - imposto la flag che indica se l'utente deve chiudere la lightbox corrente
@@ -1417,7 +1417,7 @@ public class SymeZaControls_Program_Dialogs_CSSContent : global::System.Web.UI.P
                     {
                         int intNewIDSitoCondiviso = objDatabase.GetMaxValue("tabWRK_CSSCondivisi", "IDCSS") + 1;
                         this.inserisciNuovoStileCondiviso(intNewIDSitoCondiviso, intIdSito, 2, now, LocalCSSFlagTipoCSS);
-                        this.immaginiStiliCondivisi(intIdSito, this.hdnNameCSS.Value.Replace("'", "''"));
+                        this.immaginiStiliCondivisi(intIdSito, this.txtStileCondividere.Text); // the shared style's title (inserisciNuovoStileCondiviso leaves it in the box) names its image folder
                     }
                 }
                 if (this.hdnSovrascriviCSSCondivisi.Value != "")
@@ -3552,7 +3552,7 @@ public class SymeZaControls_Program_Dialogs_CSSContent : global::System.Web.UI.P
 
     private static bool IsInsideFolder(string path, string baseFolder)
     {
-        string fullBase = Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + "\\";
+        string fullBase = Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar; // GetFullPath gives '/' on Mono (MONO_IOMAP), not "\\"
         string fullPath = Path.GetFullPath(path).TrimEnd('\\', '/');
         return fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
     }

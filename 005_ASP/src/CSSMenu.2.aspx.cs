@@ -2305,7 +2305,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
             if (chkCondivisiStileMenu.Checked == true)
             {
                 inserisciNuovoStileCondiviso(intMaxIDCssCondiviso, intIdSito, flagTipoCSS, strDateAdded, flagModifica, flagSemplificato);
-                immaginiStiliCondivisi(intIdSito, strCSSName);
+                immaginiStiliCondivisi(intIdSito, txtStileCondivisoStileMenu.Text); // the shared style's title (inserisciNuovoStileCondiviso leaves it in the box) names its image folder
             }
 
             hdnModificato.Value = "1";		
@@ -2386,7 +2386,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
                     {
                         int intMaxIDCssCondiviso = objDatabase.GetMaxValue("tabWRK_CSSCondivisi", "IDCSS") + 1;
                         inserisciNuovoStileCondiviso(intMaxIDCssCondiviso, intIdSito, 2, strDateEdited, intFlagTipoCSS, intFlagSemplificato);
-                        immaginiStiliCondivisi(intIdSito, hdnNameCSS.Value.Replace("'", "''"));
+                        immaginiStiliCondivisi(intIdSito, txtStileCondivisoStileMenu.Text); // the shared style's title (inserisciNuovoStileCondiviso leaves it in the box) names its image folder
                     }
                 }
                 if (hdnSovrascriviCSSCondivisi.Value != "")

@@ -14,6 +14,23 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 {
 
     //***********************INSERT DATI BARRA************************************************************************************
+    // Composizione semplificata: la voce del menu nello stato FlagTipoCSS prende i valori della barra (come InsertValuesMenuSemplificatoCondiviso, sulle tabelle del sito)
+    protected void InsertValuesMenuSemplificato(int IDCSS, int FlagTipoCSS)
+    {
+        string strDate = System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
+
+        InsertJOI_ProprietaCSS_CSS(30, IDCSS, "pointer", 2, strDate, 0, FlagTipoCSS);
+        InsertJOI_ProprietaCSS_CSS(30, IDCSS, "hand", 2, strDate, 0, FlagTipoCSS);
+        if (hdnColoreBarraMenuNavigazione.Value != "") { InsertJOI_ProprietaCSS_CSS(14, IDCSS, hdnColoreBarraMenuNavigazione.Value, 2, strDate, 0, FlagTipoCSS); }
+        if (hdnColoreCarattereMenuNavigazione.Value != "") { InsertJOI_ProprietaCSS_CSS(18, IDCSS, hdnColoreCarattereMenuNavigazione.Value, 2, strDate, 0, FlagTipoCSS); }
+        if (hdnTipoCarattereMenu.Value != "") { InsertJOI_ProprietaCSS_CSS(19, IDCSS, hdnTipoCarattereMenu.Value, 2, strDate, 0, FlagTipoCSS); }
+        if (hdnDimensioneCarattereMenu.Value != "") { InsertJOI_ProprietaCSS_CSS(20, IDCSS, hdnDimensioneCarattereMenu.Value, 2, strDate, 0, FlagTipoCSS); }
+        if (hdnFontWeightMenu.Value != "") { InsertJOI_ProprietaCSS_CSS(22, IDCSS, hdnFontWeightMenu.Value, 2, strDate, 0, FlagTipoCSS); }
+        if (hdnFontStyleMenu.Value != "") { InsertJOI_ProprietaCSS_CSS(21, IDCSS, hdnFontStyleMenu.Value, 2, strDate, 0, FlagTipoCSS); }
+        if (hdnAllineamentoCarattereMenu.Value != "") { InsertJOI_ProprietaCSS_CSS(23, IDCSS, hdnAllineamentoCarattereMenu.Value, 2, strDate, 0, FlagTipoCSS); }
+        if (hdnLarghezzaBarraMenuNavigazione.Value != "") { InsertJOI_ProprietaCSS_CSS(43, IDCSS, hdnLarghezzaBarraMenuNavigazione.Value, 2, strDate, 0, FlagTipoCSS); }
+    }
+
     protected void InsertValuesMenuSemplificatoCondiviso(int IDCSSCond, int FlagTipoCSS)
     {
         // Every row of one save gets the same timestamp, formatted day first as dd/MM/yyyy

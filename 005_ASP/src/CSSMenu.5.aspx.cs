@@ -27,19 +27,9 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 
 	private StringBuilder sb = new StringBuilder();
 
-	protected  HiddenField hdnIDCSS;
+	// hdnIDCSS, the six hdnImmagine* fields, chkComposizioneStileSemplificata and txtStileCondivisoStileMenu stand in CSSMenu.aspx.cs
 	public   String strTitoloCss = String.Empty;
 	public   String strNuovoStile = String.Empty;
-
-	protected  HiddenField hdnImmagineCondizioniNormaliMenu;
-	protected  HiddenField hdnImmaginePassaggioMouseMenu;
-	protected  HiddenField hdnImmagineClickMouseMenu; 
-	protected  HiddenField hdnImmagineCondizioniNormaliTendina;
-	protected  HiddenField hdnImmaginePassaggioMouseTendina; 
-	protected  HiddenField hdnImmagineClickMouseTendina; 
-
-	protected  HtmlInputCheckBox chkComposizioneStileSemplificata;
-	protected  TextBox txtStileCondivisoStileMenu;
 
 	private string strNovalue = String.Empty;
 

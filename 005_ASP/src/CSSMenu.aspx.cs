@@ -8,8 +8,6 @@ using System.Web.UI.HtmlControls;
 
 using SymeZa;
 using SymeZa.WebControls;
-using SymeZa.Data;
-using SymeZa.Security;
 using System.Text.RegularExpressions;
 
 /** 
@@ -28,8 +26,10 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : Page
     private string HelpCss, DefaultValueHelpCss;
     
     private string DataDefineType;
+#if CSSMENU_OLD_PAGELOAD
 	private iTabStrip tab;
 	private iUserMessage userMessage;
+#endif
 	
 	// Variabile booleana per il controllo di modifica di un css senza prima averlo salvato
 	// oppure di apertura di uno già salvato
@@ -84,7 +84,9 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : Page
     public string strErrorAlfaNumerico35px;
     public string CarattereRiservato;
     
+#if CSSMENU_OLD_PAGELOAD
 	private iDatabase oDatabase;
+#endif
 
     protected HiddenField hdnNameCSS;
     protected HiddenField hdnIDCSS;
@@ -477,9 +479,11 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : Page
 					break;
 				case "remove":
 					hdnDeleteCss.Value = Request.QueryString["Id"];
+					hdnIDCSS.Value = Request.QueryString["Id"]; // Page_Load (CSSMenu.2) deletes the style hdnIDCSS names
 					break;
 				case "removeCond":		// elimina uno stile condiviso
 					hdnDeleteCssCondivisi.Value = Request.QueryString["Id"];
+					hdnCssCondivisoSelezionato.Value = Request.QueryString["Id"]; // Page_Load (CSSMenu.2) deletes the shared style hdnCssCondivisoSelezionato names
 					break;
 				case "new":
 					// "1" marks the new-stylesheet mode. Id "0" means there is no saved stylesheet
@@ -526,6 +530,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : Page
 		}
 	}
 	
+#if CSSMENU_OLD_PAGELOAD // the old Page_Load, its verify* checks and GetStringValues use a framework no file holds (iTabStrip, iUserMessage, iDatabase, iFunzioni): CSSMenu.2's Page_Load is built
 	/**
 	* @brief Caricamento della pagina
 	*
@@ -827,6 +832,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : Page
         strStileCondivisi = HttpUtility.HtmlDecode(iFunzioni.getDefault("Program_Dialogs_CSSMenu.aspx", "strStileCondivisi"));
         CarattereRiservato = HttpUtility.HtmlDecode(iFunzioni.getDefault("Program_Dialogs_CSSMenu.aspx", "CarattereRiservato"));
 	}
+#endif
 
 	//---------------------------------------------------Gestione dei parametri condivisi-----------------
 	protected string GetParameters()

@@ -117,7 +117,7 @@ public partial class SymeZaControls_Program_Dialogs_GetFilePath : System.Web.UI.
         strIDSito = Request.QueryString["IDSito"];
         strUpload = objDatabase.GetPropertyValue(15);
         //Creo il path di lavoro e lo valorizzo nella textbox
-        int CntDir = Server.MapPath("~").LastIndexOf("\\");
+        int CntDir = Server.MapPath("~").LastIndexOf(Path.DirectorySeparatorChar); // Mono: MapPath separates folders with "/"
         int NumChar = Server.MapPath("~").Length;
         String LocalPath = Server.MapPath("~").Substring(CntDir, NumChar - CntDir) + "\\File\\S" + strIDSito + "\\" + strUpload;
         String LocationPath = Server.MapPath("~") + "\\File\\S" + strIDSito + "\\" + strUpload + "\\";

@@ -332,7 +332,7 @@ public partial class SymeZaControls_Program_Dialogs_ManageHomePage : System.Web.
 						}
                         
                         //Carico la sorgente dell'immagine
-                        System.Drawing.Image OldImage = System.Drawing.Image.FromFile(PathImg + "\\" + System.IO.Path.GetFileNameWithoutExtension(fileList[i]) + ".jpg");
+                        System.Drawing.Image OldImage = System.Drawing.Image.FromFile((PathImg + "\\" + System.IO.Path.GetFileNameWithoutExtension(fileList[i]) + ".jpg").Replace('\\', System.IO.Path.DirectorySeparatorChar)); // Mono: libgdiplus opens the path as given (MONO_IOMAP maps managed calls only)
                         double OldImageRatio;
                         int NewImageWidth = 0;
                         int NewImageHeight = 0;
@@ -394,7 +394,7 @@ public partial class SymeZaControls_Program_Dialogs_ManageHomePage : System.Web.
 
                         Rectangle grafica = new Rectangle(0,0,NewImage.Width, NewImage.Height);
                         _Graphic.DrawImage(OldImage, grafica);
-                        NewImage.Save(PathTrans + "\\Image" + intIdImage.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                        NewImage.Save((PathTrans + "\\Image" + intIdImage.ToString() + ".jpg").Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Jpeg); // Mono: as for FromFile
 
                         OldImage.Dispose();
                         NewImage.Dispose();

@@ -6,7 +6,7 @@ using System.Text;
 using SymeZa.WebControls;
 using System.Collections.Generic;
 
-public partial class SymeZaControls_Program_Dialogs_ManageRotator : System.Web.UI.Page
+public partial class SymeZaControls_Program_Dialogs_ManageBanner : System.Web.UI.Page
 {
     private ManageApplication objApplication = new ManageApplication(Resources.Resource.ConnectionString);
     private ManageDatabase objDatabase = new ManageDatabase();

@@ -456,7 +456,7 @@ public partial class SymeZaControls_Program_Dialogs_PageProperties : System.Web.
             for (int i = 0; i < objDir.GetFiles().Length; i++)
             {
                 if (Cntrl(Convert.ToString(objDir.GetFiles().GetValue(i))))
-                    Arr.Add(strPathV + objDir.GetFiles().GetValue(i));
+                    Arr.Add(strPathV + ((FileInfo)objDir.GetFiles().GetValue(i)).Name); // Mono: ToString() is the full path
             }
 
         }

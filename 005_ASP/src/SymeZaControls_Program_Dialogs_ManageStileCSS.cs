@@ -1022,7 +1022,7 @@ public class SymeZaControls_Program_Dialogs_ManageStileCSS : global::System.Web.
             if (chkRendiDisponibileStilePagina.Checked)
             {
                 inserisciNuovoStileCondiviso(newSharedCssId, siteId, flagModifica, insertDate, flagTipoCss);
-                immaginiStiliCondivisi(siteId, newCssName);
+                immaginiStiliCondivisi(siteId, txtStileCondividereStilePagina.Text); // the shared style's title (inserisciNuovoStileCondiviso leaves it in the box) names its image folder
             }
             hdnModificato.Value = "1";
         }
@@ -1077,7 +1077,7 @@ public class SymeZaControls_Program_Dialogs_ManageStileCSS : global::System.Web.
                     {
                         int newSharedId = objDatabase.GetMaxValue("tabWRK_CSSCondivisi", "IDCSS") + 1;
                         inserisciNuovoStileCondiviso(newSharedId, siteId, 2, updateDate, siteCssType);
-                        immaginiStiliCondivisi(siteId, hdnNameCSS.Value);
+                        immaginiStiliCondivisi(siteId, txtStileCondividereStilePagina.Text); // the shared style's title (inserisciNuovoStileCondiviso leaves it in the box) names its image folder
                     }
                 }
                 if (hdnSovrascriviCSSCondivisi.Value != "")

@@ -1,4 +1,4 @@
-public partial class Page_Script_ContentSave : System.Web.UI.Page
+public partial class Page_Script_WriteCSS : System.Web.UI.Page
 {
 	protected void Page_Load(object sender, System.EventArgs e)
 	{	objApplication.ApplicationPath=Server.MapPath("~");

@@ -120,7 +120,7 @@ public partial class SymeZaControls_Program_Dialogs_Emoticon : System.Web.UI.Pag
                     // Each picture cell is followed by an empty cell, so a full row holds 10
                     // cells. The cell id is the index i, the same value passed to MHover, MOut and
                     // MSelect.
-                    strHTML.Append("<td valign='middle' align='center' id='" + i + "'class='EmoticonPickerTD' onmouseover=\"MHover('" + i + "')\" onmouseout=\"MOut('" + i + "')\" onclick=\"MSelect('" + i + "')\">" + "<div style='overflow:hidden ; width:50px ; height:50px'>" + "<table cellpadding='0' cellspacing='0'>" + "<tr>" + "<td valign='middle' align='center' width='50px' height='50px'>" + "<img src='../../../emoticon/" + rgFiles[i] + "' onclick=\"iuc_selEmoticon('" + rgFiles[i] + "');\" align='center'/>" + "</td>" + "</tr>" + "</table>" + "</div></td>" + "<td></td>");
+                    strHTML.Append("<td valign='middle' align='center' id='" + i + "'class='EmoticonPickerTD' onmouseover=\"MHover('" + i + "')\" onmouseout=\"MOut('" + i + "')\" onclick=\"MSelect('" + i + "')\">" + "<div style='overflow:hidden ; width:50px ; height:50px'>" + "<table cellpadding='0' cellspacing='0'>" + "<tr>" + "<td valign='middle' align='center' width='50px' height='50px'>" + "<img src='../../../emoticon/" + rgFiles[i].Name + "' onclick=\"iuc_selEmoticon('" + rgFiles[i].Name + "');\" align='center'/>" + "</td>" + "</tr>" + "</table>" + "</div></td>" + "<td></td>"); // Mono: a FileInfo's ToString() is the full path, Name the name
                     i++;
                 }
             }

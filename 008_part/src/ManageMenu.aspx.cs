@@ -9,6 +9,7 @@ using System.Data;
 using System.Collections;
 using System.Collections.Generic;
 using SymeZa.WebControls;
+using JaltaTorContextMenu = SymeZa.WebControls.JaltaTorContextMenu; // a namespace is not imported by "using SymeZa.WebControls;"
 
 public partial class SymeZaControls_Program_Dialogs_ManageMenu : System.Web.UI.Page
 {

@@ -182,11 +182,12 @@ public partial class SymeZaControls_Program_Dialogs_ManageSkinLanguage : System.
 		objReader.Dispose();
 		objSQLStatement.Remove(0,objSQLStatement.Length);
 		
+		// Mono: ToString() is the full path, so the folder name is read from Name
 		for(int i=0;i<theFolder.GetDirectories().Length;i++)
 		{
-			if(System.Convert.ToString(theFolder.GetDirectories().GetValue(i)).StartsWith("IUC_" + DDLLanguage.SelectedValue))
+			if(theFolder.GetDirectories()[i].Name.StartsWith("IUC_" + DDLLanguage.SelectedValue))
 			{  
-				SymeZa.WebControls.SolviNexItem objItem=new SymeZa.WebControls.SolviNexItem(System.Convert.ToString(theFolder.GetDirectories().GetValue(i)).Substring(System.Convert.ToString(theFolder.GetDirectories().GetValue(i)).LastIndexOf("-")+1));			
+				SymeZa.WebControls.SolviNexItem objItem=new SymeZa.WebControls.SolviNexItem(theFolder.GetDirectories()[i].Name.Substring(theFolder.GetDirectories()[i].Name.LastIndexOf("-")+1));			
 				DDLSkin.Items.Add(objItem);		
 				objItem.Dispose();
 			}

@@ -1,9 +1,9 @@
 // Stand-in for the Jet OLE DB provider (System.Data.OleDb): takes the SQL as the Jet engine does
-// and gives it to SQLite, with the Jet functions that the SQL calls.
+// and gives it to SQLite, with the Jet functions that the SQL calls written as SQLite's own
+// (functions registered with SQLite would not outlive an ASP.NET application restart under Mono).
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
-using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
@@ -30,6 +30,9 @@ namespace System.Data.OleDb
             }
             string s = sb.ToString();
 
+            // Format(date, 'yyyy/MM/dd HH:mm:ss') of a date stored as its 'dd/MM/yyyy HH:mm:ss' text
+            s = Regex.Replace(s, @"\bformat\(\s*([\w.\[\]]+)\s*,\s*'yyyy/MM/dd HH:mm:ss'\s*\)", "(CASE WHEN ifnull($1,'') = '' THEN '' ELSE substr($1,7,4)||'/'||substr($1,4,2)||'/'||substr($1,1,2)||substr($1,11) END)", RegexOptions.IgnoreCase);
+
             // DELETE * FROM t / DELETE t.* FROM t INNER JOIN ... WHERE ...
             s = Regex.Replace(s, @"^\s*DELETE\s+\*\s+FROM\b", "DELETE FROM", RegexOptions.IgnoreCase);
             Match m = Regex.Match(s, @"^\s*DELETE\s+(\[?\w+\]?)\.\*\s+FROM\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
@@ -47,6 +50,10 @@ namespace System.Data.OleDb
         {
             // & joins strings; + next to a text literal joins it too.
             code = code.Replace("&", "||");
+            // Mid, Len and UCase are SQLite's substr, length and upper.
+            code = Regex.Replace(code, @"\bmid\s*\(", "substr(", RegexOptions.IgnoreCase);
+            code = Regex.Replace(code, @"\blen\s*\(", "length(", RegexOptions.IgnoreCase);
+            code = Regex.Replace(code, @"\bucase\s*\(", "upper(", RegexOptions.IgnoreCase);
             if (afterLiteral)
                 code = Regex.Replace(code, @"^(\s*)\+", "$1||");
             if (beforeLiteral)
@@ -81,76 +88,6 @@ namespace System.Data.OleDb
             if (DateTime.TryParseExact(text.Trim(), new[] { DateFormat, "dd/MM/yyyy H:mm:ss", "dd/MM/yyyy" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                 return d;
             return DateTime.Parse(text, CultureInfo.GetCultureInfo("it-IT"));
-        }
-    }
-
-    internal static class JetFunctions
-    {
-        public static void Register()
-        {
-            SqliteFunction.RegisterFunction(typeof(Mid2));
-            SqliteFunction.RegisterFunction(typeof(Mid3));
-            SqliteFunction.RegisterFunction(typeof(Len));
-            SqliteFunction.RegisterFunction(typeof(UCase));
-            SqliteFunction.RegisterFunction(typeof(Format));
-        }
-
-        private static string Text(object value)
-        {
-            return value == null || value is DBNull ? null : Convert.ToString(value, CultureInfo.InvariantCulture);
-        }
-
-        private static object Mid(object[] args)
-        {
-            string s = Text(args[0]);
-            if (s == null) return null;
-            int start = Math.Max(Convert.ToInt32(args[1]) - 1, 0);
-            if (start >= s.Length) return string.Empty;
-            int length = args.Length > 2 ? Math.Min(Convert.ToInt32(args[2]), s.Length - start) : s.Length - start;
-            return s.Substring(start, length);
-        }
-
-        [SqliteFunction(Name = "mid", Arguments = 2, FuncType = FunctionType.Scalar)]
-        private class Mid2 : SqliteFunction
-        {
-            public override object Invoke(object[] args) { return Mid(args); }
-        }
-
-        [SqliteFunction(Name = "mid", Arguments = 3, FuncType = FunctionType.Scalar)]
-        private class Mid3 : SqliteFunction
-        {
-            public override object Invoke(object[] args) { return Mid(args); }
-        }
-
-        [SqliteFunction(Name = "len", Arguments = 1, FuncType = FunctionType.Scalar)]
-        private class Len : SqliteFunction
-        {
-            public override object Invoke(object[] args) { string s = Text(args[0]); return s == null ? (object)null : s.Length; }
-        }
-
-        [SqliteFunction(Name = "ucase", Arguments = 1, FuncType = FunctionType.Scalar)]
-        private class UCase : SqliteFunction
-        {
-            public override object Invoke(object[] args) { string s = Text(args[0]); return s == null ? null : s.ToUpperInvariant(); }
-        }
-
-        /// <summary>Jet's Format(value, 'format'): a date (stored as its text) or a number in that format.</summary>
-        [SqliteFunction(Name = "format", Arguments = 2, FuncType = FunctionType.Scalar)]
-        private class Format : SqliteFunction
-        {
-            public override object Invoke(object[] args)
-            {
-                string s = Text(args[0]);
-                string fmt = Text(args[1]);
-                if (s == null || fmt == null) return s;
-                DateTime d;
-                if (DateTime.TryParseExact(s.Trim(), new[] { JetSql.DateFormat, "dd/MM/yyyy" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
-                    return d.ToString(fmt, CultureInfo.InvariantCulture);
-                double n;
-                if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out n))
-                    return n.ToString(fmt, CultureInfo.InvariantCulture);
-                return s;
-            }
         }
     }
 }

@@ -9,11 +9,6 @@ namespace System.Data.OleDb
         private string connectionString = string.Empty;
         internal SqliteConnection Inner;
 
-        static OleDbConnection()
-        {
-            JetFunctions.Register();
-        }
-
         public OleDbConnection()
         {
         }

@@ -13,13 +13,6 @@ namespace SymeZa.Tests
         public static readonly string Root = FindRoot();
         public static readonly string Web = Path.Combine(Root, "web");
 
-        static TestSite()
-        {
-            // The stand-in registers its Jet functions with SQLite once; the tests' own SQLite
-            // connections must not open while it does.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(System.Data.OleDb.OleDbConnection).TypeHandle);
-        }
-
         /// <summary>URL of the site started by test.sh.</summary>
         public static string Url
         {

@@ -1141,3 +1141,34 @@ INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES
     (5633, 'ReportBrokenLink.aspx', 'btnChiudi', 'Chiudi', 'Close'),
     (5634, 'ReportBrokenLink.aspx', 'btnProsegui', 'Prosegui', 'Continue'),
     (5635, 'ReportBrokenLink.aspx', 'btnInterrompi', 'Interrompi', 'Stop');
+
+-- Captions of the editor page (Page/Editor.aspx, EditorPage.aspx), its demo notice (Page/alertWindow.aspx)
+-- and the custom-link dialog (SymeZaControls/Program/Dialogs/Collegamenti.aspx, ManageLink.aspx; its
+-- ContextMenu rows are read in IDTesto order: new, rename, delete). <**1> in the notice is the days row.
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6000, 'EditorPage.aspx', 'strApplicationTitle', 'SymeZa - Sito: {3} - Pagina: {4}', 'SymeZa - Site: {3} - Page: {4}');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6001, 'EditorPage.aspx', 'lblDirectory', 'Pagine del sito:', 'Site pages:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6002, 'EditorPage.aspx', 'Intestazione', 'Pagine del sito', 'Site pages');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6003, 'EditorPage.aspx', 'SitoVuoto', 'Il sito non ha pagine', 'The site has no pages');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6004, 'EditorPage.aspx', 'AlertAnteprima', 'Salvare la pagina prima dell''anteprima', 'Save the page before the preview');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6005, 'EditorPage.aspx', 'AlertAnteprimaPgModifica', 'La pagina è cambiata: salvarla prima dell''anteprima', 'The page has changed: save it before the preview');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6006, 'EditorPage.aspx', 'AlertChiudiSito', 'Chiudere il sito? Le modifiche non salvate andranno perse.', 'Close the site? Unsaved changes will be lost.');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6007, 'EditorPage.aspx', 'SelezionareMenu', 'Selezionare un menu', 'Select a menu');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6008, 'EditorPage.aspx', 'ErrorBackPage', 'Non si può tornare alla pagina precedente', 'Cannot go back to the previous page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6009, 'EditorPage.aspx', 'ToolsOnPageTitle', 'Strumenti sulla pagina', 'Tools on the page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6010, 'EditorPage.aspx', 'hndSelectBefore', 'Selezionare prima un elemento della pagina', 'Select an element of the page first');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6011, 'EditorPage.aspx', 'errVersioning', 'Funzione non disponibile in questa edizione', 'Not available in this edition');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6012, 'EditorPage.aspx', 'btnDemoClose', 'Continua', 'Continue');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6013, 'EditorPage.aspx', 'strContenutoDemo', 'Questa è la versione di prova.<table><**1></table>', 'This is the trial version.<table><**1></table>');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6014, 'EditorPage.aspx', 'strExpireDays', 'Giorni rimasti: <**1>', 'Days left: <**1>');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6020, 'ManageLink.aspx', 'Tab', 'Collegamenti personalizzati', 'Custom links');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6021, 'ManageLink.aspx', 'lblNome', 'Nome:', 'Name:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6022, 'ManageLink.aspx', 'lblUrl', 'Indirizzo:', 'Address:');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6023, 'ManageLink.aspx', 'btnOK', 'Salva', 'Save');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6024, 'ManageLink.aspx', 'btnAnnulla', 'Chiudi', 'Close');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6025, 'ManageLink.aspx', 'strRootTreeView', 'Collegamenti', 'Links');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6026, 'ManageLink.aspx', 'lblNomeColleg', 'Nuovo collegamento', 'New link');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6027, 'ManageLink.aspx', 'ContextMenu', 'Nuovo', 'New');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6028, 'ManageLink.aspx', 'ContextMenu', 'Rinomina', 'Rename');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6029, 'ManageLink.aspx', 'ContextMenu', 'Elimina', 'Delete');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6030, 'ManageLink.aspx', 'CarattereRiservato', 'Il nome non può contenere i caratteri < > $ | ? * / : . + § né apici e virgolette', 'The name cannot contain the characters < > $ | ? * / : . + § nor quotes');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (6031, 'ManageLink.aspx', 'CarattereRiservato2', 'Il nome non può contenere i caratteri < > $ | ? * / : . + § né apici e virgolette', 'The name cannot contain the characters < > $ | ? * / : . + § nor quotes');

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace ASP {
+// Not in namespace ASP: this is one partial class with the other CSSMenu files, which call InsertValuesCondivisiMenu
     
     
     /// <summary>
@@ -1612,6 +1612,5 @@ namespace ASP {
             hdnIDCSSCond.Value = System.Convert.ToString(IDCSSCond);
         }
     }
-}
 
 #pragma warning restore 1591
