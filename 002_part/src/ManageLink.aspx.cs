@@ -223,7 +223,7 @@ public partial class SymeZaControls_Program_Dialogs_Collegamenti : System.Web.UI
                 IucTreeSite.Skin = GetSiteStyle;
                 
                  ArrayList objListCM = new ArrayList();
-                 cm = new ContextMenu();
+                 cm = new SymeZa.WebControls.JaltaTorContextMenu.ContextMenu();
 
                  cm.Name = "ManageMenuContext";
                  objListCM.Add(cm);

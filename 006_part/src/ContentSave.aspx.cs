@@ -151,7 +151,8 @@ public partial class Page_Script_ContentSave : System.Web.UI.Page
             _strSQL = _strSQL + " AND IDSito = " + IDSito;
 
             object _objFlagModificaPagina = objDatabase.ExecuteScalar(_strSQL);
-            int _intFlagModificaPagina = Convert.ToInt32(_objFlagModificaPagina);
+            // Pagina inesistente (null): il cast fallisce e non si salva nulla
+            int _intFlagModificaPagina = (int)_objFlagModificaPagina;
 
             // Salvo il contenuto della pagina
             _strSQL = string.Empty;

@@ -143,9 +143,10 @@ public class Page_Editor : System.Web.UI.Page
         FileVersionInfo fileInfo = FileVersionInfo.GetVersionInfo(sb.ToString() + "\\mshtml.dll");
         //fine - mhtml.dll request
 
-        if (!fileInfo.ProductVersion.Equals("6.00.2900.2963"))
+        //come la pagina iniziale: solo la versione indicata va alla pagina di licenza
+        if (fileInfo.ProductVersion.Equals("6.00.2900.2963"))
         {
-            String strLic = "SymeZaControls/Program/Dialogs/Licence.aspx?CF=13&PG=0&RND="
+            String strLic = "../SymeZaControls/Program/Dialogs/Licence.aspx?CF=13&PG=0&RND="
                 + DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second
                 + new Random(DateTime.Now.Hour + DateTime.Now.Minute + DateTime.Now.Second + DateTime.Now.Millisecond).NextDouble().ToString();
             Response.Redirect(strLic);
@@ -682,7 +683,8 @@ public class Page_Editor : System.Web.UI.Page
             else
             {
                 objDatabase.CloseConnection();
-                Response.Redirect("~/default.aspx");
+                // Mono distingue maiuscole e minuscole: la pagina iniziale è Default.aspx
+                Response.Redirect("~/Default.aspx");
             }
 
             System.Data.DataTable dtblPagine = new System.Data.DataTable();

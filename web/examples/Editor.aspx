@@ -1,0 +1,57 @@
+<%@ Page Language="C#" %>
+<%@ Import Namespace="System.Data" %>
+<%@ Register TagPrefix="symeza" Namespace="SymeZa.WebControls" Assembly="SydaTia.Net2" %>
+<%@ Register TagPrefix="symeza" Namespace="SymeZa.WebControls" Assembly="TorveNo.Net2" %>
+<script runat="server">
+    // The host's part, as the editor page does it: Editor.aspx?IDSito=..&IDPagina=.. gives the editor
+    // the page's HTML and the site's folders (its dialogs browse them), and the rotator the site's pages.
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        int site = int.Parse(Request.QueryString["IDSito"]), page = int.Parse(Request.QueryString["IDPagina"]);
+        ManageApplication application = new ManageApplication();
+        application.ApplicationPath = Server.MapPath("~");
+        ManageDatabase db = new ManageDatabase();
+        db.ConnectionString = application.ConnectionString;
+        db.OpenConnection();
+
+        string[] media = { "~/File/S" + site + "/Media" }, link = { "~/File/S" + site + "/Link" }, templates = { "~/File/S" + site + "/Templates" };
+        Editor.appFolder = Server.MapPath("~");
+        Editor.dbstring = db.ConnectionString;
+        Editor.idsito = site.ToString();
+        Editor.ImagesPaths = Editor.UploadImagesPaths = Editor.DeleteImagesPaths = media;
+        Editor.FlashPaths = Editor.UploadFlashPaths = Editor.DeleteFlashPaths = media;
+        Editor.MediaPaths = Editor.UploadMediaPaths = Editor.DeleteMediaPaths = media;
+        Editor.DocumentsPaths = Editor.UploadDocumentsPaths = Editor.DeleteDocumentsPaths = link;
+        Editor.TemplatePaths = Editor.UploadTemplatePaths = Editor.DeleteTemplatePaths = templates;
+        if (!IsPostBack)
+            Editor.Html = Convert.ToString(db.ExecuteScalar("SELECT Contenuto FROM tabWRK_Pagina WHERE IDSito=" + site + " AND IDPagina=" + page));
+
+        DataTable pages = new DataTable();
+        pages.Columns.Add("TitoloPagina1");
+        var reader = db.ExecuteQuery("SELECT iif(len(TitoloPagina)>20,Mid([TitoloPagina],1,20)&'...',TitoloPagina) as TitoloPagina1 FROM tabWRK_Pagina WHERE IDSito=" + site + " AND FlagModifica <>-1 ORDER BY TitoloPagina ASC");
+        while (reader.Read())
+            pages.Rows.Add(reader.GetString(0));
+        reader.Close();
+        db.CloseConnection();
+        Pages.DataSource = pages;
+        Pages.DataBind();
+    }
+
+    protected void Editor_TextChanged(object sender, EventArgs e)
+    {
+        Changed.Text = Server.HtmlEncode(Editor.Html);
+    }
+</script>
+<html>
+<head><title>SydaTia</title></head>
+<body>
+    <form id="form1" runat="server">
+        <symeza:TorveNo ID="Pages" runat="server" FramesToShow="5">
+            <ItemTemplate><%# Eval("TitoloPagina1") %></ItemTemplate>
+        </symeza:TorveNo>
+        <symeza:SydaTia ID="Editor" runat="server" Editable="True" SaveInFile="False" OnTextChanged="Editor_TextChanged" />
+        <asp:Label ID="Changed" runat="server" EnableViewState="false" />
+        <input type="submit" />
+    </form>
+</body>
+</html>
