@@ -3,6 +3,8 @@
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
 PORT="${TEST_PORT:-8097}"
+# The Windows Forms calls of the tests run on the display start.sh gives the site (Xvfb).
+export DISPLAY="${DISPLAY:-:$((PORT % 100 + 10))}"
 mkdir -p "$ROOT/.run"
 dotnet build "$ROOT/SymeZa.slnx" -c Release -v q -nologo
 "$ROOT/ftp.sh" >"$ROOT/.run/ftp.log" 2>&1 &

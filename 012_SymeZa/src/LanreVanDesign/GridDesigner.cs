@@ -318,9 +318,9 @@ namespace SymeZa.LanreVanDesign
             }
             set
             {
-                // The string goes to the descriptor without a converter step, so the property must
-                // accept a string value as is.
-                TypeDescriptor.GetProperties(wrapped)["DataKeyNames"].SetValue(wrapped, value);
+                // As for the table view: the converter parses the string into the property's type.
+                PropertyDescriptor pd = TypeDescriptor.GetProperties(wrapped)["DataKeyNames"];
+                pd.SetValue(wrapped, pd.Converter.ConvertFrom(value));
             }
         }
         public override Style ControlStyle

@@ -9,8 +9,8 @@ using SymeZa.WebControls;
 namespace SymeZa.LanreVanDesign
 {
 	/// <summary>
-	/// The grid's designer, as the property builder uses it: the data source component's name and
-	/// the change notices. Opening the builder comes with the design-time issue.
+	/// The grid's designer: the data source component's name, the change notices, and the verb that
+	/// opens the property builder on the grid.
 	/// </summary>
 	public class GridDesigner : ControlDesigner
 	{
@@ -26,6 +26,16 @@ namespace SymeZa.LanreVanDesign
 		public void OnColumnsChanged()
 		{
 			OnComponentChanged(this, new ComponentChangedEventArgs(Component, null, null, null));
+		}
+
+		public override DesignerVerbCollection Verbs
+		{
+			get { return new DesignerVerbCollection(new DesignerVerb[] { new DesignerVerb("Property Builder...", new EventHandler(OnPropertyBuilder)) }); }
+		}
+
+		private void OnPropertyBuilder(object sender, EventArgs e)
+		{
+			new GridEditorForm().EditComponent((LanreVan)Component, this);
 		}
 	}
 
@@ -82,19 +92,68 @@ namespace SymeZa.LanreVanDesign
 		public virtual void ChangesApplied()
 		{
 		}
+
+		private int nextTop = 8;
+
+		/// <summary>
+		/// Lays a page's fields out one under another, each after its caption. An edit of a check box,
+		/// text box or combo box marks the editor dirty unless the page is being loaded; other fields
+		/// report their own edits.
+		/// </summary>
+		protected T AddField<T>(string caption, T field) where T : System.Windows.Forms.Control
+		{
+			if (caption != null)
+			{
+				Label label = new Label();
+				label.Text = caption;
+				label.SetBounds(8, nextTop + 3, 120, 16);
+				Controls.Add(label);
+			}
+			field.SetBounds(caption != null ? 132 : 8, nextTop, caption != null ? 160 : 284, field is ListBox ? 120 : 20);
+			Controls.Add(field);
+			nextTop += field.Height + 6;
+			CheckBox check = field as CheckBox;
+			if (check != null)
+			{
+				check.CheckedChanged += new EventHandler(OnFieldChanged);
+			}
+			else if (field is TextBoxBase || field is ComboBox)
+			{
+				field.TextChanged += new EventHandler(OnFieldChanged);
+			}
+			return field;
+		}
+
+		protected void OnFieldChanged(object sender, EventArgs e)
+		{
+			if (!gridEditor.IsLoading())
+			{
+				gridEditor.SetDirty();
+			}
+		}
 	}
 
-	// The pages that come with the design-time issue.
-	internal class GridEmptyEditorControl : GridPropertyPageControlBase { }
-	internal class GridGeneralPageControl : GridPropertyPageControlBase { }
-	internal class GridPagingPageControl : GridPropertyPageControlBase { }
-	internal class GridFormatPageControl : GridPropertyPageControlBase { }
-	internal class GridTableSettingsPageControl : GridPropertyPageControlBase { }
-
+	/// <summary>
+	/// The caption over a group of fields on a page.
+	/// </summary>
 	internal class GroupLabel : Label { }
 
+	/// <summary>
+	/// A combo box of the web colours; the colour can also be typed as HTML writes it.
+	/// </summary>
 	internal class ColorComboBox : ComboBox
 	{
+		public ColorComboBox()
+		{
+			foreach (System.Drawing.KnownColor known in Enum.GetValues(typeof(System.Drawing.KnownColor)))
+			{
+				if (!System.Drawing.Color.FromKnownColor(known).IsSystemColor)
+				{
+					Items.Add(known.ToString());
+				}
+			}
+		}
+
 		/// <summary>
 		/// The colour as HTML writes it (a name or #rrggbb).
 		/// </summary>

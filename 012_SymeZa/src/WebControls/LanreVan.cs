@@ -107,6 +107,7 @@ namespace SymeZa.WebControls
 	/// that binding; the pager's and headers' links post back NextPage, PrevPage, Page:n and
 	/// Sort:field.
 	/// </summary>
+	[Designer("SymeZa.LanreVanDesign.GridDesigner, LanreVan.Net2")]
 	[ParseChildren(true), PersistChildren(false)]
 	public class LanreVan : GridBaseDataList, IPostBackEventHandler
 	{

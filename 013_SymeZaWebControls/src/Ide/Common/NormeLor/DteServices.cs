@@ -123,7 +123,8 @@ namespace SymeZa.WebControls.Ide.Common.NormeLor
 			if(this.EnvDteInstance != null)
 			{
 				//11. Get document instance.
-				value = this.EnvDteType.InvokeMember("ActiveDocument", propFlag, null, this.EnvDteInstance, new object[0]);
+				// Mono: the CLSID's type is System.__ComObject, which binds no members; the instance's own type does.
+				value = this.EnvDteInstance.GetType().InvokeMember("ActiveDocument", propFlag, null, this.EnvDteInstance, new object[0]);
 			}
 			return value;
 		}
@@ -260,7 +261,8 @@ namespace SymeZa.WebControls.Ide.Common.NormeLor
 			object value = null;
 			if(envdteInstance != null)
 			{
-				value = envDteServiceType.InvokeMember("ActiveDocument", propFlag, null, envdteInstance, new object[0]);
+				// Mono: the CLSID's type is System.__ComObject, which binds no members; the instance's own type does.
+				value = envdteInstance.GetType().InvokeMember("ActiveDocument", propFlag, null, envdteInstance, new object[0]);
 			}
 			return value;
 		}
