@@ -110,6 +110,28 @@ namespace SymeZa.Tests
             Assert.Matches("var errors = \\[\\{word:'caza',html:'caza',suggestions:\\[[^\\]]*'casa'[^\\]]*\\]\\},\\{word:'bela',html:'bela',suggestions:\\[[^\\]]*'bella'", page);
         }
 
+        /// <summary>The editor's example page: its spell tool (ToolsFile) is carried out by the TalnoLin the editor
+        /// renders, with the dictionary of property 5 and the provider the page is given.</summary>
+        [Fact]
+        public void EditorExamplePageWiresItsSpellToolToTheTalnoLin()
+        {
+            ManageDatabase db = TestSite.SiteDatabase();
+            string dictionary = db.GetPropertyValue(5);
+            db.CloseConnection();
+            string page;
+            using (HttpClient client = new HttpClient())
+            {
+                client.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36");
+                page = client.GetStringAsync(TestSite.Url + "/examples/Editor.aspx?IDSito=0&IDPagina=0&provider=MicrosoftWordProvider").Result;
+            }
+
+            Assert.Contains("['DropDownButton','SpellCheck',true,true", page);
+            Assert.Contains("spell: 'spellEditor'", page);
+            Assert.Contains("document.getElementById('spellEditor').TalnoLin = new TalnoLin();", page);
+            Assert.Contains("spellChecker.dictionaryLanguage = '" + dictionary + "';", page);
+            Assert.Contains("SpellCheckProvider%3ds%253aMicrosoftWordProvider", page);
+        }
+
         [Fact]
         public void UnknownDictionaryLanguageShowsTheErrorText()
         {

@@ -1,10 +1,12 @@
 <%@ Page Language="C#" %>
 <%@ Import Namespace="System.Data" %>
+<%@ Import Namespace="SymeZa.WebControls" %>
 <%@ Register TagPrefix="symeza" Namespace="SymeZa.WebControls" Assembly="SydaTia.Net2" %>
 <%@ Register TagPrefix="symeza" Namespace="SymeZa.WebControls" Assembly="TorveNo.Net2" %>
 <script runat="server">
     // The host's part, as the editor page does it: Editor.aspx?IDSito=..&IDPagina=.. gives the editor
     // the page's HTML and the site's folders (its dialogs browse them), and the rotator the site's pages.
+    // Its spell tool checks with the dictionary of property 5; &provider=MicrosoftWordProvider picks the Word provider.
     protected void Page_Load(object sender, EventArgs e)
     {
         int site = int.Parse(Request.QueryString["IDSito"]), page = int.Parse(Request.QueryString["IDPagina"]);
@@ -23,6 +25,10 @@
         Editor.MediaPaths = Editor.UploadMediaPaths = Editor.DeleteMediaPaths = media;
         Editor.DocumentsPaths = Editor.UploadDocumentsPaths = Editor.DeleteDocumentsPaths = link;
         Editor.TemplatePaths = Editor.UploadTemplatePaths = Editor.DeleteTemplatePaths = templates;
+        TalnoLin spell = (TalnoLin)Editor.TalnoLin;
+        spell.DictionaryLanguage = db.GetPropertyValue(5);
+        if (Request.QueryString["provider"] != null)
+            spell.SpellCheckProvider = (SpellCheckProvider)Enum.Parse(typeof(SpellCheckProvider), Request.QueryString["provider"]);
         if (!IsPostBack)
             Editor.Html = Convert.ToString(db.ExecuteScalar("SELECT Contenuto FROM tabWRK_Pagina WHERE IDSito=" + site + " AND IDPagina=" + page));
 

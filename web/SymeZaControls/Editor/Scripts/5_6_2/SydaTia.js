@@ -108,7 +108,15 @@ function SydaTiaAddTool(editor, bar, tool) {
 function SydaTiaCommand(editor, name, value, text) {
 	if (name == 'LinkManager' || name == 'DocumentManager') SydaTiaOpenDialog(editor, name);
 	else if (name == 'InsertCustomLink') editor.InsertLink(value, text);
+	else if (name == 'SpellCheck') SydaTiaSpellCheck(editor);
 	else editor.Fire(name, value);
+}
+
+// The spell tool: the TalnoLin that the editor renders beside it checks the editor's content.
+function SydaTiaSpellCheck(editor) {
+	var checker = TalnoLin.getSpellChecker(editor.config.spell);
+	checker.getTextSource = function () { return { getText: editor.GetHtml, setText: editor.SetHtml }; };
+	checker.startSpellCheck();
 }
 
 // The dialog host page (Editor/Dialog.aspx) finds the editor's data through these parameters.
