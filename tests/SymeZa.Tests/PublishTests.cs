@@ -14,8 +14,20 @@ namespace SymeZa.Tests
     /// Publishing over FTP (Publication dialog, WindowFTP worker, logs), the published site, import
     /// and export, on the running site and the FTP server started by ftp.sh. Sites 800-899.
     /// </summary>
-    public class PublishTests
+    public class PublishTests : IDisposable
     {
+        /// <summary>
+        /// Export and publish write Web.Config files under the site: Mono's host then restarts the
+        /// application. The next test starts once the site answers again.
+        /// </summary>
+        public void Dispose()
+        {
+            System.Threading.Thread.Sleep(2000);
+            using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient())
+                for (int i = 0; i < 60 && !client.GetAsync(TestSite.Url + "/WindowOpenSite.aspx").Result.IsSuccessStatusCode; i++)
+                    System.Threading.Thread.Sleep(1000);
+        }
+
         private static readonly string Sep = ((char)3).ToString();
         private static readonly string FtpPort = Environment.GetEnvironmentVariable("FTP_PORT") ?? "2121";
         private static readonly string FtpUser = Environment.GetEnvironmentVariable("FTP_USER") ?? "symezaftp";
