@@ -22,6 +22,11 @@ namespace SymeZa.Tests
         /// </summary>
         public void Dispose()
         {
+            WaitForSite();
+        }
+
+        private static void WaitForSite()
+        {
             System.Threading.Thread.Sleep(2000);
             using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient())
                 for (int i = 0; i < 60 && !client.GetAsync(TestSite.Url + "/WindowOpenSite.aspx").Result.IsSuccessStatusCode; i++)
@@ -294,10 +299,12 @@ namespace SymeZa.Tests
             // The export writes a Web.Config into the site's folders: Mono's host then restarts the
             // application under the request, whose answer may be lost; the export itself is checked.
             string page = TestSite.PostBack(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnIDSito", "805" }, { "hndOkClicked", "1" } });
+            WaitForSite();
             string export = Path.Combine(TestSite.Web, "export", "Sito805");
             Assert.True(File.Exists(Path.Combine(export, "data0.mdb")));
             Assert.True(File.Exists(Path.Combine(export, "Bin", "Jet.OleDb.dll")));
             CopyFolder(export, Path.Combine(TestSite.Web, "import", "Sito805"));
+            WaitForSite();
 
             url = "/SymeZaControls/Program/Dialogs/Import.aspx";
             page = TestSite.PostBack(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnIDSito", "Sito805" }, { "HiddenNomeSitoValue", "Sito805" }, { "hndOkClicked", "1" } });
