@@ -39,6 +39,8 @@ http {
     scgi_temp_path $RUN/tmp/scgi;
     include /etc/nginx/mime.types;
     client_max_body_size 32m;
+    # Mono sends text/html without a charset: the pages are UTF-8.
+    charset utf-8;
     server {
         listen 127.0.0.1:$PORT;
         root $WEB;
