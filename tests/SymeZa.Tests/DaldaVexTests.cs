@@ -14,20 +14,9 @@ namespace SymeZa.Tests
     {
         private static string Render(string body)
         {
-            string name = "daldavex-" + Guid.NewGuid().ToString("N") + ".aspx";
-            string path = Path.Combine(TestSite.Web, name);
-            File.WriteAllText(path, "<%@ Page Language=\"C#\" %>\n"
+            return TestSite.GetPage("<%@ Page Language=\"C#\" %>\n"
                 + "<%@ Register TagPrefix=\"dvx\" Namespace=\"SymeZa.WebControls\" Assembly=\"DaldaVex.Net2\" %>\n"
                 + "<html><body>" + body + "</body></html>");
-            try
-            {
-                using (HttpClient client = new HttpClient())
-                    return client.GetStringAsync(TestSite.Url + "/" + name).Result;
-            }
-            finally
-            {
-                File.Delete(path);
-            }
         }
 
         private static int Count(string html, string text)

@@ -19,32 +19,9 @@ namespace SymeZa.Tests
         private const string Dialogs = "/SymeZaControls/Program/Dialogs/";
         private static readonly HttpClient http = new HttpClient();
 
-        /// <summary>The site's database may be older than the dialogs' block of schema.sql: each of its rows
-        /// replaces the row with its id.</summary>
         static EditorDialogsTests()
         {
-            string schema = File.ReadAllText(Path.Combine(TestSite.Web, "App_Data", "schema.sql"));
-            string block = schema.Substring(schema.IndexOf("-- Captions of the page-properties, upload"));
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(TestSite.Web, "App_Data", "data.mdb") + ";Default Timeout=60"))
-            {
-                conn.Open();
-                SqliteTransaction transaction = conn.BeginTransaction();
-                foreach (string line in block.Substring(0, (block + "\n\n").IndexOf("\n\n")).Split('\n'))
-                {
-                    Match m = Regex.Match(line, @"^INSERT INTO (\w+) \((\w+),[^)]*\) VALUES \(([^,]+),");
-                    if (m.Success)
-                        foreach (string sql in new[] { "DELETE FROM " + m.Groups[1] + " WHERE " + m.Groups[2] + "=" + m.Groups[3], line })
-                            using (SqliteCommand cmd = new SqliteCommand(sql, conn))
-                                cmd.ExecuteNonQuery();
-                }
-                transaction.Commit();
-            }
-        }
-
-        private static string Attr(string attributes, string name)
-        {
-            Match m = Regex.Match(attributes, "(?:^|\\s)" + name + "=\"([^\"]*)\"");
-            return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
+            TestSite.LoadSchemaBlock("-- Captions of the page-properties, upload");
         }
 
         /// <summary>A page's form as a browser posts it (its inputs, ticked boxes only, no buttons, each
@@ -54,10 +31,10 @@ namespace SymeZa.Tests
             Dictionary<string, string> form = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(page, "<input ([^>]*)>"))
             {
-                string a = m.Groups[1].Value, name = Attr(a, "name"), type = Attr(a, "type") ?? "text";
+                string a = m.Groups[1].Value, name = TestSite.Attr(a, "name"), type = TestSite.Attr(a, "type") ?? "text";
                 bool box = type == "checkbox" || type == "radio";
                 if (name != null && !a.Contains("disabled=") && type != "file" && type != "button" && (!box || a.Contains("checked=")))
-                    form[name] = Attr(a, "value") ?? (box ? "on" : "");
+                    form[name] = TestSite.Attr(a, "value") ?? (box ? "on" : "");
             }
             foreach (Match m in Regex.Matches(page, "<select [^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
             {

@@ -23,19 +23,9 @@ namespace SymeZa.Tests
         private const string ContentSave = "/Page/Script/ContentSave.aspx?Type=ContentSave";
         private const string Links = "/SymeZaControls/Program/Dialogs/Collegamenti.aspx";
 
-        /// <summary>The site's database may be older than this block of schema.sql: its rows replace the rows with their ids.</summary>
         static EditorPageTests()
         {
-            string schema = File.ReadAllText(Path.Combine(TestSite.Web, "App_Data", "schema.sql"));
-            string block = schema.Substring(schema.IndexOf("-- Captions of the editor page"));
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(TestSite.Web, "App_Data", "data.mdb") + ";Default Timeout=60"))
-            {
-                conn.Open();
-                foreach (string line in block.Substring(0, (block + "\n\n").IndexOf("\n\n")).Split('\n').Where(l => l.StartsWith("INSERT")))
-                    foreach (string sql in new[] { "DELETE FROM tabSUP_Testo WHERE IDTesto=" + Regex.Match(line, @"VALUES \((\d+),").Groups[1].Value, line })
-                        using (SqliteCommand cmd = new SqliteCommand(sql, conn))
-                            cmd.ExecuteNonQuery();
-            }
+            TestSite.LoadSchemaBlock("-- Captions of the editor page");
         }
 
         /// <summary>A site (FlagModifica 0, one queued FTP command) with its pages id*100+i, without its earlier rows.</summary>

@@ -53,18 +53,7 @@ protected void Page_Load(object s, EventArgs e) { NormeLor menu = Demo(); BODY }
 
         private static string Render(string body)
         {
-            string name = "normelor-" + Guid.NewGuid().ToString("N") + ".aspx";
-            string path = Path.Combine(TestSite.Web, name);
-            File.WriteAllText(path, Page.Replace("BODY", body));
-            try
-            {
-                using (HttpClient client = new HttpClient())
-                    return client.GetStringAsync(TestSite.Url + "/" + name).Result;
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            return TestSite.GetPage(Page.Replace("BODY", body));
         }
 
         private static int Count(string html, string text)

@@ -54,20 +54,11 @@ namespace SymeZa.Tests
 
         private static string SessionData(string attributes)
         {
-            string name = "spell-" + Guid.NewGuid().ToString("N") + ".aspx";
-            string path = Path.Combine(TestSite.Web, name);
-            File.WriteAllText(path, "<%@ Page Language=\"C#\" %>\n"
+            string page = TestSite.GetPage("<%@ Page Language=\"C#\" %>\n"
                 + "<%@ Register TagPrefix=\"spell\" Namespace=\"SymeZa.WebControls\" Assembly=\"TalnoLin.NET2\" %>\n"
                 + "<html><body><form runat=\"server\"><textarea id=\"T\" runat=\"server\" />"
                 + "<spell:TalnoLin ID=\"S\" runat=\"server\" ControlToCheck=\"T\" DictionaryLanguage=\"it-IT\" CustomAppendix=\"-TestCustom\" " + attributes + " /></form></body></html>");
-            try
-            {
-                return Regex.Match(TestSite.Get("/" + name), "spellChecker.sessionData = '([^']*)'").Groups[1].Value;
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            return Regex.Match(page, "spellChecker.sessionData = '([^']*)'").Groups[1].Value;
         }
 
         /// <summary>The dialog's request: the server page loaded, then its form posted.</summary>

@@ -87,24 +87,14 @@ namespace SymeZa.Tests
         [Fact]
         public void ApplicationMenuItemsRunTheirUrlScriptWhenSelected()
         {
-            string name = "testermenu-" + Guid.NewGuid().ToString("N") + ".aspx";
-            string path = Path.Combine(TestSite.Web, name);
-            File.WriteAllText(path, "<%@ Page Language=\"C#\" %>\n<%@ Register TagPrefix=\"uc\" TagName=\"TesterMenu\" Src=\"~/TesterMenu.ascx\" %>\n"
+            string page = TestSite.GetPage("<%@ Page Language=\"C#\" %>\n<%@ Register TagPrefix=\"uc\" TagName=\"TesterMenu\" Src=\"~/TesterMenu.ascx\" %>\n"
                 + "<html><body><form runat=\"server\"><uc:TesterMenu ID=\"TesterMenu1\" runat=\"server\" /></form></body></html>");
-            try
-            {
-                string page = TestSite.Get("/" + name);
 
-                // The item's client data: OnClientClick and OnClientItemSelect at 52 and 54 (NormeLor.js).
-                Assert.Contains(">Informazioni</td>", page);
-                Assert.Contains(",null,null,null,\"DaldaVexOpen('AboutDialog');\",0,", page);
-                Assert.Contains(",null,null,null,\"ActivateSymeZa();\",0,", page);
-                Assert.Contains("if (data[54])\n\t\tnew Function(data[54]).call(item);", TestSite.Get("/SymeZaControls/Menu/Scripts/3_6_1/NormeLor.js"));
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            // The item's client data: OnClientClick and OnClientItemSelect at 52 and 54 (NormeLor.js).
+            Assert.Contains(">Informazioni</td>", page);
+            Assert.Contains(",null,null,null,\"DaldaVexOpen('AboutDialog');\",0,", page);
+            Assert.Contains(",null,null,null,\"ActivateSymeZa();\",0,", page);
+            Assert.Contains("if (data[54])\n\t\tnew Function(data[54]).call(item);", TestSite.Get("/SymeZaControls/Menu/Scripts/3_6_1/NormeLor.js"));
         }
     }
 }

@@ -84,5 +84,55 @@ namespace SymeZa.Tests
             HttpResponseMessage response = http.PostAsync(Url + path, new FormUrlEncodedContent(form)).Result;
             return response.Content.ReadAsStringAsync().Result;
         }
+    
+
+        /// <summary>
+        /// The running site's database may be older than a block of schema.sql (the block that starts
+        /// with the given comment line): each of the block's rows replaces the row with its id.
+        /// </summary>
+        public static void LoadSchemaBlock(string heading)
+        {
+            string schema = File.ReadAllText(Path.Combine(Web, "App_Data", "schema.sql"));
+            string block = schema.Substring(schema.IndexOf(heading));
+            // Other test classes write the same database: wait for its lock.
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(Web, "App_Data", "data.mdb") + ";Default Timeout=60"))
+            {
+                conn.Open();
+                SqliteTransaction transaction = conn.BeginTransaction();
+                foreach (string line in block.Substring(0, (block + "\n\n").IndexOf("\n\n")).Split('\n'))
+                {
+                    Match m = Regex.Match(line, @"^INSERT INTO (\w+) \((\w+),[^)]*\) VALUES \(([^,]+),");
+                    if (m.Success)
+                        foreach (string sql in new[] { "DELETE FROM " + m.Groups[1] + " WHERE " + m.Groups[2] + "=" + m.Groups[3], line })
+                            using (SqliteCommand cmd = new SqliteCommand(sql, conn))
+                                cmd.ExecuteNonQuery();
+                }
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>The decoded value of an attribute in a tag's attributes, or null.</summary>
+        public static string Attr(string attributes, string name)
+        {
+            Match m = Regex.Match(attributes, "(?:^|\\s)" + name + "=\"([^\"]*)\"");
+            return m.Success ? System.Net.WebUtility.HtmlDecode(m.Groups[1].Value) : null;
+        }
+    
+
+        /// <summary>GET of a page written for the request into the site root, then removed.</summary>
+        public static string GetPage(string markup)
+        {
+            string name = "test-" + Guid.NewGuid().ToString("N") + ".aspx";
+            string path = Path.Combine(Web, name);
+            File.WriteAllText(path, markup);
+            try
+            {
+                return Get("/" + name);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
