@@ -295,12 +295,19 @@ namespace SymeZa.Tests
         public void ExportThenImportGivesASecondSiteWithTheSamePagesAndStylesUnderNewIds()
         {
             AddSite(805);
+            // A new export first deletes the old one, whose Web.Config makes Mono's host restart the
+            // application at once and cut that export short: the test starts with no old export.
+            string export = Path.Combine(TestSite.Web, "export", "Sito805");
+            if (Directory.Exists(export))
+            {
+                Directory.Delete(export, true);
+                WaitForSite();
+            }
             string url = "/SymeZaControls/Program/Dialogs/Export.aspx";
             // The export writes a Web.Config into the site's folders: Mono's host then restarts the
             // application under the request, whose answer may be lost; the export itself is checked.
             string page = TestSite.PostBack(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnIDSito", "805" }, { "hndOkClicked", "1" } });
             WaitForSite();
-            string export = Path.Combine(TestSite.Web, "export", "Sito805");
             Assert.True(File.Exists(Path.Combine(export, "data0.mdb")));
             Assert.True(File.Exists(Path.Combine(export, "Bin", "Jet.OleDb.dll")));
             CopyFolder(export, Path.Combine(TestSite.Web, "import", "Sito805"));

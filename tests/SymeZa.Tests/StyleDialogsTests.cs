@@ -53,7 +53,8 @@ namespace SymeZa.Tests
             db.ExecuteNonQuery("DELETE FROM tabWRK_CSSCondivisi WHERE IDSito=" + idSito);
             db.ExecuteNonQuery("DELETE FROM tabWRK_Menu WHERE IDSito=" + idSito);
             db.ExecuteNonQuery("DELETE FROM tabWRK_Sito WHERE IDSito=" + idSito);
-            db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, FlagModifica) VALUES (" + idSito + ", 'Stili" + idSito + "', 0)");
+            // A home page id, as every site has: the start page's menu reads it for the last sites opened.
+            db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica) VALUES (" + idSito + ", 'Stili" + idSito + "', -1, 0)");
             return db;
         }
 

@@ -70,7 +70,12 @@ namespace SymeZa.Tests
         /// <summary>GET of a page of the running site.</summary>
         public static string Get(string path)
         {
-            return http.GetStringAsync(Url + path).Result;
+            HttpResponseMessage response = http.GetAsync(Url + path).Result;
+            string page = response.Content.ReadAsStringAsync().Result;
+            // A failure shows the site's error page.
+            if (!response.IsSuccessStatusCode)
+                throw new HttpRequestException((int)response.StatusCode + " " + path + "\n" + page);
+            return page;
         }
 
         /// <summary>Posts a page back as its form would: its hidden fields, then the given ones.</summary>
