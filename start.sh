@@ -19,6 +19,10 @@ for db in "$WEB/App_Data/data.mdb" "$WEB/Public/File/data0.mdb"; do
 done
 
 export MONO_IOMAP=all
+# Mono's host unloads the application, aborting the requests under way, when a web.config below
+# the site changes; an export writes one into web/export/<site>/ and deletes the old one: the
+# host watches no files (restart the site after changing its files or web/Bin).
+export MONO_MANAGED_WATCHER=disabled
 export DISPLAY="${DISPLAY:-:$((PORT % 100 + 10))}"
 Xvfb "$DISPLAY" -screen 0 1024x768x16 -nolisten tcp >"$RUN/xvfb.log" 2>&1 &
 XVFB=$!

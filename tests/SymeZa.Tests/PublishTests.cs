@@ -14,25 +14,8 @@ namespace SymeZa.Tests
     /// Publishing over FTP (Publication dialog, WindowFTP worker, logs), the published site, import
     /// and export, on the running site and the FTP server started by ftp.sh. Sites 800-899.
     /// </summary>
-    public class PublishTests : IDisposable
+    public class PublishTests
     {
-        /// <summary>
-        /// Export and publish write Web.Config files under the site: Mono's host then restarts the
-        /// application. The next test starts once the site answers again.
-        /// </summary>
-        public void Dispose()
-        {
-            WaitForSite();
-        }
-
-        private static void WaitForSite()
-        {
-            System.Threading.Thread.Sleep(2000);
-            using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient())
-                for (int i = 0; i < 60 && !client.GetAsync(TestSite.Url + "/WindowOpenSite.aspx").Result.IsSuccessStatusCode; i++)
-                    System.Threading.Thread.Sleep(1000);
-        }
-
         private static readonly string Sep = ((char)3).ToString();
         private static readonly string FtpPort = Environment.GetEnvironmentVariable("FTP_PORT") ?? "2121";
         private static readonly string FtpUser = Environment.GetEnvironmentVariable("FTP_USER") ?? "symezaftp";
@@ -295,28 +278,18 @@ namespace SymeZa.Tests
         public void ExportThenImportGivesASecondSiteWithTheSamePagesAndStylesUnderNewIds()
         {
             AddSite(805);
-            // A new export first deletes the old one, whose Web.Config makes Mono's host restart the
-            // application at once and cut that export short: the test starts with no old export.
-            string export = Path.Combine(TestSite.Web, "export", "Sito805");
-            if (Directory.Exists(export))
-            {
-                Directory.Delete(export, true);
-                WaitForSite();
-            }
             string url = "/SymeZaControls/Program/Dialogs/Export.aspx";
-            // The export writes a Web.Config into the site's folders: Mono's host then restarts the
-            // application under the request, whose answer may be lost; the export itself is checked.
             string page = TestSite.PostBack(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnIDSito", "805" }, { "hndOkClicked", "1" } });
-            WaitForSite();
+            string export = Path.Combine(TestSite.Web, "export", "Sito805");
+            Assert.Contains("<script>alert('Sito esportato in ", page);
             Assert.True(File.Exists(Path.Combine(export, "data0.mdb")));
             Assert.True(File.Exists(Path.Combine(export, "Bin", "Jet.OleDb.dll")));
             CopyFolder(export, Path.Combine(TestSite.Web, "import", "Sito805"));
-            WaitForSite();
 
             url = "/SymeZaControls/Program/Dialogs/Import.aspx";
             page = TestSite.PostBack(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnIDSito", "Sito805" }, { "HiddenNomeSitoValue", "Sito805" }, { "hndOkClicked", "1" } });
 
-            Assert.Contains("alert(\"Sito importato: Sito805_1\")", page);
+            Assert.Equal("Sito importato: Sito805_1", Regex.Match(page, "alert\\(\"([^\"]*)\"\\)").Groups[1].Value);
             ManageDatabase db = TestSite.SiteDatabase();
             int id = (int)db.ExecuteScalar("SELECT IDSito FROM tabWRK_Sito WHERE Nome='Sito805_1'");
             try
