@@ -18,14 +18,14 @@ function NormeLor(menuData, groupData, itemData, customData)
 		this.Groups[groupData[i][0]] = groupData[i];
 		var group = document.getElementById(groupData[i][0]);
 		group.onmouseover = function () { menu.Stay(); };
-		group.onmouseout = function (e) { menu.GroupStatus(this, e || window.event); };
+		group.onmouseout = function (e) { menu.GroupStatus(this, SymeZaBrowser.Event(e)); };
 	}
 	for (var i = 0; i < itemData.length; i++)
 	{
 		this.Items[itemData[i][0]] = itemData[i];
 		var item = document.getElementById(itemData[i][0]);
 		item.onmouseover = function () { menu.ProcItem(this, menu.Items[this.id][50]); };
-		item.onmouseup = function (e) { menu.MouseUp(this, e || window.event); };
+		item.onmouseup = function (e) { menu.MouseUp(this, SymeZaBrowser.Event(e)); };
 	}
 }
 
@@ -89,15 +89,9 @@ NormeLor.prototype.Show = function (item, groupId)
 {
 	var group = document.getElementById(groupId);
 	var rect = item.getBoundingClientRect();
-	var base = group.offsetParent;
-	var x = rect.left + (window.pageXOffset || document.documentElement.scrollLeft);
-	var y = rect.top + (window.pageYOffset || document.documentElement.scrollTop);
-	if (base && base != document.body && base != document.documentElement)
-	{
-		var b = base.getBoundingClientRect();
-		x = rect.left - b.left - base.clientLeft + base.scrollLeft;
-		y = rect.top - b.top - base.clientTop + base.scrollTop;
-	}
+	var position = SymeZaHelper.Position(item, group.offsetParent);
+	var x = position.x;
+	var y = position.y;
 	group.style.width = "";
 	group.style.height = "";
 	switch (this.Groups[groupId][9])

@@ -1,0 +1,1 @@
+// The menu's utilities: the plain client (NormeLor.js) calls none.
