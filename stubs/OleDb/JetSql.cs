@@ -10,10 +10,15 @@ namespace System.Data.OleDb
     internal static class JetSql
     {
         internal const string DateFormat = "dd/MM/yyyy HH:mm:ss";
+        // Dates are stored as 'yyyy-MM-dd HH:mm:ss' text, which compares and sorts in the order of time
+        // as Jet's dates do, and come back as the 'dd/MM/yyyy HH:mm:ss' text that the code writes.
+        internal const string StoredFormat = "yyyy-MM-dd HH:mm:ss";
+        private static readonly Regex CodeDate = new Regex(@"^'(\d{2})/(\d{2})/(\d{4})( \d{2}:\d{2}:\d{2})'$");
+        private static readonly Regex StoredDate = new Regex(@"^(\d{4})-(\d{2})-(\d{2})( \d{2}:\d{2}:\d{2})$");
 
         public static string Translate(string sql)
         {
-            // The literals stay as they are; only the text between them is rewritten.
+            // The literals stay as they are, but for dates; only the text between them is rewritten.
             StringBuilder sb = new StringBuilder();
             int i = 0;
             while (i < sql.Length)
@@ -25,13 +30,13 @@ namespace System.Data.OleDb
                 int end = q + 1;
                 while (end < sql.Length && !(sql[end] == '\'' && (end + 1 >= sql.Length || sql[end + 1] != '\'')))
                     end += sql[end] == '\'' ? 2 : 1;
-                sb.Append(sql, q, Math.Min(end + 1, sql.Length) - q);
+                sb.Append(CodeDate.Replace(sql.Substring(q, Math.Min(end + 1, sql.Length) - q), "'$3-$2-$1$4'"));
                 i = end + 1;
             }
             string s = sb.ToString();
 
-            // Format(date, 'yyyy/MM/dd HH:mm:ss') of a date stored as its 'dd/MM/yyyy HH:mm:ss' text
-            s = Regex.Replace(s, @"\bformat\(\s*([\w.\[\]]+)\s*,\s*'yyyy/MM/dd HH:mm:ss'\s*\)", "(CASE WHEN ifnull($1,'') = '' THEN '' ELSE substr($1,7,4)||'/'||substr($1,4,2)||'/'||substr($1,1,2)||substr($1,11) END)", RegexOptions.IgnoreCase);
+            // Format(date, 'yyyy/MM/dd HH:mm:ss') of a date stored as its 'yyyy-MM-dd HH:mm:ss' text
+            s = Regex.Replace(s, @"\bformat\(\s*([\w.\[\]]+)\s*,\s*'yyyy/MM/dd HH:mm:ss'\s*\)", "(CASE WHEN ifnull($1,'') = '' THEN '' ELSE replace(substr($1,1,10),'-','/')||substr($1,11) END)", RegexOptions.IgnoreCase);
 
             // DELETE * FROM t / DELETE t.* FROM t INNER JOIN ... WHERE ...
             s = Regex.Replace(s, @"^\s*DELETE\s+\*\s+FROM\b", "DELETE FROM", RegexOptions.IgnoreCase);
@@ -62,9 +67,11 @@ namespace System.Data.OleDb
             return Regex.Replace(code, @"(?<![\w.])(\d+)(AND|OR|ORDER|GROUP)\b", "$1 $2", RegexOptions.IgnoreCase);
         }
 
-        /// <summary>Integers come back as Jet's Long (Int32).</summary>
+        /// <summary>Integers come back as Jet's Long (Int32), dates as their 'dd/MM/yyyy HH:mm:ss' text.</summary>
         public static object ToJet(object value)
         {
+            if (value is string)
+                return StoredDate.Replace((string)value, "$3/$2/$1$4");
             if (value is long)
             {
                 long l = (long)value;
@@ -74,11 +81,11 @@ namespace System.Data.OleDb
             return value;
         }
 
-        /// <summary>Dates are stored as the 'dd/MM/yyyy HH:mm:ss' text that the code writes itself.</summary>
+        /// <summary>Dates are stored as their 'yyyy-MM-dd HH:mm:ss' text.</summary>
         public static object ToStored(object value)
         {
             if (value is DateTime)
-                return ((DateTime)value).ToString(DateFormat, CultureInfo.InvariantCulture);
+                return ((DateTime)value).ToString(StoredFormat, CultureInfo.InvariantCulture);
             return value;
         }
 

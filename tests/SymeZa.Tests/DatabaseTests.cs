@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
 using System.IO;
 using Xunit;
 
@@ -35,6 +37,52 @@ namespace SymeZa.Tests
             // The code unboxes counts and maxima as int, as Jet gives them.
             Assert.Equal(2, (int)objDatabase.ExecuteScalar("SELECT count(1) FROM tabWRK_Sito"));
             Assert.Equal(12, (int)objDatabase.ExecuteScalar("SELECT iif(max(tabWRK_Sito.IDSito) is null, -1, max(tabWRK_Sito.IDSito)) FROM tabWRK_Sito"));
+            objDatabase.CloseConnection();
+        }
+
+        private static void Insert(ManageDatabase objDatabase, string sql, params object[] values)
+        {
+            OleDbCommand cmd = new OleDbCommand(sql, objDatabase.GetCurrentConnection);
+            foreach (object value in values)
+                cmd.Parameters.AddWithValue("?", value);
+            cmd.ExecuteNonQuery();
+        }
+
+        [Fact]
+        public void StartMenuListsTheSitesLastOpenedFirst()
+        {
+            string app;
+            ManageDatabase objDatabase = TestSite.OpenDatabase(out app);
+            string sql = "INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica, DataUltimaApertura) VALUES (?, ?, -1, 0, ?)";
+            Insert(objDatabase, sql, 1, "Febbraio", new DateTime(2026, 2, 21, 9, 0, 0));
+            Insert(objDatabase, sql, 2, "Marzo", new DateTime(2026, 3, 5, 9, 0, 0));
+            Insert(objDatabase, sql, 3, "Dicembre", new DateTime(2025, 12, 28, 9, 0, 0));
+
+            // TesterMenu's (003) query of the recent sites.
+            OleDbDataReader reader = objDatabase.ExecuteQuery("SELECT iif(len(Nome)>25,Mid(Nome,1,25)&'...',Nome) as Nome, IDSito, IDHomePage FROM tabWRK_Sito WHERE IDSito>0 AND FlagModifica<>-1 "
+                + "ORDER BY  iif(DataUltimaApertura < iif(format(DataModifica,'yyyy/MM/dd HH:mm:ss') = '',DataUltimaApertura,DataModifica),  "
+                + "iif(format(DataModifica,'yyyy/MM/dd HH:mm:ss') = '',DataUltimaApertura,DataModifica), DataUltimaApertura) DESC");
+            List<string> names = new List<string>();
+            while (reader.Read())
+                names.Add(reader.GetString(0));
+            reader.Close();
+            Assert.Equal(new[] { "Marzo", "Febbraio", "Dicembre" }, names);
+            objDatabase.CloseConnection();
+        }
+
+        [Fact]
+        public void StartMenuOpensTheNewestPageOfTheSite()
+        {
+            string app;
+            ManageDatabase objDatabase = TestSite.OpenDatabase(out app);
+            string sql = "INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, FlagModifica, DataCreazione, DataModifica) VALUES (?, 1, ?, 0, ?, ?)";
+            Insert(objDatabase, sql, 11, "Creata", new DateTime(2026, 1, 28, 9, 0, 0), DBNull.Value);
+            Insert(objDatabase, sql, 12, "Modificata", new DateTime(2026, 1, 15, 9, 0, 0), new DateTime(2026, 2, 3, 9, 0, 0));
+
+            // TesterMenu's (003) query of the page its entry for the site opens.
+            Assert.Equal(12, objDatabase.ExecuteScalar("SELECT IDPagina FROM tabWRK_Pagina WHERE IDSito > 0 AND IDPagina > 0 AND FlagModifica<>-1 AND IDSito=1 ORDER BY  "
+                + "iif(DataCreazione < iif(format(DataModifica,'yyyy/MM/dd HH:mm:ss') = '',DataCreazione,DataModifica),  "
+                + "iif(format(DataModifica,'yyyy/MM/dd HH:mm:ss') = '',DataCreazione,DataModifica), DataCreazione) DESC"));
             objDatabase.CloseConnection();
         }
 

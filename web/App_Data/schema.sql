@@ -1,7 +1,7 @@
 -- Schema of the editor database (App_Data\data.mdb) and of the published-site template
 -- (Public\File\data0.mdb): both are made with `sqlite3 <file> < schema.sql`.
 -- Tables and columns are the ones the code's SQL names. INT = Jet Long; dates are TEXT
--- ('dd/MM/yyyy HH:mm:ss'). Column order matters where the code reads SELECT * by position
+-- ('yyyy-MM-dd HH:mm:ss'). Column order matters where the code reads SELECT * by position
 -- or inserts without a column list (noted at those tables).
 -- Language-dependent columns are L<IDLingua>: 1 = it-IT, 2 = en-US.
 
