@@ -15,6 +15,13 @@
         {
             location.href = 'SymeZaControls/Program/Dialogs/Licence1.aspx';
         }
+        // Dialog.js's iucReturn: a site made in the new-site window (its id) opens in the editor, as WindowOpenSite opens a chosen one.
+        // The dialog's script calls it: a relative address would be taken from the dialog's folder.
+        function iucDialogReturn(name, value)
+        {
+            var w = DaldaVex_Find('WindowCreateNewSite');
+            if (name == 'CreateModifySite' && value && w.element && w.element.style.display == '') location.href = '<%= ResolveUrl("~/Page/Editor.aspx") %>?IDSito=' + value + '&IDPagina=';
+        }
     </script>
 </head>
 <body>

@@ -374,7 +374,7 @@ public partial class SymeZaControls_Program_Dialogs_Collegamenti : System.Web.UI
 
     protected void IucTreeSite_NodeClick(object o, RadTreeNodeEventArgs e)
     {
-        this.Page.Response.Write(e.ContextMenuItemID);
+        txtURL.Value = e.NodeClicked.Value;
     }
     #endregion
 

@@ -284,6 +284,25 @@ namespace SymeZa.Tests
         }
 
         [Fact]
+        public void LinkChosenInTheLinkDialogShowsItsAddress()
+        {
+            string toolsFile = Path.Combine(TestSite.Web, "SymeZaControls", "Editor", "ToolsFile.xml");
+            string original = File.ReadAllText(toolsFile);
+            File.WriteAllText(toolsFile, original.Replace("<links>", "<links><link name=\"Contatti\" href=\"http://esempio.it/contatti\" /><link name=\"Listino\" href=\"http://esempio.it/listino\" />"));
+            try
+            {
+                // The tree posts a click on the second link with that node selected.
+                string page = TestSite.Get(Links);
+                page = TestSite.PostBack(Links, page, new Dictionary<string, string> { { "__EVENTTARGET", "IucTreeSite" }, { "__EVENTARGUMENT", "NodeClick#IucTreeSite_0_1" }, { "IucTreeSite_selected", "001" } });
+                Assert.Contains("<input name=\"txtURL\" id=\"txtURL\" type=\"text\" value=\"http://esempio.it/listino\" />", page);
+            }
+            finally
+            {
+                File.WriteAllText(toolsFile, original);
+            }
+        }
+
+        [Fact]
         public void DocumentManagerListsUploadsIntoAndDeletesFromTheSitesLinkFolder()
         {
             ManageDatabase db = TestSite.SiteDatabase();

@@ -11,7 +11,7 @@
         <input type="hidden" id="hdnErrMsg" runat="server" />
         <input type="hidden" id="hiddenNodeName" runat="server" />
         <input type="hidden" id="hiddenCont" runat="server" value="0" />
-        <symeza:JaltaTor ID="IucTreeSite" runat="server" AllowNodeEditing="true" DragAndDrop="true"
+        <symeza:JaltaTor ID="IucTreeSite" runat="server" AllowNodeEditing="true" DragAndDrop="true" AutoPostBack="true" OnNodeClick="IucTreeSite_NodeClick"
             OnNodeEdit="IucTreeSite_NodeEdit" OnNodeContextClick="IucTreeSite_NodeContextClick" OnNodeDrop="IucTree_NodeDrop" />
         <asp:Label ID="lblNome" runat="server" /> <input type="text" id="txtNome" runat="server" />
         <asp:Label ID="lblUrl" runat="server" /> <input type="text" id="txtURL" runat="server" />

@@ -2,6 +2,17 @@
 <html>
 <head>
     <title><%= GetApplicationTitle %></title>
+    <script type="text/javascript">
+        function iucField(id) { return document.getElementById(id); }
+        // Activation: an empty mail or order code shows its message (hiddenError1 / hiddenError2) and posts nothing.
+        function iucAuthorize()
+        {
+            if (iucField('txtMail').value == '') { alert(iucField('hiddenError1').value); return; }
+            if (iucField('txtOrder').value == '') { alert(iucField('hiddenError2').value); return; }
+            iucField('hiddenAcquisisci').value = '1';
+            iucField('form1').submit();
+        }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -19,7 +30,7 @@
         <asp:Label ID="lblMail" runat="server" /> <asp:TextBox ID="txtMail" runat="server" /> <asp:Label ID="lblRequired1" runat="server" /><br />
         <asp:Label ID="lblOrder" runat="server" /> <asp:TextBox ID="txtOrder" runat="server" /> <asp:Label ID="lblRequired2" runat="server" /><br />
         <asp:Label ID="lblErrorMessage" runat="server" /><asp:Label ID="lblDeLSuccess" runat="server" /><br />
-        <button type="button" id="cmdAuthorize" runat="server" onclick="document.getElementById('hiddenAcquisisci').value = '1'; document.getElementById('form1').submit();"></button>
+        <button type="button" id="cmdAuthorize" runat="server" onclick="iucAuthorize()"></button>
         <button type="button" id="cmdClose" runat="server" onclick="window.close();"></button>
     </form>
 </body>
