@@ -30,7 +30,9 @@ public partial class Page_Script_WindowFTP
         //cartella di data0.mdb relativa alla radice del sito pubblicato
         File.WriteAllText(Server.MapPath("~") + "\\Public\\File\\Temp\\db_path", hdntxtDBSourceOther.Value.Trim('/', '\\'));
 
-        objDatabase.ExecuteNonQuery("DELETE FROM tabWRK_FTP WHERE IDSito=" + idSito);
+        System.Data.OleDb.OleDbCommand cmdCoda = new System.Data.OleDb.OleDbCommand("DELETE FROM tabWRK_FTP WHERE IDSito=?", objDatabase.GetCurrentConnection);
+        cmdCoda.Parameters.AddWithValue("?", System.Convert.ToInt32(idSito));
+        cmdCoda.ExecuteNonQuery();
         ManageImportExport objManageImportExport = new ManageImportExport(Server.MapPath("~"), Resources.Resource.ConnectionString);
         return objManageImportExport.Publication(idSito, pubblica, hdntxtPath.Value, hdntxtDBSourceOther.Value, true, out listaDaValidare, out strList) == 0;
     }

@@ -87,17 +87,17 @@ namespace SymeZa.Tests
         {
             Remove(db, id);
             db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, Larghezza, Allineamento, IDHomePage, FlagModifica, DataModifica, IDtrnsIn, IDtrnsOut) VALUES ("
-                + id + ", 'Sito" + id + "', '780', 'center', -1, 0, '', 0, 0)");
+                + "?, ?, '780', 'center', -1, 0, '', 0, 0)", id, "Sito" + id);
             for (int i = 0; i < pages.Length; i += 2)
                 db.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, Contenuto, Larghezza, Allineamento, FlagModifica, FlagPubblicazione, IDtrnsIn, IDtrnsOut) VALUES ("
-                    + pages[i] + ", " + id + ", '" + pages[i + 1] + "', '', '780', 'center', 0, 0, 0, 0)");
+                    + "?, ?, ?, '', '780', 'center', 0, 0, 0, 0)", pages[i], id, pages[i + 1]);
             Directory.CreateDirectory(Path.Combine(SiteFolder(id), "Media"));
         }
 
         private static void Remove(ManageDatabase db, object id)
         {
             foreach (string table in new[] { "tabWRK_CSS", "tabWRK_Pagina", "tabWRK_Sito" })
-                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=" + id);
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=?", id);
             if (Directory.Exists(SiteFolder(id)))
                 Directory.Delete(SiteFolder(id), true);
         }
@@ -356,8 +356,8 @@ namespace SymeZa.Tests
                 string page = Submit(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnAcquisisciClick", "1" } });
 
                 int edition = (int)db.ExecuteScalar("SELECT IDEdizione FROM tabWRK_Edizione WHERE Notizia='Edizione di dicembre' AND IDSito=940");
-                int news = (int)db.ExecuteScalar("SELECT IDNotizia FROM tabWRK_Notizie WHERE FlagPosizione=1 AND Titolo='Aperto il nuovo sito' AND IDEdizione=" + edition);
-                Assert.Equal("Image" + news + ".jpg", db.ExecuteScalar("SELECT Immagine FROM tabWRK_Notizie WHERE IDNotizia=" + news));
+                int news = (int)db.ExecuteScalar("SELECT IDNotizia FROM tabWRK_Notizie WHERE FlagPosizione=1 AND Titolo='Aperto il nuovo sito' AND IDEdizione=?", edition);
+                Assert.Equal("Image" + news + ".jpg", db.ExecuteScalar("SELECT Immagine FROM tabWRK_Notizie WHERE IDNotizia=?", news));
                 // The first news' picture fits 220x220: the 320x240 sample becomes 220x165.
                 Assert.Equal(new[] { 220, 165 }, JpegSize(Path.Combine(SiteFolder(940), "Media", "HomePage", "Image" + news + ".jpg")));
                 Assert.Contains(">05/12/2006 - Edizione di dicembre</span>", page);

@@ -32,8 +32,8 @@ namespace SymeZa.Tests
         private static void AddSite(ManageDatabase db, int id, params string[] titles)
         {
             Remove(db, id);
-            db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica, Larghezza, StileCSSLink, StileTabelle) VALUES (" + id + ", 'Sito" + id + "', " + id * 100 + ", 0, '780', 0, 0)");
-            db.ExecuteNonQuery("INSERT INTO tabWRK_FTP (IDSito, Comando) VALUES (" + id + ", 'Upload')");
+            db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica, Larghezza, StileCSSLink, StileTabelle) VALUES (?, ?, ?, 0, '780', 0, 0)", id, "Sito" + id, id * 100);
+            db.ExecuteNonQuery("INSERT INTO tabWRK_FTP (IDSito, Comando) VALUES (?, 'Upload')", id);
             for (int i = 0; i < titles.Length; i++)
                 db.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, Contenuto, FlagModifica, Larghezza, StileCSSLink, StileTabelle, IDtrnsIn, IDtrnsOut) VALUES ("
                     + (id * 100 + i) + ", " + id + ", '" + titles[i] + "', '<p>Pagina " + i + "</p>', 0, '780', 0, 0, 0, 0)");
@@ -42,7 +42,7 @@ namespace SymeZa.Tests
         private static void Remove(ManageDatabase db, int id)
         {
             foreach (string table in new[] { "tabWRK_Sito", "tabWRK_Pagina", "tabWRK_FTP" })
-                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=" + id);
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=?", id);
             if (Directory.Exists(Path.Combine(TestSite.Web, "File", "S" + id)))
                 Directory.Delete(Path.Combine(TestSite.Web, "File", "S" + id), true);
         }

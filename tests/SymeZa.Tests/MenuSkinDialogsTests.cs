@@ -25,15 +25,15 @@ namespace SymeZa.Tests
         private static ManageDatabase AddSite(int idSito)
         {
             ManageDatabase db = TestSite.SiteDatabase();
-            db.ExecuteNonQuery("DELETE FROM tabWRK_VoceMenu WHERE IDMenu IN (SELECT IDMenu FROM tabWRK_Menu WHERE IDSito=" + idSito + ")");
-            db.ExecuteNonQuery("DELETE FROM tabWRK_Menu WHERE IDSito=" + idSito);
-            db.ExecuteNonQuery("DELETE FROM tabWRK_Pagina WHERE IDSito=" + idSito);
-            db.ExecuteNonQuery("DELETE FROM tabWRK_Sito WHERE IDSito=" + idSito);
-            db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica) VALUES (" + idSito + ", 'Sito" + idSito + "', -1, 0)");
+            db.ExecuteNonQuery("DELETE FROM tabWRK_VoceMenu WHERE IDMenu IN (SELECT IDMenu FROM tabWRK_Menu WHERE IDSito=?)", idSito);
+            db.ExecuteNonQuery("DELETE FROM tabWRK_Menu WHERE IDSito=?", idSito);
+            db.ExecuteNonQuery("DELETE FROM tabWRK_Pagina WHERE IDSito=?", idSito);
+            db.ExecuteNonQuery("DELETE FROM tabWRK_Sito WHERE IDSito=?", idSito);
+            db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica) VALUES (?, ?, -1, 0)", idSito, "Sito" + idSito);
             string[] titles = { "Uno", "Due", "Tre" };
             for (int i = 0; i < 3; i++)
                 db.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, Contenuto, FlagModifica, IDtrnsIn, IDtrnsOut) VALUES ("
-                    + (idSito * 10 + i) + ", " + idSito + ", '" + titles[i] + "', 'pagina " + titles[i] + "', 0, 0, 0)");
+                    + "?, ?, ?, ?, 0, 0, 0)", idSito * 10 + i, idSito, titles[i], "pagina " + titles[i]);
             return db;
         }
 
@@ -107,10 +107,10 @@ namespace SymeZa.Tests
 
             object idMenu = db.ExecuteScalar("SELECT IDMenu FROM tabWRK_Menu WHERE IDSito=950 AND FlagTendina=1 AND Orientamento=0 AND FlagTooltip=1 AND FlagInserisciAutomaticamente=1");
             Assert.NotNull(idMenu);
-            string items = "SELECT IDNode FROM tabWRK_VoceMenu WHERE IDMenu=" + idMenu + " AND ";
-            object root = db.ExecuteScalar(items + "VoceNode='Uno' AND IDPagina=9500 AND IDNodePadre IS NULL");
-            object second = db.ExecuteScalar(items + "VoceNode='Servizi' AND IDPagina=9501 AND IDNodePadre=" + root);
-            Assert.NotNull(db.ExecuteScalar(items + "VoceNode='Tre' AND IDPagina=9502 AND IDNodePadre=" + second));
+            string items = "SELECT IDNode FROM tabWRK_VoceMenu WHERE IDMenu=? AND ";
+            object root = db.ExecuteScalar(items + "VoceNode='Uno' AND IDPagina=9500 AND IDNodePadre IS NULL", idMenu);
+            object second = db.ExecuteScalar(items + "VoceNode='Servizi' AND IDPagina=9501 AND IDNodePadre=?", idMenu, root);
+            Assert.NotNull(db.ExecuteScalar(items + "VoceNode='Tre' AND IDPagina=9502 AND IDNodePadre=?", idMenu, second));
             Assert.Equal(9500, Convert.ToInt32(db.ExecuteScalar("SELECT IDHomePage FROM tabWRK_Sito WHERE IDSito=950")));
             db.CloseConnection();
 

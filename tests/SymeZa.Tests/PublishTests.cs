@@ -35,17 +35,17 @@ namespace SymeZa.Tests
             db.ExecuteNonQuery("DELETE FROM tabSUP_Testo WHERE IDTesto BETWEEN 4000 AND 4999");
             db.ExecuteNonQuery(Regex.Match(schema, @"INSERT INTO tabSUP_Testo[^;]*\(4000,[^;]*;").Value);
             foreach (string table in new[] { "tabWRK_Pagina", "tabWRK_Sito", "tabWRK_FTP", "tabWRK_CSS" })
-                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=" + id);
-            db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=" + id);
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=?", id);
+            db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=?", id);
             db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica, DataModifica, DataUltimaApertura, Larghezza, Allineamento, flgSito, StileCSSLink, " +
-                "UserFTP, PswFTP, HostFTP, Porta, TimeOut, PercorsoFTP, PercorsoDB, FTPpasv) VALUES (" + id + ", 'Sito" + id + "', " + (id * 10) + ", 0, '', '', '780', 'center', 0, " + id +
-                ", '" + FtpUser + "', '" + FtpPass + "', '127.0.0.1', '" + FtpPort + "', '10', '/s" + id + "', '', 1)");
+                "UserFTP, PswFTP, HostFTP, Porta, TimeOut, PercorsoFTP, PercorsoDB, FTPpasv) VALUES (?, ?, ?, 0, '', '', '780', 'center', 0, ?" +
+                ", ?, ?, '127.0.0.1', ?, '10', ?, '', 1)", id, "Sito" + id, id * 10, id, FtpUser, FtpPass, FtpPort, "/s" + id);
             string[] titles = { "Home", "Prodotti", "Contatti" };
             for (int i = 0; i < 3; i++)
                 db.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, Contenuto, FlagModifica, FlagPubblicazione, Larghezza, Allineamento) VALUES (" +
-                    (id * 10 + i) + ", " + id + ", '" + titles[i] + " " + id + "', '<p>Pagina " + titles[i] + " del sito " + id + "</p>', 0, 0, '780', 'center')");
-            db.ExecuteNonQuery("INSERT INTO tabWRK_CSS (IDCSS, TitoloCSS, IDSito, FlagModifica, DataModifica, FlagTipoCSS, FlagSemplificato) VALUES (" + id + ", 'Stile" + id + "', " + id + ", 0, '', 2, 0)");
-            db.ExecuteNonQuery("INSERT INTO tabJOI_ProprietaCSS_CSS (IDProprietaCSS, IDCSS, Valore, FlagModifica, DataModifica, FlagStatoLink, FlagTipoCss) VALUES (18, " + id + ", '#ff0000', 0, '', 1, 0)");
+                    "?, ?, ?, ?, 0, 0, '780', 'center')", id * 10 + i, id, titles[i] + " " + id, "<p>Pagina " + titles[i] + " del sito " + id + "</p>");
+            db.ExecuteNonQuery("INSERT INTO tabWRK_CSS (IDCSS, TitoloCSS, IDSito, FlagModifica, DataModifica, FlagTipoCSS, FlagSemplificato) VALUES (?, ?, ?, 0, '', 2, 0)", id, "Stile" + id, id);
+            db.ExecuteNonQuery("INSERT INTO tabJOI_ProprietaCSS_CSS (IDProprietaCSS, IDCSS, Valore, FlagModifica, DataModifica, FlagStatoLink, FlagTipoCss) VALUES (18, ?, '#ff0000', 0, '', 1, 0)", id);
             db.CloseConnection();
 
             string media = Path.Combine(TestSite.Web, "File", "S" + id, "Media");
@@ -67,8 +67,8 @@ namespace SymeZa.Tests
         private static Dictionary<string, string> Fields(int id, string type, string password)
         {
             ManageDatabase db = TestSite.SiteDatabase();
-            string first = Convert.ToString(db.ExecuteScalar("SELECT DataPrimaPubblicazione FROM tabWRK_Sito WHERE IDSito=" + id));
-            string last = Convert.ToString(db.ExecuteScalar("SELECT DataUltimaPubblicazione FROM tabWRK_Sito WHERE IDSito=" + id));
+            string first = Convert.ToString(db.ExecuteScalar("SELECT DataPrimaPubblicazione FROM tabWRK_Sito WHERE IDSito=?", id));
+            string last = Convert.ToString(db.ExecuteScalar("SELECT DataUltimaPubblicazione FROM tabWRK_Sito WHERE IDSito=?", id));
             db.CloseConnection();
             return new Dictionary<string, string> {
                 { "hdntxtUser", FtpUser }, { "hdntxtPass", password }, { "hdntxtHost", "127.0.0.1" }, { "hdntxtPorta", FtpPort },
@@ -258,7 +258,7 @@ namespace SymeZa.Tests
         private static void DeleteSite(ManageDatabase db, int id)
         {
             foreach (string table in new[] { "tabWRK_Pagina", "tabWRK_Sito", "tabWRK_CSS" })
-                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=" + id);
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=?", id);
             if (Directory.Exists(Path.Combine(TestSite.Web, "File", "S" + id)))
                 Directory.Delete(Path.Combine(TestSite.Web, "File", "S" + id), true);
         }
@@ -295,17 +295,17 @@ namespace SymeZa.Tests
             try
             {
                 Assert.NotEqual(805, id);
-                Assert.Equal(3, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_Pagina p, tabWRK_Pagina o WHERE p.IDSito=" + id +
-                    " AND o.IDSito=805 AND p.IDPagina=o.IDPagina AND p.TitoloPagina=o.TitoloPagina AND p.Contenuto=o.Contenuto"));
-                int css = (int)db.ExecuteScalar("SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=" + id + " AND TitoloCSS='Stile805'");
+                Assert.Equal(3, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_Pagina p, tabWRK_Pagina o WHERE p.IDSito=?" +
+                    " AND o.IDSito=805 AND p.IDPagina=o.IDPagina AND p.TitoloPagina=o.TitoloPagina AND p.Contenuto=o.Contenuto", id));
+                int css = (int)db.ExecuteScalar("SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=? AND TitoloCSS='Stile805'", id);
                 Assert.NotEqual(805, css);
-                Assert.Equal(css, (int)db.ExecuteScalar("SELECT StileCSSLink FROM tabWRK_Sito WHERE IDSito=" + id));
-                Assert.Equal("#ff0000", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=" + css + " AND IDProprietaCSS=18"));
+                Assert.Equal(css, (int)db.ExecuteScalar("SELECT StileCSSLink FROM tabWRK_Sito WHERE IDSito=?", id));
+                Assert.Equal("#ff0000", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=? AND IDProprietaCSS=18", css));
                 Assert.True(File.Exists(Path.Combine(TestSite.Web, "File", "S" + id, "Media", "logo.txt")));
             }
             finally
             {
-                db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS IN (SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=" + id + ")");
+                db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS IN (SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=?)", id);
                 DeleteSite(db, id);
                 db.CloseConnection();
             }
@@ -344,7 +344,7 @@ namespace SymeZa.Tests
             Assert.Equal(rows, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_FTP WHERE IDSito=806"));
             foreach (string operation in new[] { "Delete s806/db_path", "Delete s806/Web.Config", "Create s806/File/S0/Media", "Upload s806/File/S0/Media/logo.txt",
                 "Upload s806/dati/data0.mdb", "Upload s806/db_path", "Upload s806/index.html", "Create s806/Bin", "Upload s806/Bin/Jet.OleDb.dll" })
-                Assert.Equal(1, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_FTP WHERE IDSito=806 AND Risultato=0 AND Comando & ' ' & pathFTP='" + operation + "'"));
+                Assert.Equal(1, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_FTP WHERE IDSito=806 AND Risultato=0 AND Comando & ' ' & pathFTP=?", operation));
             Assert.Equal("dati", File.ReadAllText(Path.Combine(Temp, "db_path")));
             db.ExecuteNonQuery("DELETE FROM tabWRK_FTP WHERE IDSito=806");
             db.CloseConnection();
@@ -367,14 +367,14 @@ namespace SymeZa.Tests
             try
             {
                 Assert.Equal("0" + (char)1 + "Sito807_1" + (char)1, result);
-                Assert.Equal("/editor/File/S" + site + "/", db.ExecuteScalar("SELECT PercorsoLocale FROM tabWRK_Sito WHERE IDSito=" + site));
-                Assert.Equal(css, (int)db.ExecuteScalar("SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=" + site));
-                Assert.Equal(css, (int)db.ExecuteScalar("SELECT StileCSSLink FROM tabWRK_Sito WHERE IDSito=" + site));
-                Assert.Equal(1, (int)db.ExecuteScalar("SELECT count(1) FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=" + css));
+                Assert.Equal("/editor/File/S" + site + "/", db.ExecuteScalar("SELECT PercorsoLocale FROM tabWRK_Sito WHERE IDSito=?", site));
+                Assert.Equal(css, (int)db.ExecuteScalar("SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=?", site));
+                Assert.Equal(css, (int)db.ExecuteScalar("SELECT StileCSSLink FROM tabWRK_Sito WHERE IDSito=?", site));
+                Assert.Equal(1, (int)db.ExecuteScalar("SELECT count(1) FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=?", css));
             }
             finally
             {
-                db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=" + css);
+                db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=?", css);
                 DeleteSite(db, site);
                 db.CloseConnection();
             }

@@ -89,18 +89,18 @@ namespace SymeZa.Tests
         {
             Remove(db, id);
             db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, Larghezza, Allineamento, IDHomePage, FlagModifica, DataModifica, DataUltimaApertura) VALUES ("
-                + id + ", '" + name + "', '780', 'center', -1, " + flag + ", '', '')");
+                + "?, ?, '780', 'center', -1, ?, '', '')", id, name, flag);
             for (int i = 0; i < pages.Length; i += 3)
                 db.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, Contenuto, FlagModifica, FlagPubblicazione) VALUES ("
-                    + pages[i] + ", " + id + ", '" + pages[i + 1] + "', '" + pages[i + 2] + "', " + flag + ", 0)");
+                    + "?, ?, ?, ?, ?, 0)", pages[i], id, pages[i + 1], pages[i + 2], flag);
         }
 
         private static void Remove(ManageDatabase db, object id)
         {
-            db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS IN (SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=" + id + ")");
-            db.ExecuteNonQuery("DELETE FROM tabWRK_VoceMenu WHERE IDMenu IN (SELECT IDMenu FROM tabWRK_Menu WHERE IDSito=" + id + ")");
+            db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS IN (SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=?)", id);
+            db.ExecuteNonQuery("DELETE FROM tabWRK_VoceMenu WHERE IDMenu IN (SELECT IDMenu FROM tabWRK_Menu WHERE IDSito=?)", id);
             foreach (string table in new[] { "tabWRK_CSS", "tabWRK_Menu", "tabWRK_Pagina", "tabWRK_Sito" })
-                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=" + id);
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE IDSito=?", id);
             if (Directory.Exists(SiteFolder(id)))
                 Directory.Delete(SiteFolder(id), true);
         }
@@ -125,10 +125,10 @@ namespace SymeZa.Tests
                     ids.Add(Hidden(page, "hdnSiteID"));
                     Submit(url, page, new Dictionary<string, string> { { "txtNomed", name }, { "txtLarg", "800" }, { "SalvaPg", "1" } });
 
-                    Assert.Equal(name, db.ExecuteScalar("SELECT Nome FROM tabWRK_Sito WHERE FlagModifica=2 AND Larghezza='800' AND IDSito=" + ids[ids.Count - 1]));
+                    Assert.Equal(name, db.ExecuteScalar("SELECT Nome FROM tabWRK_Sito WHERE FlagModifica=2 AND Larghezza='800' AND IDSito=?", ids[ids.Count - 1]));
                     foreach (string folder in new[] { "Link", "Media", "Templates" })
                         Assert.True(Directory.Exists(Path.Combine(SiteFolder(ids[ids.Count - 1]), folder)));
-                    Assert.Equal(2, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_CSS WHERE TitoloCSS IN ('Tabella551', 'Menu552') AND IDSito=" + ids[ids.Count - 1]));
+                    Assert.Equal(2, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_CSS WHERE TitoloCSS IN ('Tabella551', 'Menu552') AND IDSito=?", ids[ids.Count - 1]));
                 }
                 Assert.True(File.Exists(Path.Combine(menuScheme, "NormeLor", "styles", "menu.css")));
                 string tree = TestSite.Get("/WindowOpenSite.aspx");
@@ -165,7 +165,7 @@ namespace SymeZa.Tests
 
                 Submit(url, page, new Dictionary<string, string> { { "DeletePath", "1" }, { "ClosePage", "1" } });
                 Assert.False(Directory.Exists(SiteFolder(id)));
-                Assert.Equal(0, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_Sito WHERE IDSito=" + id));
+                Assert.Equal(0, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_Sito WHERE IDSito=?", id));
             }
             finally
             {

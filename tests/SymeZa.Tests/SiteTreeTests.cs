@@ -12,11 +12,11 @@ namespace SymeZa.Tests
         /// <summary>A site with a home page and one other page, in the running site's database.</summary>
         private static void AddSite(ManageDatabase objDatabase, int idSito, string nome)
         {
-            objDatabase.ExecuteNonQuery("DELETE FROM tabWRK_Pagina WHERE IDSito=" + idSito);
-            objDatabase.ExecuteNonQuery("DELETE FROM tabWRK_Sito WHERE IDSito=" + idSito);
-            objDatabase.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica, DataModifica, DataUltimaApertura) VALUES (" + idSito + ", '" + nome + "', " + (idSito * 10) + ", 0, '', '')");
-            objDatabase.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, FlagModifica) VALUES (" + (idSito * 10) + ", " + idSito + ", 'Home " + nome + "', 0)");
-            objDatabase.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, FlagModifica) VALUES (" + (idSito * 10 + 1) + ", " + idSito + ", 'Contatti " + nome + "', 0)");
+            objDatabase.ExecuteNonQuery("DELETE FROM tabWRK_Pagina WHERE IDSito=?", idSito);
+            objDatabase.ExecuteNonQuery("DELETE FROM tabWRK_Sito WHERE IDSito=?", idSito);
+            objDatabase.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica, DataModifica, DataUltimaApertura) VALUES (?, ?, ?, 0, '', '')", idSito, nome, idSito * 10);
+            objDatabase.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, FlagModifica) VALUES (?, ?, ?, 0)", idSito * 10, idSito, "Home " + nome);
+            objDatabase.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, FlagModifica) VALUES (?, ?, ?, 0)", idSito * 10 + 1, idSito, "Contatti " + nome);
         }
 
         [Fact]

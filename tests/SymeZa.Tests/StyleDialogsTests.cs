@@ -47,20 +47,20 @@ namespace SymeZa.Tests
         private static ManageDatabase NewSite(int idSito)
         {
             ManageDatabase db = TestSite.SiteDatabase();
-            db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS IN (SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=" + idSito + ")");
-            db.ExecuteNonQuery("DELETE FROM tabWRK_CSS WHERE IDSito=" + idSito);
-            db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDCSS IN (SELECT IDCSS FROM tabWRK_CSSCondivisi WHERE IDSito=" + idSito + ")");
-            db.ExecuteNonQuery("DELETE FROM tabWRK_CSSCondivisi WHERE IDSito=" + idSito);
-            db.ExecuteNonQuery("DELETE FROM tabWRK_Menu WHERE IDSito=" + idSito);
-            db.ExecuteNonQuery("DELETE FROM tabWRK_Sito WHERE IDSito=" + idSito);
+            db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS IN (SELECT IDCSS FROM tabWRK_CSS WHERE IDSito=?)", idSito);
+            db.ExecuteNonQuery("DELETE FROM tabWRK_CSS WHERE IDSito=?", idSito);
+            db.ExecuteNonQuery("DELETE FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDCSS IN (SELECT IDCSS FROM tabWRK_CSSCondivisi WHERE IDSito=?)", idSito);
+            db.ExecuteNonQuery("DELETE FROM tabWRK_CSSCondivisi WHERE IDSito=?", idSito);
+            db.ExecuteNonQuery("DELETE FROM tabWRK_Menu WHERE IDSito=?", idSito);
+            db.ExecuteNonQuery("DELETE FROM tabWRK_Sito WHERE IDSito=?", idSito);
             // A home page id, as every site has: the start page's menu reads it for the last sites opened.
-            db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica) VALUES (" + idSito + ", 'Stili" + idSito + "', -1, 0)");
+            db.ExecuteNonQuery("INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica) VALUES (?, ?, -1, 0)", idSito, "Stili" + idSito);
             return db;
         }
 
         private static int StyleId(ManageDatabase db, string table, int idSito, string title)
         {
-            object id = db.ExecuteScalar("SELECT IDCSS FROM " + table + " WHERE IDSito=" + idSito + " AND TitoloCSS='" + title + "'");
+            object id = db.ExecuteScalar("SELECT IDCSS FROM " + table + " WHERE IDSito=? AND TitoloCSS=?", idSito, title);
             Assert.NotNull(id);
             return (int)id;
         }
@@ -121,7 +121,7 @@ namespace SymeZa.Tests
             string page = SaveMenuStyle(700, "Menu700", new Dictionary<string, string>());
 
             int id = StyleId(db, "tabWRK_CSS", 700, "Menu700");
-            Assert.Equal(4, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=" + id));
+            Assert.Equal(4, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=?", id));
             Assert.Equal(id.ToString(), Hidden(page, "hdnIDCSS"));
             Assert.Matches("<option selected=\"selected\" value=\"1\">\\s*Menu700\\s*</option>", page);
             // The dialog shows the style in the menu preview, which writes the style's menu CSS file.
@@ -152,7 +152,7 @@ namespace SymeZa.Tests
                 { "hdnColoreCarattereMenuNavigazione", "#0000aa" }, { "hdnTipoCarattereMenu", "Tahoma" }, { "hdnFontWeightMenu", "bold" } });
 
             int id = StyleId(db, "tabWRK_CSS", 701, "Menu701");
-            Assert.Equal(1, (int)db.ExecuteScalar("SELECT FlagSemplificato FROM tabWRK_CSS WHERE IDCSS=" + id));
+            Assert.Equal(1, (int)db.ExecuteScalar("SELECT FlagSemplificato FROM tabWRK_CSS WHERE IDCSS=?", id));
             string css = MenuCss(db, id);
             foreach (string item in new[] { ".MainItem", ".MainItemOver", ".MainItemClicked", ".MenuItem", ".MenuItemOver", ".MenuItemClicked", ".MenuItemToolTip", ".MenuItemDisabled" })
                 Assert.Equal(new List<string> { "cursor:pointer;", "cursor:hand;", "background-color:#112233;", "color:#0000aa;", "font-family:Tahoma;", "font-weight:bold;" }, Block(css, item));
@@ -199,8 +199,8 @@ namespace SymeZa.Tests
 
             int copy = StyleId(db, "tabWRK_CSS", 703, "Copia703");
             Assert.NotEqual(id, copy);
-            string rows = "SELECT count(1) FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=";
-            Assert.Equal((int)db.ExecuteScalar(rows + id), (int)db.ExecuteScalar(rows + copy));
+            string rows = "SELECT count(1) FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=?";
+            Assert.Equal((int)db.ExecuteScalar(rows, id), (int)db.ExecuteScalar(rows, copy));
             Assert.Equal(Block(MenuCss(db, id), ".MenuItemOver"), Block(MenuCss(db, copy), ".MenuItemOver"));
             db.CloseConnection();
         }
@@ -218,9 +218,9 @@ namespace SymeZa.Tests
                 { "hdnImmagineCondizioniNormaliMenu", "/File/S704/Media/fondo704.gif" } });
 
             int shared = StyleId(db, "tabWRK_CSSCondivisi", 704, "Condiviso704");
-            Assert.Equal(4, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSSCondivisi WHERE IDCSS=" + shared));
-            Assert.Equal("#112233", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDProprietaCSS=14 AND FlagTipoCss=1 AND IDCSS=" + shared));
-            Assert.Equal("#a00004", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDProprietaCSS=14 AND FlagTipoCss=6 AND IDCSS=" + shared));
+            Assert.Equal(4, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSSCondivisi WHERE IDCSS=?", shared));
+            Assert.Equal("#112233", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDProprietaCSS=14 AND FlagTipoCss=1 AND IDCSS=?", shared));
+            Assert.Equal("#a00004", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDProprietaCSS=14 AND FlagTipoCss=6 AND IDCSS=?", shared));
             Assert.True(File.Exists(Path.Combine(TestSite.Web, "StyleImg", "704_Condiviso704", "fondo704.gif")));
 
             // Another site copies the shared style: its image comes into that site's Media folder.
@@ -246,8 +246,8 @@ namespace SymeZa.Tests
 
             string page = TestSite.Get(Dialogs + "CSSMenu.aspx?IDSito=706&Action=remove&Id=" + id);
 
-            Assert.Null(db.ExecuteScalar("SELECT IDCSS FROM tabWRK_CSS WHERE IDCSS=" + id));
-            Assert.Equal(0, (int)db.ExecuteScalar("SELECT count(1) FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=" + id));
+            Assert.Null(db.ExecuteScalar("SELECT IDCSS FROM tabWRK_CSS WHERE IDCSS=?", id));
+            Assert.Equal(0, (int)db.ExecuteScalar("SELECT count(1) FROM tabJOI_ProprietaCSS_CSS WHERE IDCSS=?", id));
             Assert.Equal("", db.ExecuteScalar("SELECT StileMenu FROM tabWRK_Menu WHERE IDMenu=706"));
             Assert.False(Directory.Exists(scheme));
             Assert.DoesNotContain("Menu706", page);
@@ -274,8 +274,8 @@ namespace SymeZa.Tests
             page = Post(url, page, new Dictionary<string, string> { { "TipoStile", "RadioStileTabella" }, { "hdnNameCSS", "Tabella708" }, { "hdnSaveCSS", "1" }, { "hdnSecondTime", "" },
                 { "hdnBorderTopColor", "#203040" }, { "hdnBorderTopStyle", "dashed" }, { "hdnBorderCollapse", "collapse" }, { "txtMargineInterno", "4px" } });
 
-            Assert.Equal(0, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=" + StyleId(db, "tabWRK_CSS", 708, "Testo708")));
-            Assert.Equal(1, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=" + StyleId(db, "tabWRK_CSS", 708, "Tabella708")));
+            Assert.Equal(0, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=?", StyleId(db, "tabWRK_CSS", 708, "Testo708")));
+            Assert.Equal(1, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=?", StyleId(db, "tabWRK_CSS", 708, "Tabella708")));
             string css = SiteCss(db, 708);
             List<string> text = Block(css, ".Testo708");
             Assert.Equal("id:TXT;", text[0]);
@@ -289,6 +289,53 @@ namespace SymeZa.Tests
             Assert.Contains("border-collapse:collapse;", table);
             Assert.Contains("padding:4px;", table);
             db.CloseConnection();
+        }
+
+        /// <summary>Saves a style from a new dialog, opens it from the list, checks the page and saves it again: the site CSS stays the same.</summary>
+        private static void ReopenAndSaveAgain(int idSito, string radio, Dictionary<string, string> fields, Action<string> check)
+        {
+            ManageDatabase db = NewSite(idSito);
+            string url = Dialogs + "CSSContent.aspx?IDSito=" + idSito;
+            fields["TipoStile"] = radio;
+            fields["hdnSaveCSS"] = "1";
+            Post(url, TestSite.Get(url), fields);
+            string css = SiteCss(db, idSito);
+            string id = StyleId(db, "tabWRK_CSS", idSito, fields["hdnNameCSS"]).ToString();
+
+            string page = Post(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnIDCSS", id }, { "hdnCSSDaModificare", id } });
+            check(page);
+            Post(url, page, new Dictionary<string, string> { { "TipoStile", radio }, { "hdnSaveCSS", "1" } });
+
+            Assert.Equal(css, SiteCss(db, idSito));
+            db.CloseConnection();
+        }
+
+        [Fact]
+        public void TextStyleWithNoFontStyleChosenReopensAsSaved()
+        {
+            ReopenAndSaveAgain(712, "RadioStileTesto", new Dictionary<string, string> { { "hdnNameCSS", "Testo712" }, { "hdnColoreCarattere", "#712712" } }, page =>
+            {
+                Assert.Matches("id=\"cboCarettereTipografico\"[^>]*>\\s*<option selected=\"selected\" value=\"0\">\\s*Normale", page);
+                Assert.Equal("", Hidden(page, "hdnFontStyle"));
+                Assert.Equal("", Hidden(page, "hdnFontWeight"));
+            });
+        }
+
+        [Fact]
+        public void TableStyleWithASolidBorderReopensShowingIt()
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string> { { "hdnNameCSS", "Tabella713" } };
+            // The border combo and width write the four sides.
+            foreach (string side in new[] { "Top", "Bottom", "Left", "Right" })
+            {
+                fields["hdnBorder" + side + "Style"] = "solid";
+                fields["hdnBorder" + side + "Width"] = "2px";
+            }
+            ReopenAndSaveAgain(713, "RadioStileTabella", fields, page =>
+            {
+                Assert.Matches("<option selected=\"selected\" value=\"3\">\\s*Continuo", page);
+                Assert.Contains("value=\"2px\"", Regex.Match(page, "<input[^>]*id=\"txtStileSpessore\"[^>]*>").Value);
+            });
         }
 
         [Fact]
@@ -309,8 +356,8 @@ namespace SymeZa.Tests
                 { "hdnMouseOverCarattere", Hidden(picker, "hdnTipoCarattereCollegamento") }, { "hdnMouseOverEffetti", Hidden(picker, "hdnEffettiCarattere") } });
 
             int id = StyleId(db, "tabWRK_CSS", 709, "Link709");
-            Assert.Equal(2, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=" + id));
-            Assert.Equal("#ff0000", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSS WHERE IDProprietaCSS=18 AND FlagStatoLink=3 AND IDCSS=" + id));
+            Assert.Equal(2, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=?", id));
+            Assert.Equal("#ff0000", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSS WHERE IDProprietaCSS=18 AND FlagStatoLink=3 AND IDCSS=?", id));
             string css = SiteCss(db, 709);
             Assert.Equal(new List<string> { "id:LNK;", "color:#0000ff;", "text-decoration:none;" }, Block(css, "A.Link709:link"));
             Assert.Equal(new List<string> { "id:LNK;" }, Block(css, "A.Link709:visited"));
@@ -331,8 +378,8 @@ namespace SymeZa.Tests
             Post(url, page, new Dictionary<string, string> { { "hdnNameCSS", "Pagina710" }, { "hdnSaveCSS", "1" },
                 { "hdnColoreSuperficie", "#010203" }, { "hdnColoreSfondoStilePagina", "#fefefe" }, { "hdnPosizioneSfondoStilePagina", "no-repeat" }, { "txtMargineSuperiore", "10" } });
             int id = StyleId(db, "tabWRK_CSS", 710, "Pagina710");
-            Assert.Equal(3, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=" + id));
-            Assert.Equal("10px", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSS WHERE IDProprietaCSS=38 AND IDCSS=" + id));
+            Assert.Equal(3, (int)db.ExecuteScalar("SELECT FlagTipoCSS FROM tabWRK_CSS WHERE IDCSS=?", id));
+            Assert.Equal("10px", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSS WHERE IDProprietaCSS=38 AND IDCSS=?", id));
 
             // Choosing the style in the list opens it for editing.
             page = Post(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnIDCSS", id.ToString() }, { "hdnCSSDaModificare", id.ToString() } });
@@ -354,7 +401,7 @@ namespace SymeZa.Tests
             Post(url, TestSite.Get(url), new Dictionary<string, string> { { "TipoStile", "RadioStileTesto" }, { "hdnNameCSS", "Testo711" }, { "hdnSaveCSS", "1" },
                 { "hdnColoreCarattere", "#711711" }, { "chkRendiDisponibile", "on" }, { "txtStileCondividere", "Condiviso711" } });
             int shared = StyleId(db, "tabWRK_CSSCondivisi", 711, "Condiviso711");
-            Assert.Equal("#711711", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDProprietaCSS=18 AND IDCSS=" + shared));
+            Assert.Equal("#711711", db.ExecuteScalar("SELECT Valore FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDProprietaCSS=18 AND IDCSS=?", shared));
             string images = Path.Combine(TestSite.Web, "StyleImg", "711_Condiviso711");
             Directory.CreateDirectory(images);
             File.WriteAllText(Path.Combine(images, "a.gif"), "GIF89a");
@@ -366,8 +413,8 @@ namespace SymeZa.Tests
 
             page = Post(url, page, new Dictionary<string, string> { { "hdnCssCondivisoSelezionato", shared.ToString() }, { "hdnDeleteCssCondivisi", "1" } });
 
-            Assert.Null(db.ExecuteScalar("SELECT IDCSS FROM tabWRK_CSSCondivisi WHERE IDCSS=" + shared));
-            Assert.Equal(0, (int)db.ExecuteScalar("SELECT count(1) FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDCSS=" + shared));
+            Assert.Null(db.ExecuteScalar("SELECT IDCSS FROM tabWRK_CSSCondivisi WHERE IDCSS=?", shared));
+            Assert.Equal(0, (int)db.ExecuteScalar("SELECT count(1) FROM tabJOI_ProprietaCSS_CSSCondivisi WHERE IDCSS=?", shared));
             Assert.False(Directory.Exists(images));
             Assert.DoesNotContain("Condiviso711", page);
             db.CloseConnection();

@@ -54,6 +54,25 @@ namespace SymeZa.Tests
         }
     
 
+        /// <summary>SQL run on an open ManageDatabase with its values as positional parameters (?).</summary>
+        public static object ExecuteScalar(this ManageDatabase db, string sql, params object[] values)
+        {
+            return Command(db, sql, values).ExecuteScalar();
+        }
+
+        public static void ExecuteNonQuery(this ManageDatabase db, string sql, params object[] values)
+        {
+            Command(db, sql, values).ExecuteNonQuery();
+        }
+
+        private static System.Data.OleDb.OleDbCommand Command(ManageDatabase db, string sql, object[] values)
+        {
+            System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(sql, db.GetCurrentConnection);
+            foreach (object value in values)
+                cmd.Parameters.AddWithValue("?", value);
+            return cmd;
+        }
+
         /// <summary>An open ManageDatabase on the running site's editor database.</summary>
         public static ManageDatabase SiteDatabase()
         {
@@ -108,9 +127,15 @@ namespace SymeZa.Tests
                 {
                     Match m = Regex.Match(line, @"^INSERT INTO (\w+) \((\w+),[^)]*\) VALUES \(([^,]+),");
                     if (m.Success)
-                        foreach (string sql in new[] { "DELETE FROM " + m.Groups[1] + " WHERE " + m.Groups[2] + "=" + m.Groups[3], line })
-                            using (SqliteCommand cmd = new SqliteCommand(sql, conn))
-                                cmd.ExecuteNonQuery();
+                    {
+                        using (SqliteCommand cmd = new SqliteCommand("DELETE FROM " + m.Groups[1] + " WHERE " + m.Groups[2] + "=?", conn))
+                        {
+                            cmd.Parameters.Add(new SqliteParameter { Value = m.Groups[3].Value });
+                            cmd.ExecuteNonQuery();
+                        }
+                        using (SqliteCommand cmd = new SqliteCommand(line, conn))
+                            cmd.ExecuteNonQuery();
+                    }
                 }
                 transaction.Commit();
             }

@@ -30,17 +30,31 @@
         if (Request.QueryString["provider"] != null)
             spell.SpellCheckProvider = (SpellCheckProvider)Enum.Parse(typeof(SpellCheckProvider), Request.QueryString["provider"]);
         if (!IsPostBack)
-            Editor.Html = Convert.ToString(db.ExecuteScalar("SELECT Contenuto FROM tabWRK_Pagina WHERE IDSito=" + site + " AND IDPagina=" + page));
+            Editor.Html = Convert.ToString(Command(db, "SELECT Contenuto FROM tabWRK_Pagina WHERE IDSito=? AND IDPagina=?", site, page).ExecuteScalar());
 
         DataTable pages = new DataTable();
         pages.Columns.Add("TitoloPagina1");
-        var reader = db.ExecuteQuery("SELECT iif(len(TitoloPagina)>20,Mid([TitoloPagina],1,20)&'...',TitoloPagina) as TitoloPagina1 FROM tabWRK_Pagina WHERE IDSito=" + site + " AND FlagModifica <>-1 ORDER BY TitoloPagina ASC");
+        var reader = Command(db, "SELECT iif(len(TitoloPagina)>20,Mid([TitoloPagina],1,20)&'...',TitoloPagina) as TitoloPagina1 FROM tabWRK_Pagina WHERE IDSito=? AND FlagModifica <>-1 ORDER BY TitoloPagina ASC", site).ExecuteReader();
         while (reader.Read())
             pages.Rows.Add(reader.GetString(0));
         reader.Close();
         db.CloseConnection();
         Pages.DataSource = pages;
         Pages.DataBind();
+    }
+
+    // A query on the editor's database with its values as positional parameters.
+    static System.Data.Common.DbCommand Command(ManageDatabase db, string sql, params object[] values)
+    {
+        System.Data.Common.DbCommand cmd = db.GetCurrentConnection.CreateCommand();
+        cmd.CommandText = sql;
+        foreach (object value in values)
+        {
+            System.Data.Common.DbParameter parameter = cmd.CreateParameter();
+            parameter.Value = value;
+            cmd.Parameters.Add(parameter);
+        }
+        return cmd;
     }
 
     protected void Editor_TextChanged(object sender, EventArgs e)
