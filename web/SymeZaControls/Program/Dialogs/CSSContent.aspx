@@ -3,7 +3,7 @@
 <%@ Register TagPrefix="symeza" Namespace="SymeZa.WebControls" Assembly="DaldaVex.Net2" %>
 <!-- #include file="ComboValues.inc" -->
 <script runat="server">
-    // Loading a style, Page_Load puts "null" in the font fields of what the style does not store (and
+    // Loading a style, Page_Load puts "null" in the font and align fields of what the style does not store (and
     // reads that font as bold italic), leaves out a stored normal weight, and sets the border fields but
     // not the border combo and width: the dialog shows the style, and saves it again, as it was saved.
     protected override void OnPreRender(EventArgs e)
@@ -20,6 +20,8 @@
             new[] { hdnVisitatoeFontStyle, hdnVisitatoFontWeight, hdnVisitatoTipografico }, new[] { hdnMouseOverFontStyle, hdnMouseOverFontWeight, hdnMouseOverTipografico } })
             if (link[0].Value == "null")
                 link[0].Value = link[1].Value = link[2].Value = "";
+        if (hdnAlign.Value == "null")
+            hdnAlign.Value = "";
         cboStileBordi.SelectedIndex = SearchComboIndexElement(cboStileBordi, hdnBorderTopStyle.Value);
         txtStileSpessore.Value = hdnBorderTopWidth.Value;
     }
