@@ -26,6 +26,7 @@ namespace SymeZa.Tests
         static EditorPageTests()
         {
             TestSite.LoadSchemaBlock("-- Captions of the editor page");
+            TestSite.LoadSchemaBlock("-- The editor page's menu");
         }
 
         /// <summary>A site (FlagModifica 0, one queued FTP command) with its pages id*100+i, without its earlier rows.</summary>
@@ -379,6 +380,18 @@ namespace SymeZa.Tests
                 Remove(db, 1008);
                 db.CloseConnection();
             }
+        }
+
+        [Fact]
+        public void EditorMenuItemsOpenTheEditorsWindowsOnlyInTheEditor()
+        {
+            string menu = "<%@ Page Language=\"C#\" %>\n<%@ Register TagPrefix=\"uc\" TagName=\"TesterMenu\" Src=\"~/TesterMenu.ascx\" %>\n"
+                + "<html><body><form runat=\"server\"><uc:TesterMenu ID=\"TesterMenu1\" runat=\"server\" /></form></body></html>";
+
+            // The item's client data (NormeLor.js): its text, Enabled, and the script that opens the window.
+            string item = "\"Faccina\",(\"\",){16}null,null,0,{0},1,1,0,null,\"\",\"\",\"\",null,null,null,\"iucOpen\\('Emoticon', 'idsite'\\);\"";
+            Assert.Matches(item.Replace("{0}", "1"), TestSite.GetPage(menu, "?IDSito=1"));
+            Assert.Matches(item.Replace("{0}", "0"), TestSite.GetPage(menu));
         }
 
         [Fact]

@@ -124,15 +124,15 @@ namespace SymeZa.Tests
         }
     
 
-        /// <summary>GET of a page written for the request into the site root, then removed.</summary>
-        public static string GetPage(string markup)
+        /// <summary>GET of a page written for the request into the site root (with the query given), then removed.</summary>
+        public static string GetPage(string markup, string query = "")
         {
             string name = "test-" + Guid.NewGuid().ToString("N") + ".aspx";
             string path = Path.Combine(Web, name);
             File.WriteAllText(path, markup);
             try
             {
-                return Get("/" + name);
+                return Get("/" + name + query);
             }
             finally
             {

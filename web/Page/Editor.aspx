@@ -12,6 +12,83 @@
         {
             location.href = 'Editor.aspx?IDSito=' + idSito + '&IDPagina=' + idPagina;
         }
+        function iucField(id) { return document.getElementById(id); }
+        function iucEditor() { return SydaTiaEditors['SydaTia1']; }
+        // The menu rows (tabSUP_MenuApplicativo.URL) open a window on its dialog with the editor's
+        // site and, when there is one, its page, under the names the dialog reads.
+        function iucOpen(name, sito, pagina, query)
+        {
+            var url = DaldaVex_Find(name).settings.navigateUrl + '?' + (query || '');
+            if (sito) url += '&' + sito + '=' + iucField('hdnSiteID').value;
+            if (pagina && iucField('hdnPageID').value != '') url += '&' + pagina + '=' + iucField('hdnPageID').value;
+            DaldaVexOpen(name, url);
+        }
+        // What a dialog asks for (Dialog.js iucArgument): the editor's HTML to save; the form fields
+        // of the content for the mail form ("name" char 3 "type", char 1 between them).
+        function iucDialogArgument(name)
+        {
+            if (name == 'SavePage' || name == 'PageProperties') return iucEditor().GetHtml();
+            if (name != 'ManageMailElement') return null;
+            var content = document.createElement('div'), fields = [];
+            content.innerHTML = iucEditor().GetHtml();
+            var elements = content.querySelectorAll('input, select, textarea, button');
+            for (var i = 0; i < elements.length; i++)
+                if (elements[i].name) fields.push(elements[i].name + String.fromCharCode(3) + elements[i].type);
+            return fields.join(String.fromCharCode(1));
+        }
+        // What a dialog hands back (Dialog.js iucReturn, null when cancelled): the save dialogs'
+        // answer ("INS|UPD|site|page|result") is posted back to EditorPage.aspx.cs with the window's
+        // name; the other dialogs' HTML or text goes into the editor at the caret.
+        function iucDialogReturn(name, value)
+        {
+            if (value == null) return;
+            switch (name)
+            {
+                case 'SavePage': case 'PageProperties':
+                    iucField('hdnWindowName').value = name;
+                    iucField('hdnWindowNameRetValue').value = value;
+                    iucField('form1').submit();
+                    return;
+                // A picture's path (GetFilePath: ..\File\S<site>\<folder>\<name>).
+                case 'Emoticon': case 'GetFilePath':
+                    iucEditor().PasteHtml('<img src="' + value.replace(/\\/g, '/') + '" />');
+                    return;
+                // "site|page": the public page shows that page in its place.
+                case 'InsertIucPage':
+                    iucEditor().PasteHtml('<img name="' + value + '_IucWebPage" />');
+                    return;
+                // "IDEdizione" and the edition's news tables, each followed by the separator.
+                case 'GenerateHomePage':
+                    iucEditor().PasteHtml(value.substring(value.indexOf('\u00a7') + 1).split('\u00a7').join(''));
+                    return;
+                // CSS declarations for the selected text.
+                case 'FormatoCarattere':
+                    iucEditor().Restore();
+                    var span = document.createElement('span');
+                    span.style.cssText = value;
+                    span.appendChild(document.createTextNode(window.getSelection().toString()));
+                    iucEditor().PasteHtml(span.outerHTML);
+                    return;
+                // A colour's code (#RRGGBB).
+                case 'ShowColor':
+                    iucInsertCharacter(value);
+                    return;
+                // Iframe, WindowRotator, ManageBanner, WindowInsertJavaScript: their HTML.
+                default:
+                    iucEditor().PasteHtml(value);
+            }
+        }
+        // The special characters' dialog (Charset.aspx).
+        function iucInsertCharacter(text)
+        {
+            iucEditor().Fire('insertText', text);
+        }
+        // The spell tool checks in the dictionary the page reads (property 5), which the dictionary
+        // dialog changes.
+        function iucSpellStarted(checker)
+        {
+            checker.dictionaryLanguage = iucField('hiddenLinguaDict').value;
+        }
     </script>
 </head>
 <body>
@@ -60,13 +137,16 @@
             <tr id="trElencoPagineSito" runat="server">
                 <td><asp:Label ID="lblDirectory" runat="server" /></td>
                 <td>
+                    <button type="button" onclick="TorveNoMove('TorveNoElencoPagineSito', -<%= strPagDaVisualizzare %>)"><img src="<%= strImgActivePrec %>" alt="&lt;" /></button>
                     <symeza:TorveNo ID="TorveNoElencoPagineSito" runat="server" FramesToShow="5">
                         <ItemTemplate><%# Eval("TitoloPagina1") %></ItemTemplate>
                     </symeza:TorveNo>
+                    <button type="button" onclick="TorveNoMove('TorveNoElencoPagineSito', <%= strPagDaVisualizzare %>)"><img src="<%= strImgActiveSucc %>" alt="&gt;" /></button>
                 </td>
             </tr>
         </table>
         <symeza:SydaTia ID="SydaTia1" runat="server" Editable="True" SaveInFile="False" />
+        <script type="text/javascript">TalnoLin.getSpellChecker(iucEditor().config.spell).attachEvent('CheckStarted', 'iucSpellStarted');</script>
         <symeza:DaldaVexManager ID="DaldaVexManager1" runat="server">
             <Windows>
                 <symeza:DaldaVex ID="SavePage" runat="server" NavigateUrl="~/SymeZaControls/Program/Dialogs/PageProperties.aspx" />

@@ -7,6 +7,9 @@
     // The host's part, as the editor page does it: Editor.aspx?IDSito=..&IDPagina=.. gives the editor
     // the page's HTML and the site's folders (its dialogs browse them), and the rotator the site's pages.
     // Its spell tool checks with the dictionary of property 5; &provider=MicrosoftWordProvider picks the Word provider.
+    // The rotator's arrows are active, as the editor page sets them, when there are more pages than it shows.
+    protected string strImgActivePrec, strImgActiveSucc;
+
     protected void Page_Load(object sender, EventArgs e)
     {
         int site = int.Parse(Request.QueryString["IDSito"]), page = int.Parse(Request.QueryString["IDPagina"]);
@@ -41,6 +44,8 @@
         db.CloseConnection();
         Pages.DataSource = pages;
         Pages.DataBind();
+        strImgActivePrec = pages.Rows.Count > Pages.FramesToShow ? "prec.gif" : "D-prec.gif";
+        strImgActiveSucc = pages.Rows.Count > Pages.FramesToShow ? "succ.gif" : "D-succ.gif";
     }
 
     protected void Editor_TextChanged(object sender, EventArgs e)
@@ -52,9 +57,11 @@
 <head><title>SydaTia</title></head>
 <body>
     <form id="form1" runat="server">
+        <button type="button" onclick="TorveNoMove('Pages', -<%= Pages.FramesToShow %>)"><img src="../Page/<%= strImgActivePrec %>" alt="&lt;" /></button>
         <symeza:TorveNo ID="Pages" runat="server" FramesToShow="5">
             <ItemTemplate><%# Eval("TitoloPagina1") %></ItemTemplate>
         </symeza:TorveNo>
+        <button type="button" onclick="TorveNoMove('Pages', <%= Pages.FramesToShow %>)"><img src="../Page/<%= strImgActiveSucc %>" alt="&gt;" /></button>
         <symeza:SydaTia ID="Editor" runat="server" Editable="True" SaveInFile="False" OnTextChanged="Editor_TextChanged" />
         <asp:Label ID="Changed" runat="server" EnableViewState="false" />
         <input type="submit" />
