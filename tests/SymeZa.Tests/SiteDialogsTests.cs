@@ -408,6 +408,16 @@ namespace SymeZa.Tests
         }
 
         [Fact]
+        public void IframeDialogOffersThePlugInsOfPlugInXml()
+        {
+            string selected;
+            List<string> plugIns = Options(TestSite.Get(Dialogs + "ManageIframe.aspx?idsite=597&idpage=1"), "cboPlugIn", out selected);
+            Assert.Equal(new List<string> { "SendMail" }, plugIns);
+            // The dialog's script frames ../PlugIns/<name>/<name>.aspx.
+            TestSite.Get("/PlugIns/" + plugIns[0] + "/" + plugIns[0] + ".aspx");
+        }
+
+        [Fact]
         public void AboutBoxShowsVersionEditionAndKey()
         {
             ManageDatabase db = TestSite.SiteDatabase();

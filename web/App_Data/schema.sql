@@ -967,7 +967,7 @@ INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5007,
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5008, 'CreateModifySavePage.aspx', 'btnAnnulla', 'Annulla', 'Cancel');
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5009, 'CreateModifySavePage.aspx', 'lblLarg', 'Larghezza:', 'Width:');
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5010, 'CreateModifySavePage.aspx', 'lblAlign', 'Posizione della pagina:', 'Page alignment:');
-INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5011, 'CreateModifySavePage.aspx', 'lblPubblica', 'Pubblica la pagina', 'Publish the page');
+INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5011, 'CreateModifySavePage.aspx', 'lblPubblica', 'Non pubblicare la pagina', 'Do not publish the page');
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5012, 'CreateModifySavePage.aspx', 'lblStileTabelle', 'Stile delle tabelle:', 'Table style:');
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5013, 'CreateModifySavePage.aspx', 'lblStileScroll', 'Stile della pagina:', 'Page style:');
 INSERT INTO tabSUP_Testo (IDTesto, WebForm, NomeControllo, L1, L2) VALUES (5014, 'CreateModifySavePage.aspx', 'lblBordoTransizione', 'Transizioni', 'Transitions');
