@@ -12,6 +12,11 @@
         {
             location.href = 'Editor.aspx?IDSito=' + idSito + '&IDPagina=' + idPagina;
         }
+        // The menu row of the licence activation (as on the start page).
+        function ActivateSymeZa()
+        {
+            location.href = '../SymeZaControls/Program/Dialogs/Licence1.aspx';
+        }
         function iucField(id) { return document.getElementById(id); }
         function iucEditor() { return SydaTiaEditors['SydaTia1']; }
         // The menu rows (tabSUP_MenuApplicativo.URL) open a window on its dialog with the editor's
