@@ -37,7 +37,7 @@ namespace SymeZa.Tests
             db.ExecuteNonQuery("INSERT INTO tabWRK_FTP (IDSito, Comando) VALUES (?, 'Upload')", id);
             for (int i = 0; i < titles.Length; i++)
                 db.ExecuteNonQuery("INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, Contenuto, FlagModifica, Larghezza, StileCSSLink, StileTabelle, IDtrnsIn, IDtrnsOut) VALUES ("
-                    + (id * 100 + i) + ", " + id + ", '" + titles[i] + "', '<p>Pagina " + i + "</p>', 0, '780', 0, 0, 0, 0)");
+                    + "?, ?, ?, ?, 0, '780', 0, 0, 0, 0)", id * 100 + i, id, titles[i], "<p>Pagina " + i + "</p>");
         }
 
         private static void Remove(ManageDatabase db, int id)
