@@ -40,23 +40,15 @@ namespace SymeZa.Tests
             objDatabase.CloseConnection();
         }
 
-        private static void Insert(ManageDatabase objDatabase, string sql, params object[] values)
-        {
-            OleDbCommand cmd = new OleDbCommand(sql, objDatabase.GetCurrentConnection);
-            foreach (object value in values)
-                cmd.Parameters.AddWithValue("?", value);
-            cmd.ExecuteNonQuery();
-        }
-
         [Fact]
         public void StartMenuListsTheSitesLastOpenedFirst()
         {
             string app;
             ManageDatabase objDatabase = TestSite.OpenDatabase(out app);
             string sql = "INSERT INTO tabWRK_Sito (IDSito, Nome, IDHomePage, FlagModifica, DataUltimaApertura) VALUES (?, ?, -1, 0, ?)";
-            Insert(objDatabase, sql, 1, "Febbraio", new DateTime(2026, 2, 21, 9, 0, 0));
-            Insert(objDatabase, sql, 2, "Marzo", new DateTime(2026, 3, 5, 9, 0, 0));
-            Insert(objDatabase, sql, 3, "Dicembre", new DateTime(2025, 12, 28, 9, 0, 0));
+            objDatabase.ExecuteNonQuery(sql, 1, "Febbraio", new DateTime(2026, 2, 21, 9, 0, 0));
+            objDatabase.ExecuteNonQuery(sql, 2, "Marzo", new DateTime(2026, 3, 5, 9, 0, 0));
+            objDatabase.ExecuteNonQuery(sql, 3, "Dicembre", new DateTime(2025, 12, 28, 9, 0, 0));
 
             // TesterMenu's (003) query of the recent sites.
             OleDbDataReader reader = objDatabase.ExecuteQuery("SELECT iif(len(Nome)>25,Mid(Nome,1,25)&'...',Nome) as Nome, IDSito, IDHomePage FROM tabWRK_Sito WHERE IDSito>0 AND FlagModifica<>-1 "
@@ -76,8 +68,8 @@ namespace SymeZa.Tests
             string app;
             ManageDatabase objDatabase = TestSite.OpenDatabase(out app);
             string sql = "INSERT INTO tabWRK_Pagina (IDPagina, IDSito, TitoloPagina, FlagModifica, DataCreazione, DataModifica) VALUES (?, 1, ?, 0, ?, ?)";
-            Insert(objDatabase, sql, 11, "Creata", new DateTime(2026, 1, 28, 9, 0, 0), DBNull.Value);
-            Insert(objDatabase, sql, 12, "Modificata", new DateTime(2026, 1, 15, 9, 0, 0), new DateTime(2026, 2, 3, 9, 0, 0));
+            objDatabase.ExecuteNonQuery(sql, 11, "Creata", new DateTime(2026, 1, 28, 9, 0, 0), DBNull.Value);
+            objDatabase.ExecuteNonQuery(sql, 12, "Modificata", new DateTime(2026, 1, 15, 9, 0, 0), new DateTime(2026, 2, 3, 9, 0, 0));
 
             // TesterMenu's (003) query of the page its entry for the site opens.
             Assert.Equal(12, objDatabase.ExecuteScalar("SELECT IDPagina FROM tabWRK_Pagina WHERE IDSito > 0 AND IDPagina > 0 AND FlagModifica<>-1 AND IDSito=1 ORDER BY  "
