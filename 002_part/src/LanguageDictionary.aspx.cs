@@ -173,7 +173,7 @@ public partial class Page_WindowLanguageDictionary : System.Web.UI.Page
         catch (Exception e1)
         {
             // Any failure is shown to the user as a browser alert carrying the exception message.
-            Response.Write("<script type=\"text/javascript\">alert(\"" + e1.Message + "\");</script>");
+            Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(e1.Message) + "\");</script>");
             //Close Database
             objDatabase.CloseConnection();
         }
