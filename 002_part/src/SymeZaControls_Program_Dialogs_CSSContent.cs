@@ -1039,7 +1039,7 @@ public class SymeZaControls_Program_Dialogs_CSSContent : global::System.Web.UI.P
 
                     string toBBValue = "/S" + intIdSito + "/";
 
-                    string fromBBValueSub = fromBBValue.Substring(fromBBValue.IndexOf("/File/") + 5, fromBBValue.IndexOf("/Media/") - fromBBValue.IndexOf("/File/") - 4);
+                    string fromBBValueSub = fromBBValue.Substring(fromBBValue.IndexOf("/File/") + 5, fromBBValue.IndexOf("/", fromBBValue.IndexOf("/File/") + 6) - fromBBValue.IndexOf("/File/") - 4);
                     
                     this.txtImmagineBackground.Value = fromBBValue.Replace(fromBBValueSub, toBBValue);
 
@@ -1115,7 +1115,7 @@ public class SymeZaControls_Program_Dialogs_CSSContent : global::System.Web.UI.P
                     this.cboCarettereTipografico.SelectedIndex = this.SearchComboIndexElement(cboCarettereTipografico, hdnFontWeight.Value);
                 }
 
-                if (this.SelectCssValue(stringDBTable, 22, CSSID) != "normal" && this.SelectCssValue(stringDBTable, 21, CSSID) != "normal" && tempContenutoPaginaMenu == "Contenuto")
+                if (this.SelectCssValue(stringDBTable, 22, CSSID) != "null" && this.SelectCssValue(stringDBTable, 21, CSSID) != "null" && this.SelectCssValue(stringDBTable, 22, CSSID) != "normal" && this.SelectCssValue(stringDBTable, 21, CSSID) != "normal" && tempContenutoPaginaMenu == "Contenuto")
                 {
                     this.hdnFontStyle.Value = this.SelectCssValue(stringDBTable, 21, CSSID);
                     this.hdnFontWeight.Value = this.SelectCssValue(stringDBTable, 22, CSSID);

@@ -3,18 +3,13 @@
 <%@ Register TagPrefix="symeza" Namespace="SymeZa.WebControls" Assembly="DaldaVex.Net2" %>
 <!-- #include file="ComboValues.inc" -->
 <script runat="server">
-    // Loading a style, Page_Load puts "null" in the font and align fields of what the style does not store (and
-    // reads that font as bold italic), leaves out a stored normal weight, and sets the border fields but
+    // Loading a style, Page_Load puts "null" in the link font and align fields of what the style does not store,
+    // leaves out a stored normal weight, and sets the border fields but
     // not the border combo and width: the dialog shows the style, and saves it again, as it was saved.
     protected override void OnPreRender(EventArgs e)
     {
         base.OnPreRender(e);
-        if (hdnFontStyle.Value == "null")
-        {
-            hdnFontStyle.Value = hdnFontWeight.Value = "";
-            cboCarettereTipografico.SelectedIndex = 0;
-        }
-        else if (hdnFontStyle.Value != "" && hdnFontWeight.Value == "")
+        if (hdnFontStyle.Value != "" && hdnFontWeight.Value == "")
             hdnFontWeight.Value = "normal";
         foreach (HiddenField[] link in new[] { new[] { hdnDaVisitareFontStyle, hdnDaVisitareFontWeight, hdnDaVisitareTipografico },
             new[] { hdnVisitatoeFontStyle, hdnVisitatoFontWeight, hdnVisitatoTipografico }, new[] { hdnMouseOverFontStyle, hdnMouseOverFontWeight, hdnMouseOverTipografico } })
