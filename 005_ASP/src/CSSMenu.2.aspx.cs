@@ -886,7 +886,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
                 {
                     string strOldImgPath = SelectCssValueMenu(strTabellaCopiaCss, 15, intCurrentIDCSS, 3);
                     string strReplacement = "/S" + intIdSito + "/";
-                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/Media/") - strOldImgPath.IndexOf("/File/")-4);
+                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/", strOldImgPath.IndexOf("/File/") + 6) - strOldImgPath.IndexOf("/File/")-4);
                     txtImmagineSottofondoMenuNavigaz.Value = strOldImgPath.Replace(strToReplace, strReplacement);
                     hdnImmagineCondizioniNormaliMenu.Value = txtImmagineSottofondoMenuNavigaz.Value;
 
@@ -922,7 +922,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
             string strBordoSinistro = SelectCssValueMenu(strTabellaCopiaCss, 16, intCurrentIDCSS, 3);
             if (strBordoSinistro.EndsWith(" 0"))
             {
-                strBordoSinistro = strBordoSinistro.Substring(strBordoSinistro.Length - 2);
+                strBordoSinistro = strBordoSinistro.Substring(0, strBordoSinistro.Length - 2);
             }
             if (strBordoSinistro != "null" && strTipoCSS == "Menu")
             {
@@ -1167,7 +1167,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
                 {
                     string strOldImgPath = SelectCssValueMenu(strTabellaCopiaCss, 15, intCurrentIDCSS, 4);
                     string strReplacement = "/S" + intIdSito + "/";
-                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/Media/") - strOldImgPath.IndexOf("/File/")-4);
+                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/", strOldImgPath.IndexOf("/File/") + 6) - strOldImgPath.IndexOf("/File/")-4);
                     hdnImmaginePassaggioMouseMenu.Value = strOldImgPath.Replace(strToReplace, strReplacement);
 
                     string strWRKCSSCondivisiID = Convert.ToString(objDatabase.ExecuteScalar("SELECT IDSito FROM tabWRK_CSSCondivisi WHERE IDCSS=" + intCurrentIDCSS));
@@ -1198,7 +1198,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
             string strBordoSinistroPassM = SelectCssValueMenu(strTabellaCopiaCss, 16, intCurrentIDCSS, 4);
             if (strBordoSinistroPassM.EndsWith(" 0"))
             {
-                strBordoSinistroPassM = strBordoSinistroPassM.Substring(strBordoSinistroPassM.Length - 2);
+                strBordoSinistroPassM = strBordoSinistroPassM.Substring(0, strBordoSinistroPassM.Length - 2);
             }
             if (strBordoSinistroPassM != "null" && strTipoCSS == "Menu")
             {
@@ -1399,7 +1399,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
                 {
                     string strOldImgPath = SelectCssValueMenu(strTabellaCopiaCss, 15, intCurrentIDCSS, 5);
                     string strReplacement = "/S" + intIdSito + "/";
-                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/Media/") - strOldImgPath.IndexOf("/File/")-4);
+                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/", strOldImgPath.IndexOf("/File/") + 6) - strOldImgPath.IndexOf("/File/")-4);
                     hdnImmagineClickMouseMenu.Value = strOldImgPath.Replace(strToReplace, strReplacement);
                     
                     string strWRKCSSCondivisiID = Convert.ToString(objDatabase.ExecuteScalar("SELECT IDSito FROM tabWRK_CSSCondivisi WHERE IDCSS=" + intCurrentIDCSS));
@@ -1431,7 +1431,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
             string strBordoSinistroClickM = SelectCssValueMenu(strTabellaCopiaCss, 16, intCurrentIDCSS, 5);
             if (strBordoSinistroClickM.EndsWith(" 0"))
             {
-                strBordoSinistroClickM = strBordoSinistroClickM.Substring(strBordoSinistroClickM.Length - 2);
+                strBordoSinistroClickM = strBordoSinistroClickM.Substring(0, strBordoSinistroClickM.Length - 2);
             }
             if (strBordoSinistroClickM != "null" && strTipoCSS == "Menu")
             {
@@ -1633,7 +1633,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
                 {
                     string strOldImgPath = SelectCssValueMenu(strTabellaCopiaCss, 15, intCurrentIDCSS, 6);
                     string strReplacement = "/S" + intIdSito + "/";
-                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/Media/") - strOldImgPath.IndexOf("/File/")-4);
+                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/", strOldImgPath.IndexOf("/File/") + 6) - strOldImgPath.IndexOf("/File/")-4);
                     hdnImmagineCondizioniNormaliTendina.Value = strOldImgPath.Replace(strToReplace, strReplacement);
 
                     string strWRKCSSCondivisiID = Convert.ToString(objDatabase.ExecuteScalar("SELECT IDSito FROM tabWRK_CSSCondivisi WHERE IDCSS=" + intCurrentIDCSS));
@@ -1666,7 +1666,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
             string strBordoSinistroCNT = SelectCssValueMenu(strTabellaCopiaCss, 16, intCurrentIDCSS, 6);
             if (strBordoSinistroCNT.EndsWith(" 0"))
             {
-                strBordoSinistroCNT = strBordoSinistroCNT.Substring(strBordoSinistroCNT.Length - 2);
+                strBordoSinistroCNT = strBordoSinistroCNT.Substring(0, strBordoSinistroCNT.Length - 2);
             }
             if (strBordoSinistroCNT != "null" && strTipoCSS == "Menu")
             {
@@ -1867,7 +1867,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
                 {
                     string strOldImgPath = SelectCssValueMenu(strTabellaCopiaCss, 15, intCurrentIDCSS, 7);
                     string strReplacement = "/S" + intIdSito + "/";
-                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/Media/") - strOldImgPath.IndexOf("/File/") - 4);
+                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/", strOldImgPath.IndexOf("/File/") + 6) - strOldImgPath.IndexOf("/File/") - 4);
                     hdnImmaginePassaggioMouseTendina.Value = strOldImgPath.Replace(strToReplace, strReplacement);
 
                     string strWRKCSSCondivisiID = Convert.ToString(objDatabase.ExecuteScalar("SELECT IDSito FROM tabWRK_CSSCondivisi WHERE IDCSS=" + intCurrentIDCSS));
@@ -1899,7 +1899,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
             string strBordoSinistroPMT = SelectCssValueMenu(strTabellaCopiaCss, 16, intCurrentIDCSS, 7);
             if (strBordoSinistroPMT.EndsWith(" 0"))
             {
-                strBordoSinistroPMT = strBordoSinistroPMT.Substring(strBordoSinistroPMT.Length - 2);
+                strBordoSinistroPMT = strBordoSinistroPMT.Substring(0, strBordoSinistroPMT.Length - 2);
             }
             if (strBordoSinistroPMT != "null" && strTipoCSS == "Menu")
             {
@@ -2100,7 +2100,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
                 {
                     string strOldImgPath = SelectCssValueMenu(strTabellaCopiaCss, 15, intCurrentIDCSS, 8);
                     string strReplacement = "/S" + intIdSito + "/";
-                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/Media/") - strOldImgPath.IndexOf("/File/") - 4);
+                    string strToReplace = strOldImgPath.Substring(strOldImgPath.IndexOf("/File/") + 5, strOldImgPath.IndexOf("/", strOldImgPath.IndexOf("/File/") + 6) - strOldImgPath.IndexOf("/File/") - 4);
                     hdnImmagineClickMouseTendina.Value = strOldImgPath.Replace(strToReplace, strReplacement);
 
                     string strWRKCSSCondivisiID = Convert.ToString(objDatabase.ExecuteScalar("SELECT IDSito FROM tabWRK_CSSCondivisi WHERE IDCSS=" + intCurrentIDCSS));
@@ -2132,7 +2132,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
             string strBordoSinistroCMT = SelectCssValueMenu(strTabellaCopiaCss, 16, intCurrentIDCSS, 8);
             if (strBordoSinistroCMT.EndsWith(" 0"))
             {
-                strBordoSinistroCMT = strBordoSinistroCMT.Substring(strBordoSinistroCMT.Length - 2);
+                strBordoSinistroCMT = strBordoSinistroCMT.Substring(0, strBordoSinistroCMT.Length - 2);
             }
             if (strBordoSinistroCMT != "null" && strTipoCSS == "Menu")
             {
@@ -2432,7 +2432,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
                 string strPath = Server.MapPath("~") + "\\SymeZaControls\\Menu\\Schemes\\" + strDelCssName + "\\";
 
                 //Verifica che la directory esista, pro-forma poi uso le varie eccezioni solo per maggiore sicurezza
-                if (Directory.Exists(strPath))
+                if (Directory.Exists(strPath) && string.Equals(Path.GetDirectoryName(Path.GetFullPath(strPath).TrimEnd(Path.DirectorySeparatorChar)), Path.GetFullPath(Server.MapPath("~") + "\\SymeZaControls\\Menu\\Schemes").TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
                 {
                     //Cancella tutte le sub-directory e le directory presenti nella directory specificata, e non solo se sono vuote
                     //Ma mi accerto anche che lo strDelCssName non esista oltre ai due controlli poi uso le varie eccezioni solo per maggiore sicurezza
