@@ -83,6 +83,10 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 	{
 		// costruisco il path per la cartella in cui devo salvare le immagini
 		string cartellaStiliDestinazione = Server.MapPath("~") + "\\StyleImg\\" + idSito + "_" + nomeCSS;
+		if ( (PercorsoInterno(cartellaStiliDestinazione, Server.MapPath("~") + "\\StyleImg") == false) )
+		{
+			return;
+		}
 		if ( (Directory.Exists(cartellaStiliDestinazione) == false) )
 		{
 			// creo una nuova cartella nel caso non ci sia ancora con quel nome
@@ -105,7 +109,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 
 			// copio il file nella cartella relativa
 			nomeFile01 = siteMapPathValue01 + nomeFile01;
-			if ( (File.Exists(nomeFile01) == true) )
+			if ( (File.Exists(nomeFile01) == true) && PercorsoInterno(nomeFile01, siteMapPathValue01) )
 			{
 				String temp01 = hdnImmagineCondizioniNormaliMenu.Value.Substring((hdnImmagineCondizioniNormaliMenu.Value.LastIndexOf("/") + 1));
 				File.Copy(nomeFile01, cartellaStiliDestinazione + "\\" + temp01, true);
@@ -127,7 +131,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 
 			// copio il file nella cartella relativa
 			nomeFile02 = siteMapPathValue02 + nomeFile02;
-			if ( (File.Exists(nomeFile02) == true) )
+			if ( (File.Exists(nomeFile02) == true) && PercorsoInterno(nomeFile02, siteMapPathValue02) )
 			{
 				String temp02 = hdnImmaginePassaggioMouseMenu.Value.Substring((hdnImmaginePassaggioMouseMenu.Value.LastIndexOf("/") + 1));
 				File.Copy(nomeFile02, cartellaStiliDestinazione + "\\" + temp02, true);
@@ -149,7 +153,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 
 			// copio il file nella cartella relativa
 			nomeFile03 = siteMapPathValue03 + nomeFile03;
-			if ( (File.Exists(nomeFile03) == true) )
+			if ( (File.Exists(nomeFile03) == true) && PercorsoInterno(nomeFile03, siteMapPathValue03) )
 			{
 				String temp03 = hdnImmagineClickMouseMenu.Value.Substring((hdnImmagineClickMouseMenu.Value.LastIndexOf("/") + 1));
 				File.Copy(nomeFile03, cartellaStiliDestinazione + "\\" + temp03, true);
@@ -171,7 +175,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 
 			// copio il file nella cartella relativa
 			nomeFile04 = siteMapPathValue04 + nomeFile04;
-			if ( (File.Exists(nomeFile04) == true) )
+			if ( (File.Exists(nomeFile04) == true) && PercorsoInterno(nomeFile04, siteMapPathValue04) )
 			{
 				String temp01 = hdnImmagineCondizioniNormaliTendina.Value.Substring((hdnImmagineCondizioniNormaliTendina.Value.LastIndexOf("/") + 1));
 				File.Copy(nomeFile04, cartellaStiliDestinazione + "\\" + temp01, true);
@@ -193,7 +197,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 
 			// copio il file nella cartella relativa
 			nomeFile05 = siteMapPathValue05 + nomeFile05;
-			if ( (File.Exists(nomeFile05) == true) )
+			if ( (File.Exists(nomeFile05) == true) && PercorsoInterno(nomeFile05, siteMapPathValue05) )
 			{
 				String temp02 = hdnImmaginePassaggioMouseTendina.Value.Substring((hdnImmaginePassaggioMouseTendina.Value.LastIndexOf("/") + 1));
 				File.Copy(nomeFile05, cartellaStiliDestinazione + "\\" + temp02, true);
@@ -215,7 +219,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 
 			// copio il file nella cartella relativa
 			nomeFile06 = siteMapPathValue06 + nomeFile06;
-			if ( (File.Exists(nomeFile06) == true) )
+			if ( (File.Exists(nomeFile06) == true) && PercorsoInterno(nomeFile06, siteMapPathValue06) )
 			{
 				String temp03 = hdnImmagineClickMouseTendina.Value.Substring((hdnImmagineClickMouseTendina.Value.LastIndexOf("/") + 1));
 				File.Copy(nomeFile06, cartellaStiliDestinazione + "\\" + temp03, true);
@@ -224,6 +228,14 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
 
 
 	} // immaginiStiliCondivisi
+
+
+	// verifica che il percorso risolto resti all'interno della cartella radice
+	private bool PercorsoInterno(String percorso, String radice)
+	{
+		String radiceCompleta = Path.GetFullPath(radice).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+		return Path.GetFullPath(percorso).StartsWith(radiceCompleta, StringComparison.OrdinalIgnoreCase);
+	}
 
 
 	// gestione path immagini
