@@ -191,7 +191,7 @@ public partial class SymeZaControls_Program_Dialogs_GetFilePath : System.Web.UI.
             hif.PostedFile.SaveAs(baseLocation + fileName);
 
             string strPath = baseLocation + fileName;
-            strPath = @"..\" + strPath.Substring(strPath.LastIndexOf("File"));
+            strPath = @"..\" + strPath.Substring((Server.MapPath("~") + "\\").Length);
             return strPath;
         }
         catch
