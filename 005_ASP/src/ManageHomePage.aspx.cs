@@ -132,8 +132,8 @@ public partial class SymeZaControls_Program_Dialogs_ManageHomePage : System.Web.
 
                 try
                 {
-                    string  strDeleteCorpoWrk = "DELETE * FROM tabWRK_Notizie";
-                    string  strDeleteEdizioneWrk = "DELETE * FROM tabWRK_Edizione"; 
+                    string  strDeleteCorpoWrk = "DELETE * FROM tabWRK_Notizie WHERE IDEdizione IN (SELECT IDEdizione FROM tabWRK_Edizione WHERE IDSito = " + IDSito.ToString() + ")";
+                    string  strDeleteEdizioneWrk = "DELETE * FROM tabWRK_Edizione WHERE IDSito = " + IDSito.ToString(); 
 
                     objDatabase.ExecuteNonQuery(strDeleteCorpoWrk);
                     objDatabase.ExecuteNonQuery(strDeleteEdizioneWrk);
@@ -185,7 +185,8 @@ public partial class SymeZaControls_Program_Dialogs_ManageHomePage : System.Web.
                                 strQueryHomePage.Remove(0, strQueryHomePage.Length);
                                 strQueryHomePage.Append("SELECT * FROM tabWRK_Edizione WHERE DataNotizia = '");
                                 strQueryHomePage.Append(ListaDati[0].ChildNodes[2].InnerText.Replace("'", "''"));
-                                strQueryHomePage.Append("'");
+                                strQueryHomePage.Append("' AND IDSito = ");
+                                strQueryHomePage.Append(IDSito.ToString());
 
                                 OleDbDataReader readIDEdizione = objDatabase.ExecuteQuery(strQueryHomePage.ToString());
 
