@@ -151,7 +151,7 @@ public partial class SymeZaControls_Program_Dialogs_ManageJavaScript : System.We
                     HiddenTabHolder0.Value = "";
                     HiddenTabHolder1.Value = "Selected";
                     Pag1.Visible = false;
-                    Pag2.Visible = false;
+                    Pag2.Visible = true;
                     lblError.Visible = false;
                     break;
                 }
