@@ -643,6 +643,10 @@ public partial class SymeZaControls_Program_Dialogs_PageProperties : System.Web.
         string AudioExt = txtFile.Substring(txtFile.LastIndexOf(".") + 1);
 
         string strestdoc = (string)this.ViewState["lblEstensioniC"];
+        if (string.IsNullOrEmpty(strestdoc))
+        {
+            return false;
+        }
 
         object o5 = strestdoc;
         string strEstesioni = o5.ToString();
