@@ -30,7 +30,7 @@ public partial class SymeZaControls_Program_Dialogs_PubblWinLog : System.Web.UI.
 
 		// intestazione del log con nome del sito e data
 		txtlog.InnerHtml = "<table cellpadding=\"0\" cellspacing=\"0\" width=\"100%\"><tr><td align:\"left\" width=\"100%\"><b style=\"font-size:13px;\">"
-			+ SiteNameDialog
+			+ HttpUtility.HtmlEncode(SiteNameDialog)
 			+ " - FTP Log<br>"
 			+ DateTime.Now.ToString("dd/MM/yyyy - HH:mm:ss")
 			+ "</b></td><td style=\"width:100%;height:35px;vertical-align:top; text-align:right; border:0 0 0 0; margin:0 0 0 0;\"><p id=\"imgLogo\" style=\"border:0 0 0 0; margin:0 0 0 0;\"><font style=\"color:#0d6fd5;font-family:Tahoma;font-weight:bold;font-size:15px;\">iucunde</font><sup><font style=\"color:#000000;font-family:Tahoma;font-weight:bold;font-size:10px;\">&reg;</font></sup><font style=\"color:#ff8a13;font-family:Tahoma;font-weight:bold;font-size:15px;\">web</font></p></td></tr></table><br><br>";
