@@ -944,7 +944,7 @@ public class SymeZaControls_Program_Dialogs_ManageStileCSS : global::System.Web.
                 {
                     string sharedImagePath = SelectCssValue(copyTable, 15, cssId);
                     string siteFolder = "/S" + siteId + "/";
-                    string sourceSiteFolder = sharedImagePath.Substring(sharedImagePath.IndexOf("/File/") + 5, sharedImagePath.IndexOf("/Media/") - sharedImagePath.IndexOf("/File/") - 4);
+                    string sourceSiteFolder = sharedImagePath.Substring(sharedImagePath.IndexOf("/File/") + 5, sharedImagePath.IndexOf("/", sharedImagePath.IndexOf("/File/") + 6) - sharedImagePath.IndexOf("/File/") - 4);
                     txtPathImageStilePagina.Value = sharedImagePath.Replace(sourceSiteFolder, siteFolder);
 
                     string sharedSiteId = Convert.ToString(objDatabase.ExecuteScalar("SELECT IDSito FROM tabWRK_CSSCondivisi WHERE IDCSS=" + cssId));
