@@ -51,6 +51,8 @@ public partial class SymeZaControls_Program_Dialogs_PopupLinkStyle : System.Web.
         objApplication.ApplicationPath = Server.MapPath("~");
         objDatabase.ConnectionString = objApplication.ConnectionString;
         objDatabase.OpenConnection();
+        try
+        {
 
         int intIDSito = Convert.ToInt32(Request.QueryString["IDSito"]);
 
@@ -317,7 +319,11 @@ public partial class SymeZaControls_Program_Dialogs_PopupLinkStyle : System.Web.
         // The site style is read before the connection is closed. Skins and the scheme path are
         // set on every request.
         GetSiteStyle = objDatabase.GetSiteStyle;
-        objDatabase.CloseConnection();
+        }
+        finally
+        {
+            objDatabase.CloseConnection();
+        }
 
         cboCarattereCollegamento.Skin = GetSiteStyle;
         cboTipoCursore.Skin = GetSiteStyle;
