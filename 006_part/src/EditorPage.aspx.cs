@@ -405,13 +405,13 @@ public class Page_Editor : System.Web.UI.Page
                     }
                     catch (Exception ex)
                     {
-                        Response.Write("<script type=\"text/javascript\">alert(\"" + ex.Message + "\")</script>");
+                        Response.Write("<script type=\"text/javascript\">alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message) + "\")</script>");
                     }
                 }
                 else if (arrReturnValue[3] != "0")
                 {
                     //faccio vedere il messaggio di errore
-                    Response.Write("<script type=\"text/javascript\">alert(\"" + arrReturnValue[3] + "\")</script>");
+                    Response.Write("<script type=\"text/javascript\">alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(arrReturnValue[3]) + "\")</script>");
                 }
                 if (arrReturnValue[0] == "INS")
                 {
@@ -444,13 +444,13 @@ public class Page_Editor : System.Web.UI.Page
                     }
                     catch (Exception ex)
                     {
-                        Response.Write("<script type=\"text/javascript\">alert(\"" + ex.Message + "\")</script>");
+                        Response.Write("<script type=\"text/javascript\">alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message) + "\")</script>");
                     }
                 }
                 else if (arrReturnValue[3] != "0")
                 {
                     //faccio vedere il messaggio di errore
-                    Response.Write("<script type=\"text/javascript\">alert(\"" + arrReturnValue[3] + "\")</script>");
+                    Response.Write("<script type=\"text/javascript\">alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(arrReturnValue[3]) + "\")</script>");
                 }
                 hdnWindowName.Value = String.Empty;
             }
