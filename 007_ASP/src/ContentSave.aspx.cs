@@ -407,9 +407,16 @@ public partial class Page_Script_WindowFTP : System.Web.UI.Page, System.Web.Sess
         ManageApplication objApplication = new ManageApplication(Resources.Resource.ConnectionString);
         ManageDatabase objDatabase = new ManageDatabase();
 
-        objApplication.ApplicationPath = Server.MapPath("~");
-        objDatabase.ConnectionString = objApplication.ConnectionString;
-        objDatabase.OpenConnection();
+        try
+        {
+            objApplication.ApplicationPath = Server.MapPath("~");
+            objDatabase.ConnectionString = objApplication.ConnectionString;
+            objDatabase.OpenConnection();
+        }
+        catch
+        {
+            return;
+        }
 
         try
         {
@@ -460,6 +467,9 @@ public partial class Page_Script_WindowFTP : System.Web.UI.Page, System.Web.Sess
                         SaveOnLogFile(drpubl.GetString(0), "#ff8a13;", true);
                     }
                 }
+
+                drpubl.Close();
+                drpubl.Dispose();
 
                 //uploaded, rename e create
                 drpubl = objDatabase.ExecuteQuery(strSQL1);
