@@ -99,6 +99,7 @@ public partial class SymeZaControls_Program_Dialogs_Emoticon : System.Web.UI.Pag
             // The alert text is the translated HdnErrorSel value, so it is empty if that row was
             // not read. Returning here skips both the grid and the copy step below.
             Response.Write("<script type='text/javascript'>alert('" + HdnErrorSel.Value + "');</script>");
+            objDatabase.CloseConnection();
             return;
         }
 
