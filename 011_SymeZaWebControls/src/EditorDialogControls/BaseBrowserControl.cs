@@ -372,6 +372,12 @@ namespace SymeZa.WebControls.EditorDialogControls
 				string physicalPath = Server.MapPath( this.fileBrowser.CurrentFolder.Path + Path.DirectorySeparatorChar + fileArgs.NewFolderName);
 				try
 				{
+					if(!this.IsPathInArray(this.fileBrowser.CurrentFolder.Path, this._fullUploadPaths)
+						|| fileArgs.NewFolderName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0
+						|| fileArgs.NewFolderName.Trim('.').Length == 0)
+					{
+						throw new UnauthorizedAccessException();
+					}
 					Directory.CreateDirectory(physicalPath);
 				}
 				catch(UnauthorizedAccessException)
