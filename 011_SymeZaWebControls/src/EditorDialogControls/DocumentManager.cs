@@ -40,7 +40,7 @@ namespace SymeZa.WebControls.EditorDialogControls
 			StringBuilder additionalScript = new StringBuilder();
 
 			additionalScript.AppendFormat("var documentFilters = '{0}'.split(',');",
-				string.Join(",", FileExtensions));
+				HttpUtility.JavaScriptStringEncode(string.Join(",", FileExtensions)));
 
 			return additionalScript.ToString();
 		}
