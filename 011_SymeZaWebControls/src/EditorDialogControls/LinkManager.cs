@@ -85,7 +85,7 @@ namespace SymeZa.WebControls.EditorDialogControls
             string codiceSito = "";
 			
 			// check if session expired
-            if (RadSession == null || !RadSession.HasPermission || RadSession["MaxImageSize"] == null)
+            if (RadSession == null || !RadSession.HasPermission || RadSession["MaxDocumentSize"] == null)
             {
                 string appDir = Server.MapPath("~");
 
@@ -137,6 +137,7 @@ namespace SymeZa.WebControls.EditorDialogControls
                 {
                     this.Controls.Clear();
                     showExpireMessage = true;
+                    return;
                 }
 			}
             else
