@@ -2601,18 +2601,20 @@ namespace SymeZa.WebControls
         
 		private void RenewRadSessionHashtableMembers(Hashtable hashtable)
 		{
+		    lock (tableFileLock)
+		    {
 		    FileStream myOutFile = new FileStream(appFolder + @"\table.hsh", FileMode.Create, FileAccess.Write);
 		    StreamWriter myWriter = new StreamWriter(myOutFile);
 		    string[] array = new string[1];
 		    hashtable["ImagesPaths"] = ImagesPaths;
 		    array = ImagesPaths;
-		    myWriter.WriteLine("ImagesPaths§" + array[0]);
+		    myWriter.WriteLine("ImagesPaths§" + FirstPath(array));
 		    hashtable["UploadImagesPaths"] = UploadImagesPaths;
 		    array = UploadImagesPaths;
-		    myWriter.WriteLine("UploadImagesPaths§" + array[0]);
+		    myWriter.WriteLine("UploadImagesPaths§" + FirstPath(array));
 		    hashtable["DeleteImagesPaths"] = DeleteImagesPaths;
 		    array = DeleteImagesPaths;
-		    myWriter.WriteLine("DeleteImagesPaths§" + array[0]);
+		    myWriter.WriteLine("DeleteImagesPaths§" + FirstPath(array));
 		    hashtable["MaxImageSize"] = MaxImageSize;
 		    myWriter.WriteLine("MaxImageSize§" + MaxImageSize);
 		    hashtable["ThumbSuffix"] = ThumbSuffix;
@@ -2621,35 +2623,35 @@ namespace SymeZa.WebControls
 		    myWriter.WriteLine("AllowThumbGeneration§" + AllowThumbGeneration);
 		    hashtable["FlashPaths"] = FlashPaths;
 		    array = FlashPaths;
-		    myWriter.WriteLine("FlashPaths§" + array[0]);
+		    myWriter.WriteLine("FlashPaths§" + FirstPath(array));
 		    hashtable["UploadFlashPaths"] = UploadFlashPaths;
 		    array = UploadFlashPaths;
-		    myWriter.WriteLine("UploadFlashPaths§" + array[0]);
+		    myWriter.WriteLine("UploadFlashPaths§" + FirstPath(array));
 		    hashtable["DeleteFlashPaths"] = DeleteFlashPaths;
 		    array = DeleteFlashPaths;
-		    myWriter.WriteLine("DeleteFlashPaths§" + array[0]);
+		    myWriter.WriteLine("DeleteFlashPaths§" + FirstPath(array));
 		    hashtable["MaxFlashSize"] = MaxFlashSize;
 		    myWriter.WriteLine("MaxFlashSize§" + MaxFlashSize);
 		    hashtable["DocumentsPaths"] = DocumentsPaths;
 		    array = DocumentsPaths;
-		    myWriter.WriteLine("DocumentsPaths§" + array[0]);
+		    myWriter.WriteLine("DocumentsPaths§" + FirstPath(array));
 		    hashtable["UploadDocumentsPaths"] = UploadDocumentsPaths;
 		    array = UploadDocumentsPaths;
-		    myWriter.WriteLine("UploadDocumentsPaths§" + array[0]);
+		    myWriter.WriteLine("UploadDocumentsPaths§" + FirstPath(array));
 		    hashtable["DeleteDocumentsPaths"] = DeleteDocumentsPaths;
 		    array = DeleteDocumentsPaths;
-		    myWriter.WriteLine("DeleteDocumentsPaths§" + array[0]);
+		    myWriter.WriteLine("DeleteDocumentsPaths§" + FirstPath(array));
 		    hashtable["MaxDocumentSize"] = MaxDocumentSize;
 		    myWriter.WriteLine("MaxDocumentSize§" + MaxDocumentSize);
 		    hashtable["MediaPaths"] = MediaPaths;
 		    array = MediaPaths;
-		    myWriter.WriteLine("MediaPaths§" + array[0]);
+		    myWriter.WriteLine("MediaPaths§" + FirstPath(array));
 		    hashtable["UploadMediaPaths"] = UploadMediaPaths;
 		    array = UploadMediaPaths;
-		    myWriter.WriteLine("UploadMediaPaths§" + array[0]);
+		    myWriter.WriteLine("UploadMediaPaths§" + FirstPath(array));
 		    hashtable["DeleteMediaPaths"] = DeleteMediaPaths;
 		    array = DeleteMediaPaths;
-		    myWriter.WriteLine("DeleteMediaPaths§" + array[0]);
+		    myWriter.WriteLine("DeleteMediaPaths§" + FirstPath(array));
 		    hashtable["MaxMediaSize"] = MaxMediaSize;
 		    myWriter.WriteLine("MaxMediaSize§" + MaxMediaSize);
 		    string conn = dbstring.Substring(0, dbstring.LastIndexOf("=") + 1);
@@ -2659,13 +2661,13 @@ namespace SymeZa.WebControls
 		    myWriter.WriteLine("CodiceSito§" + idsito);
 		    hashtable["TemplatePaths"] = TemplatePaths;
 		    array = TemplatePaths;
-		    myWriter.WriteLine("TemplatePaths§" + array[0]);
+		    myWriter.WriteLine("TemplatePaths§" + FirstPath(array));
 		    hashtable["UploadTemplatePaths"] = UploadTemplatePaths;
 		    array = UploadTemplatePaths;
-		    myWriter.WriteLine("UploadTemplatePaths§" + array[0]);
+		    myWriter.WriteLine("UploadTemplatePaths§" + FirstPath(array));
             hashtable["DeleteTemplatePaths"] = DeleteTemplatePaths;
 		    array = DeleteTemplatePaths;
-		    myWriter.WriteLine("DeleteTemplatePaths§" + array[0]);
+		    myWriter.WriteLine("DeleteTemplatePaths§" + FirstPath(array));
             hashtable["MaxTemplateSize"] = MaxTemplateSize;
 		    myWriter.WriteLine("MaxTemplateSize§" + MaxTemplateSize);
 			
@@ -2711,7 +2713,15 @@ namespace SymeZa.WebControls
             myWriter.Dispose();
             myOutFile.Close();
             myOutFile.Dispose();
+		    }
 			}
+
+		private static readonly object tableFileLock = new object();
+
+		private static string FirstPath(string[] paths)
+		{
+			return paths.Length > 0 ? paths[0] : string.Empty;
+		}
 
 		/// <summary>
 		/// Sets all *Paths properties of the SydaTia
@@ -2764,6 +2774,12 @@ namespace SymeZa.WebControls
 				if (m.Success)
 				{
 				    string tagContent = SaveAsXhtml ? Xhtml : Html;
+				    if (Regex.IsMatch(tagContent, @"<%|runat\s*=\s*['""]?server", RegexOptions.IgnoreCase))
+				    {
+				        stream.Close();
+				        postbackErrorMessage = GetMessage(messageServerControls, false);
+				        return;
+				    }
 				    Regex closingTagRegex = new Regex(string.Concat(@"</", m.Groups[1].Value, @":SydaTia>"), RegexOptions.IgnoreCase | RegexOptions.Compiled);
 					Match closingMatch = closingTagRegex.Match(fileContent, m.Index + m.Length);
 
