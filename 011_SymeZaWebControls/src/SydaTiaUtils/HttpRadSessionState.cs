@@ -26,7 +26,6 @@ namespace SymeZa.WebControls.SydaTiaUtils
             if (cookie != null)
             {
                 val = cookie.Values[key];
-                HttpContext.Current.Response.Write("<br>SUCCESS?(key=" + HttpUtility.HtmlEncode(key) + ") FOUND VALUE=" + HttpUtility.HtmlEncode(val) + "<br>" + HttpUtility.HtmlEncode(cookie.Value));
             }
 
             return val;
@@ -47,9 +46,13 @@ namespace SymeZa.WebControls.SydaTiaUtils
                 cookie.Path = "/";
                 HttpContext.Current.Response.Cookies.Add(cookie);
             }
+            else
+            {
+                cookie.Path = "/";
+                HttpContext.Current.Response.Cookies.Set(cookie);
+            }
 
             cookie.Values[key] = val;
-            HttpContext.Current.Response.Write("<br><br>SET COOKIE (key=" + HttpUtility.HtmlEncode(key) + ") VALUE=" + HttpUtility.HtmlEncode(val) + "<br>" + HttpUtility.HtmlEncode(cookie.Value));
         }
 
 
