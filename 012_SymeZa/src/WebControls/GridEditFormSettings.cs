@@ -161,6 +161,7 @@ namespace SymeZa.WebControls
 				if (_formStyle == null)
 				{
 					_formStyle = new Style();
+                    stateManager.AddManager(_formStyle, "_fs");
 				}
 				return _formStyle;
 			}
