@@ -135,7 +135,7 @@ namespace SymeZa.WebControls {
             /// <summary>
             /// JS Link without action
             /// </summary>
-            public const string JsLinkNoAction = "Void(0)";
+            public const string JsLinkNoAction = "void(0)";
 
             /// <summary>
             /// JS No action
