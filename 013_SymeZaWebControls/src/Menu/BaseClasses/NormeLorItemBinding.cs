@@ -48,6 +48,7 @@ namespace SymeZa.WebControls.Menu.BaseClasses {
             NormeLorItemBinding clone = new NormeLorItemBinding();
             clone.DataMember = DataMember;
             clone.Text = Text;
+            clone.TextField = TextField;
             return clone;
         }
 
