@@ -107,7 +107,7 @@ namespace SymeZa.WebControls.Menu.BaseClasses
 			PropertyItem _propData = (PropertyItem)_PropertiesBag[key];
 			if (_propData != null)
 			{
-				if (_propData.Value == _propData.DefaultValue)
+				if (object.Equals(_propData.Value, _propData.DefaultValue))
 					return true;
 					else
 						return false;
