@@ -51,9 +51,9 @@ namespace SymeZa.WebControls.Menu.Common
 			_keyDefinitions.Add("0",48);
 			_keyDefinitions.Add("-",189);
 			_keyDefinitions.Add("=",187);
-			// This name is stored as written rather than upper-cased, so only the exact text
-			// "Backspace" finds it.
-			_keyDefinitions.Add("Backspace",8);
+			// This name is stored upper-cased like the other multi-letter names, so the text
+			// "BACKSPACE" finds it.
+			_keyDefinitions.Add("Backspace".ToUpper(culture),8);
 			_keyDefinitions.Add("Tab".ToUpper(culture),9);
 			_keyDefinitions.Add("Q",81);
 			_keyDefinitions.Add("W",87);
@@ -93,14 +93,14 @@ namespace SymeZa.WebControls.Menu.Common
 			_keyDefinitions.Add("/",191);
 			_keyDefinitions.Add("F2",113);
 			_keyDefinitions.Add("F3",114);
-			_keyDefinitions.Add("F5",115);
-			_keyDefinitions.Add("F6",116);
-			_keyDefinitions.Add("F7",117);
-			_keyDefinitions.Add("F8",118);
-			_keyDefinitions.Add("F9",119);
-			_keyDefinitions.Add("F10",120);
-			_keyDefinitions.Add("F11",121);
-			_keyDefinitions.Add("F12",122);
+			_keyDefinitions.Add("F5",116);
+			_keyDefinitions.Add("F6",117);
+			_keyDefinitions.Add("F7",118);
+			_keyDefinitions.Add("F8",119);
+			_keyDefinitions.Add("F9",120);
+			_keyDefinitions.Add("F10",121);
+			_keyDefinitions.Add("F11",122);
+			_keyDefinitions.Add("F12",123);
 			_keyDefinitions.Add("Ctrl".ToUpper(culture),17);
 			_keyDefinitions.Add("Esc".ToUpper(culture),27);
 			_keyDefinitions.Add("ScrollLock".ToUpper(culture),145);
