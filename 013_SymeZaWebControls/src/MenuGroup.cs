@@ -1091,7 +1091,7 @@ namespace SymeZa.WebControls {
 				if (this.Items.Count>0) {
 					for (int ptr=0; ptr<this.Items.Count; ptr++) 
 					{
-						groupElement.AppendChild((XmlNode)this.Items[ptr].GetElementXml(tagMode, masterDocument,includeChildren));
+						groupElement.AppendChild((XmlNode)this.Items[ptr].GetElementXml(tagMode, parentDocument,includeChildren));
 					}
 				}
 			}
