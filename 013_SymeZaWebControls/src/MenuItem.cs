@@ -317,7 +317,7 @@ namespace SymeZa.WebControls
 			{
 				// This step needs every group on the path to have a ParentItem. It also needs
 				// ParentGroup to be non-null, because the first step reads through it.
-				if (groupIterator.ParentItem.ParentGroup != null)
+				if (groupIterator.ParentItem != null && groupIterator.ParentItem.ParentGroup != null)
 				{
 					groupsPath.Add(groupIterator.ParentItem.ParentGroup);
 					groupIterator = groupIterator.ParentItem.ParentGroup;
@@ -766,7 +766,7 @@ namespace SymeZa.WebControls
 			if (this.RightLogoHeight != string.Empty)
 				itemAttributes.Add(@"RightLogoHeight", this.RightLogoHeight);
 			if (this.Href != string.Empty)
-				itemAttributes.Add(@"Href", this.Href);
+				itemAttributes.Add(@"Href", (string)this.Properties[@"Href"]);
 			if (this.Target != string.Empty)
 				itemAttributes.Add(@"Target", this.Target);
 			if (this.ImageAlt != string.Empty)
@@ -897,7 +897,7 @@ namespace SymeZa.WebControls
 			{
 				// The child group is serialized with the same tag mode and the same document, so
 				// the whole subtree uses one tag scheme.
-				itemElement.AppendChild(this.ChildGroup.GetElementXml(tagMode, masterDocument, includeChildren));
+				itemElement.AppendChild(this.ChildGroup.GetElementXml(tagMode, xmlDoc, includeChildren));
 			}
 
 			return itemElement;
@@ -1277,8 +1277,8 @@ namespace SymeZa.WebControls
 			{
 				// The menu's HrefBaseDir is put in front of the stored value each time it is read.
 				// For example, a base of "/app/" and a stored "page.aspx" give "/app/page.aspx".
-				// Everything that reads Href, the XML and the client list included, sees the
-				// prefixed form.
+				// Everything that reads Href, the client list included, sees the prefixed form.
+				// The XML keeps the stored value.
 				object hrefKey = this.Properties[@"Href"];
 				if (hrefKey != null)
 				{
