@@ -127,9 +127,7 @@ namespace SymeZa.WebControls
 		}
 		public virtual MenuItem[] ToArray()
 		{
-			// The empty array serves only to supply the element type MenuItem[] for ToArray.
-			MenuItem[] InnerArray = {};
-			return (MenuItem[])InnerList.ToArray(InnerArray.GetType());
+			return (MenuItem[])InnerList.ToArray(typeof(MenuItem));
 		}
 		public virtual void RemoveRange(int startIndex, int itemCount)
 		{
