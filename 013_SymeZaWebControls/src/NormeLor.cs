@@ -3476,10 +3476,10 @@ namespace SymeZa.WebControls
             // rendered.
             this.SetIDs(this.RootGroup, false);
             // An unknown ID yields null. ItemClicked still fires with a null item, and the
-            // ShowPath branch then dereferences it.
+            // ShowPath branch is then skipped.
             MenuItem selectedItem = this.FindItemById(s);
             OnItemClicked(new ItemEventArgs(selectedItem));
-            if (this.ShowPath)
+            if (this.ShowPath && selectedItem != null)
             {
                 selectedItem.CssClass = "SelectedPathItemCss";
                 HighlightItemParents(selectedItem);
@@ -3911,8 +3911,8 @@ namespace SymeZa.WebControls
             {
                 if (HttpContext.Current != null)
                 {
-                    // The empty-menu notice appends the mapped ContentFile path to the output.
-                    htmlOutput.Write("<table><tr><td style=\"color:white;background-color:black;font-family:Tahoma; font-size:11px; font-weight: bold;\">r.a.d.<b>menu</b> is empty. Please, specify correct XML data file in the ContentFile property, populate the menu at run-time or define menu structure inline.</td></tr></table>" + HttpContext.Current.Server.MapPath(this.ContentFile));
+                    // The empty-menu notice is written without any server path.
+                    htmlOutput.Write("<table><tr><td style=\"color:white;background-color:black;font-family:Tahoma; font-size:11px; font-weight: bold;\">r.a.d.<b>menu</b> is empty. Please, specify correct XML data file in the ContentFile property, populate the menu at run-time or define menu structure inline.</td></tr></table>");
                 }
                 else
                 {
@@ -4159,12 +4159,11 @@ namespace SymeZa.WebControls
                         {
                             try
                             {
-                                // DbType.Guid.GetType() is the DbType enum type, not Guid. A Guid
-                                // column therefore reaches Int32.Parse and throws the
-                                // FormatException below.
-                                if (direType == System.Data.DbType.Guid.GetType())
+                                // A Guid column is compared with the quoted root value. Other
+                                // types are parsed as int.
+                                if (direType == typeof(Guid))
                                 {
-                                    selector = selector + " = " + DataFieldParentRootValue;
+                                    selector = selector + " = '" + DataFieldParentRootValue.Replace("'", "''") + "'";
                                 }
                                 else
                                 {
@@ -4224,9 +4223,9 @@ namespace SymeZa.WebControls
                         {
                             try
                             {
-                                if (direType == System.Data.DbType.Guid.GetType())
+                                if (direType == typeof(Guid))
                                 {
-                                    rowFilterExpression = rowFilterExpression + " = " + DataFieldParentRootValue;
+                                    rowFilterExpression = rowFilterExpression + " = '" + DataFieldParentRootValue.Replace("'", "''") + "'";
                                 }
                                 else
                                 {
@@ -4325,7 +4324,7 @@ namespace SymeZa.WebControls
             // The child lookup uses the type of the id column and filters the parent column by
             // this row's id.
             Type direType = row.Table.Columns[DataFieldID].DataType;
-            if (direType == typeof(string) || direType == typeof(char))
+            if (direType == typeof(string) || direType == typeof(char) || direType == typeof(Guid))
             {
                 selector = selector + "= '" + Convert.ToString(dataRow[DataFieldID]).Replace("'", "''") + "'";
             }
@@ -4396,7 +4395,7 @@ namespace SymeZa.WebControls
             MenuGroup newGroup = null;
             string selector = DataFieldParentID;
             Type direType = dataRow.Table.Columns[DataFieldID].DataType;
-            if (direType == typeof(string) || direType == typeof(char))
+            if (direType == typeof(string) || direType == typeof(char) || direType == typeof(Guid))
             {
                 selector = selector + "= '" + Convert.ToString(dataRow[DataFieldID]).Replace("'", "''") + "'";
             }
