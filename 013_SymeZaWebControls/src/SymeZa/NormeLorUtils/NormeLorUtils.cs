@@ -123,7 +123,7 @@ namespace SymeZa.NormeLorUtils
 			// The schema is registered with an empty target namespace.
 			schemaCollection.Add("", xsdDoc);
 
-			XmlTextReader nodeReader = new XmlTextReader(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlDoc.OuterXml)));
+			XmlTextReader nodeReader = new XmlTextReader(new StringReader(xmlDoc.OuterXml));
 			// With no resolver, no external DTDs, entities or schemas are fetched while reading.
 			nodeReader.XmlResolver = null;
 			XmlValidatingReader validatingReader = new XmlValidatingReader(nodeReader);
