@@ -35,7 +35,8 @@ namespace ZensaRix
             string alert_ko = string.Empty;
 
             string idPathPage = iuc_mapPath() + "\\File\\S" + Request.QueryString["ids"] + "\\PlugIn\\SendMail\\SendMail_" + Request.QueryString["idp"] + ".xml";
-            if (System.IO.File.Exists(idPathPage))
+            string idQuery = Request.QueryString["ids"] + Request.QueryString["idp"];
+            if (idQuery.IndexOfAny(new char[] { '\\', '/', ':' }) < 0 && System.IO.File.Exists(idPathPage))
             {
                 ArrayList aValue = this.loadXmlAL(idPathPage, "SendMail");
                 MailMessage oMessage = new MailMessage();
