@@ -193,7 +193,7 @@ public class ManageApplication
         // it.
         cnn="Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strApplicationPath + path + "\\data0.mdb;Jet OLEDB:Database Password=" + pwd + ";";
         
-        return string.Format(cnn, strApplicationPath);
+        return cnn;
     }
 
 
