@@ -37,9 +37,9 @@ public class ManageFileCss
                     //File già in uso, in questo caso uso il file già creato
                 }
             }
+            StreamWriter sw = null;
             try
             {
-                StreamWriter sw;
                 OleDbDataReader objReader;
                 int IDCSS;
                 string TitoloCSS;
@@ -185,6 +185,13 @@ public class ManageFileCss
             }
             catch
             {
+                // A run that stopped part way leaves no temporary file behind, so it is never
+                // copied as a finished stylesheet.
+                if (sw != null)
+                {
+                    try { sw.Close(); } catch { }
+                    try { File.Delete(filePath); } catch { }
+                }
             }
         }
 
