@@ -320,21 +320,21 @@ public class ManageTAG
 
 
 
-                // For mailto links the whole text after '=' is kept, and multiWord keeps it from
-                // being cut at spaces. The Mid results in this branch are not assigned.
+                // For mailto links the text after '=' is kept, up to its closing quote when quoted,
+                // and multiWord keeps it from being cut at spaces.
                 result2 = result.Substring(result.IndexOf("=") + 1, result.Length - (result.IndexOf("=") + 1));
 
                 if (result2.StartsWith(("\"")))
                 {
-                    if (Mid(result2, "\"", "\"", -1) != "\"")
+                    if (Mid(result2, "\"", "\"", 0) != "\"")
                     {
-                        Mid(result2, "\"", "\"", -1);
+                        result2 = Mid(result2, "\"", "\"", 0);
                     }
                 }
 
-                if (result2.StartsWith(("'")) && Mid(result2, "'", "'", -1) != "'")
+                if (result2.StartsWith(("'")) && Mid(result2, "'", "'", 0) != "'")
                 {
-                    Mid(result2, "'", "'", -1);
+                    result2 = Mid(result2, "'", "'", 0);
                 }
 
 
@@ -346,9 +346,20 @@ public class ManageTAG
             else
             {
                 // The value runs from the first '=' to the next '='. If there is no next '=', it
-                // runs to "/>", and after that to '>'. The delimiters are included and are removed
-                // at 344.
+                // runs to "/>", and after that to '>'. A quoted value runs to its closing quote.
+                // The delimiters are included and are removed at 344.
                 result2 = Mid(result, "=", "=", 0);
+
+                string afterEquals = result.Substring(result.IndexOf("=") + 1).TrimStart();
+                if (afterEquals.StartsWith("\"") || afterEquals.StartsWith("'"))
+                {
+                    string quoted = Mid(afterEquals, afterEquals.Substring(0, 1), afterEquals.Substring(0, 1), 0);
+                    if (quoted != "")
+                    {
+                        result2 = quoted;
+                        multiWord = true;
+                    }
+                }
 
                 if (result2 == "")
                 {
@@ -414,10 +425,14 @@ public class ManageTAG
     public string AddTagValue(string tag, string PropValue, string value)
     {
         // When the name is missing, the new pair is inserted just before the final character,
-        // which is assumed to be '>'.
+        // which is assumed to be '>', or before "/>" for a self-closing tag.
         if (tag.ToUpper().IndexOf(PropValue.ToUpper()) < 0)
         {
-            return tag.Substring(0, tag.Length - 1) + PropValue + "=\"" + value + "\">";
+            if (tag.EndsWith("/>"))
+            {
+                return tag.Substring(0, tag.Length - 2).TrimEnd() + " " + PropValue + "=\"" + value + "\" />";
+            }
+            return tag.Substring(0, tag.Length - 1) + " " + PropValue + "=\"" + value + "\">";
 
         }
         else
@@ -454,11 +469,13 @@ public class ManageTAG
 
         string result = string.Empty;
 
-        if (strStyle.ToUpper().IndexOf(styleAttribute.ToUpper()) > -1)
+        Match styleMatch = Regex.Match(strStyle, "(?<![\\w-])" + Regex.Escape(styleAttribute) + "\\s*:", RegexOptions.IgnoreCase);
+
+        if (styleMatch.Success)
         {
             try
             {
-                string result1 = strStyle.Substring(strStyle.ToUpper().IndexOf(styleAttribute.ToUpper())).Trim();
+                string result1 = strStyle.Substring(styleMatch.Index).Trim();
                 string result2 = result1.Substring(0, result1.IndexOf(";") + 1);
                 result = Mid(result2, ":", ";", 0);
 
