@@ -15,11 +15,12 @@ public class ManageXml
     /// <returns>Boolean, false if exception.</returns>
     public bool xmlWriter(string xmlfile, string confName, Dictionary<string, string> values)
     {
+        XmlTextWriter xmlwriter = null;
         try
         {
             // Encoding.Unicode writes UTF-16 with a byte order mark. An existing file at this path
             // is overwritten.
-            XmlTextWriter xmlwriter = new XmlTextWriter(xmlfile, Encoding.Unicode);
+            xmlwriter = new XmlTextWriter(xmlfile, Encoding.Unicode);
             xmlwriter.Formatting = Formatting.Indented;
             xmlwriter.WriteStartDocument();
             xmlwriter.WriteStartElement(confName);
@@ -33,12 +34,12 @@ public class ManageXml
             }
             xmlwriter.WriteEndElement();
             xmlwriter.WriteEndDocument();
-            // Close only runs on success. After an exception the writer is left open, and the file
-            // can stay locked with partial content.
+            // After an exception the writer is closed in the catch, and the file can keep partial
+            // content.
             xmlwriter.Close();
             return true;
         }
-        catch { return false; }
+        catch { if (xmlwriter != null) { try { xmlwriter.Close(); } catch { } } return false; }
     }
     /// <summary>
     /// Writes XML from datatable data.
@@ -49,9 +50,10 @@ public class ManageXml
     /// <returns>Boolean, false if exception.</returns>
     public bool xmlWriter(string xmlfile, string confName, DataTable values)
     {
+        XmlTextWriter xmlwriter = null;
         try
         {
-            XmlTextWriter xmlwriter = new XmlTextWriter(xmlfile, Encoding.Unicode);
+            xmlwriter = new XmlTextWriter(xmlfile, Encoding.Unicode);
             xmlwriter.Formatting = Formatting.Indented;
 
             xmlwriter.WriteStartDocument();
@@ -76,7 +78,7 @@ public class ManageXml
 
             return true;
         }
-        catch { return false; }
+        catch { if (xmlwriter != null) { try { xmlwriter.Close(); } catch { } } return false; }
     }
     /// <summary>
     /// Writes XML from arraylist data.
@@ -88,9 +90,10 @@ public class ManageXml
     /// <returns>Boolean, false if exception.</returns>
     public bool xmlWriter(string xmlfile, string confName, ArrayList values, bool AttributeValue)
     {
+        XmlTextWriter xmlwriter = null;
         try
         {
-            XmlTextWriter xmlwriter = new XmlTextWriter(xmlfile, Encoding.Unicode);
+            xmlwriter = new XmlTextWriter(xmlfile, Encoding.Unicode);
             xmlwriter.Formatting = Formatting.Indented;
             xmlwriter.WriteStartDocument();
             xmlwriter.WriteStartElement(confName);
@@ -105,7 +108,7 @@ public class ManageXml
 
             return true;
         }
-        catch { return false; }
+        catch { if (xmlwriter != null) { try { xmlwriter.Close(); } catch { } } return false; }
     }
     /// <summary>
     /// Recursive method of writing xml from arraylist.
