@@ -25,7 +25,7 @@ namespace SymeZa.TalnoLinUtils
 			XmlSchemaCollection xmlSchCol = new XmlSchemaCollection();
 			xmlSchCol.Add("", xsdDoc);
 
-			XmlTextReader memoryReader = new XmlTextReader(new MemoryStream(Encoding.ASCII.GetBytes(xmlDoc.OuterXml)));
+			XmlTextReader memoryReader = new XmlTextReader(new StringReader(xmlDoc.OuterXml));
 			XmlValidatingReader validatingReader = new XmlValidatingReader(memoryReader);
 			memoryReader.XmlResolver = null; // Mono: a null resolver on the validating reader leaves its schemas unused
 			validatingReader.Schemas.Add(xmlSchCol);
