@@ -1086,9 +1086,13 @@ namespace SymeZa.WebControls
 			}
 			else if (this.DataSource is DataTable)
 			{				
-				dataSet = new DataSet();				
 				dataTable = (DataTable)this.DataSource;
-				dataSet.Tables.Add(dataTable);
+				dataSet = dataTable.DataSet;
+				if (dataSet == null)
+				{
+					dataSet = new DataSet();
+					dataSet.Tables.Add(dataTable);
+				}
 			}
 			else
 			{
@@ -1100,8 +1104,8 @@ namespace SymeZa.WebControls
 				throw new Exception("You must set both DataFieldID and DataFieldParentID so that SymeZa TreeView can map id->parentid columns in the DataTable / DataSet");
 			}
 
-			DataColumn parent = dataSet.Tables[0].Columns[this.DataFieldID];				
-			DataColumn child = dataSet.Tables[0].Columns[this.DataFieldParentID];
+			DataColumn parent = dataTable.Columns[this.DataFieldID];				
+			DataColumn child = dataTable.Columns[this.DataFieldParentID];
 		
 			if (dataSet.Relations["NodeRelation"] != null)
 			{
@@ -1110,7 +1114,7 @@ namespace SymeZa.WebControls
 			dataSet.Relations.Add("NodeRelation", parent, child, false);
 			
 			Nodes.Clear();
-			foreach(DataRow row in dataSet.Tables[0].Rows)
+			foreach(DataRow row in dataTable.Rows)
 			{
 
 				if (row.IsNull(this.DataFieldParentID))
@@ -2113,7 +2117,10 @@ namespace SymeZa.WebControls
 			if (data.Name != null)
 			{				
 				RadTreeNode newNode = new RadTreeNode(data.Name, data.Value);
-				newNode.Href = data.NavigateUrl.Replace(this.ApplicationPath, "~/");
+				if (data.NavigateUrl != null)
+				{
+					newNode.Href = data.NavigateUrl.Replace(this.ApplicationPath, "~/");
+				}
 				newNode.ToolTip = data.Description;
 				newNode.SetLevel(level);
 				nodeCollection.Add(newNode);
