@@ -118,13 +118,13 @@ namespace SymeZa.DaldaVexUtils {
 
 				string id = string.Empty;
 
-				XmlAttribute idAttr = node.Attributes[ "id" ];
+				XmlAttribute idAttr = node.Attributes != null ? node.Attributes[ "id" ] : null;
 				if ( idAttr != null )
 					id = idAttr.Value;
 
 				// Only direct children of the root that have a non-empty id become entries.
 				if (string.Empty != id) {
-					this._jsBuilder.AppendFormat("loc[\"{0}\"] = \"{1}\";\n", id, node.InnerText );
+					this._jsBuilder.AppendFormat("loc[\"{0}\"] = \"{1}\";\n", HttpUtility.JavaScriptStringEncode(id), HttpUtility.JavaScriptStringEncode(node.InnerText) );
 				}
 			}
 		}
