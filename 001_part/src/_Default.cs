@@ -791,7 +791,7 @@ public class @_Default : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         }
         catch (Exception ee)
         {
-            Response.Write("<script type=\"text/javascript\">alert(\"" + ee.Message + "\");</script>");
+            Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(ee.Message) + "\");</script>");
             objDatabase.CloseConnection();
         }
 

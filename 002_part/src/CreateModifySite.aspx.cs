@@ -369,7 +369,7 @@ public partial class CreateModifySite : System.Web.UI.Page
             }
             catch (Exception err)
             {
-                Response.Write("<script type=\"text/javascript\">alert(\"" + err.Message + "\")</script>");
+                Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(err.Message) + "\")</script>");
             }
             
             #endregion
@@ -443,7 +443,7 @@ public partial class CreateModifySite : System.Web.UI.Page
                     }
                     catch (Exception err)
                     {
-                        Response.Write("<script type=\"text/javascript\">alert(\"" + err.Message + "\")</script>");
+                        Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(err.Message) + "\")</script>");
                     }
 
                 }
@@ -1376,7 +1376,7 @@ public partial class CreateModifySite : System.Web.UI.Page
                     }
                     catch (Exception err)
                     {
-                        Response.Write("<script type=\"text/javascript\">alert(\"" + err.Message + "\")</script>");
+                        Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(err.Message) + "\")</script>");
                     }
 
                     oldHomePage = (string)ViewState["oldHomePage"];

@@ -110,7 +110,7 @@ public partial class SymeZaControls_Program_Dialogs_CreateNewStile : System.Web.
         }
         catch (Exception ex)
         {
-            Response.Write("<script type=\"text/javascript\">alert(\"" + ex.Message + "\")</script>");
+            Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(ex.Message) + "\")</script>");
         }
         #endregion
 

@@ -152,7 +152,7 @@ public partial class SymeZaControls_Program_Dialogs_FormatoCarattere : System.We
         }
         catch (Exception ex)
         {
-            Response.Write("<script type=\"text/javascript\">alert(\"" + ex.Message + "\")</script>");
+            Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(ex.Message) + "\")</script>");
         }
         #endregion
 

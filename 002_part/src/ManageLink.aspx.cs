@@ -261,7 +261,7 @@ public partial class SymeZaControls_Program_Dialogs_Collegamenti : System.Web.UI
         }
         catch (Exception objErr)
         {
-            Response.Write("<script type=\"text/javascript\">alert(\"" + objErr.Message + "\");</script>");
+            Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(objErr.Message) + "\");</script>");
         }
         objDatabase.CloseConnection();
     }

@@ -231,7 +231,7 @@ public class SymeZaControls_Program_Dialogs_Publication : System.Web.UI.Page, Sy
         }
         catch (Exception ex)
         {
-            Response.Write("<script type=\"text/javascript\">alert(\"" + ex.Message + "\");</script>");
+            Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(ex.Message) + "\");</script>");
         }
 
         string[] tag;

@@ -739,7 +739,7 @@ public class SymeZaControls_Program_Dialogs_CSSContent : global::System.Web.UI.P
         }
         catch (Exception ex)
         {
-            Response.Write("<script type=\"text/javascript\">alert(\"" + ex.Message + "\")</script>");
+            Response.Write("<script type=\"text/javascript\">alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message) + "\")</script>");
         }
 
         if (this.hdnNuovoCss.Value == "2")

@@ -452,7 +452,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : System.Web.UI.Page
             #region "GESTIONE ERRORI"
             catch (Exception exe)
             {
-                Response.Write("<script type=\"text/javascript\">alert(\"" + exe.Message + "\")</script>");
+                Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(exe.Message) + "\")</script>");
             }
             #endregion
             #endregion

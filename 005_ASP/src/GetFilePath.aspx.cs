@@ -106,7 +106,7 @@ public partial class SymeZaControls_Program_Dialogs_GetFilePath : System.Web.UI.
         }
         catch (System.Exception ex)
         {
-            Response.Write("<script type=\"text/javascript\">alert(\"" + ex.Message + "\")</script>");
+            Response.Write("<script type=\"text/javascript\">alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message) + "\")</script>");
         }
 
         if (ClosePage.Value == "0")

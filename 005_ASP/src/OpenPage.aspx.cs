@@ -59,7 +59,7 @@ public partial class SymeZaControls_Program_Dialogs_OpenPage : System.Web.UI.Pag
 		}
 		catch (Exception err)
 		{
-			Response.Write("<script type=\"text/javascript\">alert(\"" + err.Message + "\")</script>");
+			Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(err.Message) + "\")</script>");
 		}
 
 		//APERTURA IN MULTI-LINGUA
@@ -119,7 +119,7 @@ public partial class SymeZaControls_Program_Dialogs_OpenPage : System.Web.UI.Pag
 		}
 		catch (Exception err)
 		{
-			Response.Write("<script type=\"text/javascript\">alert(\"" + err.Message + "\")</script>");
+			Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(err.Message) + "\")</script>");
 		}
 		//FINE SCRIPT OPZIONE MULTI-LINGUA
 

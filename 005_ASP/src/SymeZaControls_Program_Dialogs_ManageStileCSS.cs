@@ -789,7 +789,7 @@ public class SymeZaControls_Program_Dialogs_ManageStileCSS : global::System.Web.
         }
         catch (Exception ex)
         {
-            Response.Write("<script type=\"text/javascript\">alert(\"" + ex.Message + "\")</script>");
+            Response.Write("<script type=\"text/javascript\">alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message) + "\")</script>");
         }
 
         if (hdnNuovoCss.Value == "2")

@@ -143,7 +143,7 @@ public partial class SymeZaControls_Program_Dialogs_ManageMenu : System.Web.UI.P
                 dtr.Close();
                 dtr.Dispose();
             }
-            catch (Exception ex) { Response.Write("<script type=\"text/javascript\">alert(\"" + ex.Message + "\")</script>"); }
+            catch (Exception ex) { Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(ex.Message) + "\")</script>"); }
 
             #endregion
 
@@ -619,7 +619,7 @@ public partial class SymeZaControls_Program_Dialogs_ManageMenu : System.Web.UI.P
 
 
         }
-        catch (Exception exp) { Response.Write("<script type=\"text/javascript\">alert(\"" + exp.Message + "\")</script>"); }
+        catch (Exception exp) { Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(exp.Message) + "\")</script>"); }
     }
 
     private void RefreshIucTreePage(int intIDSito)
@@ -689,7 +689,7 @@ public partial class SymeZaControls_Program_Dialogs_ManageMenu : System.Web.UI.P
             }
 
         }
-        catch (Exception exp) { Response.Write("<script type=\"text/javascript\">alert(\"" + exp.Message + "\")</script>"); }
+        catch (Exception exp) { Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(exp.Message) + "\")</script>"); }
     }
 
     protected List<string> getMenuPages(List<string> inVal, RadTreeNode rtn, bool root)

@@ -153,7 +153,7 @@ public partial class SymeZaControls_Program_Dialogs_ManageSkinLanguage : System.
 			}
 		
 		}catch(System.Exception objEx) 
-		{	Response.Write("<script type=\"text/javascript\">alert(\"" + objEx.Message +"\");</script>"); 
+		{	Response.Write("<script type=\"text/javascript\">alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(objEx.Message) +"\");</script>"); 
 		}
 
 		objDatabase.CloseConnection();	

@@ -130,7 +130,7 @@ public partial class SymeZaControls_Program_Dialogs_Publication : System.Web.UI.
 			objReader.Dispose();
 		
 		}catch(System.Exception objEx) 
-		{	Response.Write("<script type=\"text/javascript\">alert(\"" + objEx.Message +"\");</script>"); 
+		{	Response.Write("<script type=\"text/javascript\">alert(\"" + System.Web.HttpUtility.JavaScriptStringEncode(objEx.Message) +"\");</script>"); 
 		}
 		
 			string strSQLCombo=" SELECT Mid(NomeControllo,6,1) AS NomeC, L" +

@@ -253,7 +253,7 @@ namespace SymeZa.WebControls.EditorDialogControls
 			}
 			catch(Exception ex)
 			{
-				return "<script language='JavaScript'>alert('" + ex.Message + "');</script>";
+				return "<script language='JavaScript'>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');</script>";
 			}
 		}
 
