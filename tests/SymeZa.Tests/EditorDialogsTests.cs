@@ -258,6 +258,7 @@ namespace SymeZa.Tests
 
                 Assert.Equal("1", Hidden(page, "ClosePage"));
                 Assert.Equal("..\\File\\S910\\Media\\Logo.gif", Hidden(page, "ReturnPathFile"));
+                Assert.Equal("..\\File\\S910\\Media\\LogoFile.gif", Hidden(Upload(Dialogs + "GetFilePath.aspx?IDSito=910&Type=Img", "LogoFile.gif", image), "ReturnPathFile"));
                 Assert.Equal(image, File.ReadAllBytes(Path.Combine(SiteFolder(910), "Media", "Logo.gif")));
             }
             finally
@@ -329,6 +330,9 @@ namespace SymeZa.Tests
 
             page = Submit(url, page, new Dictionary<string, string> { { "hdnInsertJS", "1" }, { "hdnHtml", "1" }, { "hdnNodoSelezionato", "Stampa" } });
             Assert.Equal("<img src=../SymeZaControls/Program/Img/ReadytoUseJavaScripts.gif name=Stampa_IucWebJavascript>", Hidden(page, "hdnScript"));
+
+            page = Submit(url, page, new Dictionary<string, string> { { "HiddenTabPressed", "TabHolder1" } });
+            Assert.Contains("id=\"Pag2\"", page);
         }
 
         /// <summary>Width and height of a JPEG file, from its frame header.</summary>
@@ -347,7 +351,6 @@ namespace SymeZa.Tests
             string url = Dialogs + "ManageHomePage.aspx?IDSito=940";
             ManageDatabase db = TestSite.SiteDatabase();
             AddSite(db, 940);
-            // An edition is found again by its date in any site: the sample's is cleared first.
             string editions = "SELECT IDEdizione FROM tabWRK_Edizione WHERE DataNotizia='05/12/2006' OR IDSito=940";
             db.ExecuteNonQuery("DELETE FROM tabWRK_Notizie WHERE IDEdizione IN (" + editions + ")");
             db.ExecuteNonQuery("DELETE FROM tabWRK_Edizione WHERE IDEdizione IN (" + editions + ")");
@@ -382,6 +385,8 @@ namespace SymeZa.Tests
             db.ExecuteNonQuery("DELETE FROM tabWRK_Notizie WHERE IDEdizione IN (" + editions + ")");
             db.ExecuteNonQuery("DELETE FROM tabWRK_Edizione WHERE IDEdizione IN (" + editions + ")");
             string count = "SELECT count(1) FROM tabWRK_Notizie WHERE IDEdizione IN (" + editions + ")";
+            // Another site's edition of the same date is neither taken as this site's nor cleared with its list.
+            db.ExecuteNonQuery("INSERT INTO tabWRK_Edizione (IDSito, Notizia, DataNotizia) VALUES (?, ?, ?)", 942, "Altra", "05/12/2006");
             try
             {
                 string page = Submit(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnAcquisisciClick", "1" } });
@@ -393,6 +398,10 @@ namespace SymeZa.Tests
                 Assert.DoesNotContain("id=\"lblError\"", page);
                 Assert.Equal(1, (int)db.ExecuteScalar(count));
                 Assert.Equal(1, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_Edizione WHERE IDSito=941"));
+
+                Submit(url, page, new Dictionary<string, string> { { "hdnClearList", "1" } });
+                Assert.Equal(0, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_Edizione WHERE IDSito=941"));
+                Assert.Equal(1, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_Edizione WHERE IDSito=942"));
             }
             finally
             {
