@@ -165,7 +165,7 @@ namespace SymeZa.Tests
         public void ReopenedMenuStyleShowsItsSavedValues()
         {
             ManageDatabase db = NewSite(702);
-            SaveMenuStyle(702, "Menu702", new Dictionary<string, string> { { "hdnAllineamentoMenuNavigazione", "right" }, { "hdnLarghezzaBarraMenuNavigazione", "500px" } });
+            SaveMenuStyle(702, "Menu702", new Dictionary<string, string> { { "hdnAllineamentoMenuNavigazione", "right" }, { "hdnLarghezzaBarraMenuNavigazione", "500px" }, { "hdnBordoSinistroImmagineCondizioniNormaliMenu", "10px" } });
             int id = StyleId(db, "tabWRK_CSS", 702, "Menu702");
 
             string page = TestSite.Get(Dialogs + "CSSMenu.aspx?IDSito=702&Action=open&Id=" + id);
@@ -174,6 +174,7 @@ namespace SymeZa.Tests
             Assert.Equal("500px", Hidden(page, "hdnLarghezzaBarraMenuNavigazione"));
             Assert.Equal("#a00004", Hidden(page, "hdnColoreSfondoCondizioniNormaliTendina"));
             Assert.Equal("Verdana", Hidden(page, "hdnTipoCarattereCondizioniNormaliMenu"));
+            Assert.Equal("10", Hidden(page, "hdnBordoSinistroImmagineCondizioniNormaliMenu"));
             Assert.Contains("value=\"30px\"", Regex.Match(page, "<input[^>]*id=\"txtAltezzaBarraMenu\"[^>]*>").Value);
             Assert.Matches("<option selected=\"selected\" value=\"2\">\\s*Destra", page);
             // Opening loads a style as the start of a new one: saving it makes another style.
