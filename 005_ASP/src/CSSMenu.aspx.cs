@@ -479,11 +479,11 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : Page
 					break;
 				case "remove":
 					hdnDeleteCss.Value = Request.QueryString["Id"];
-					hdnIDCSS.Value = Request.QueryString["Id"]; // Page_Load (CSSMenu.2) deletes the style hdnIDCSS names
+					hdnIDCSS.Value = Request.QueryString["Id"]; // Page_Load (CSSMenu.PageLoad) deletes the style hdnIDCSS names
 					break;
 				case "removeCond":		// elimina uno stile condiviso
 					hdnDeleteCssCondivisi.Value = Request.QueryString["Id"];
-					hdnCssCondivisoSelezionato.Value = Request.QueryString["Id"]; // Page_Load (CSSMenu.2) deletes the shared style hdnCssCondivisoSelezionato names
+					hdnCssCondivisoSelezionato.Value = Request.QueryString["Id"]; // Page_Load (CSSMenu.PageLoad) deletes the shared style hdnCssCondivisoSelezionato names
 					break;
 				case "new":
 					// "1" marks the new-stylesheet mode. Id "0" means there is no saved stylesheet
@@ -530,7 +530,7 @@ public partial class SymeZaControls_Program_Dialogs_CSSMenu : Page
 		}
 	}
 	
-#if CSSMENU_OLD_PAGELOAD // the old Page_Load, its verify* checks and GetStringValues use a framework no file holds (iTabStrip, iUserMessage, iDatabase, iFunzioni): CSSMenu.2's Page_Load is built
+#if CSSMENU_OLD_PAGELOAD // the old Page_Load, its verify* checks and GetStringValues use a framework no file holds (iTabStrip, iUserMessage, iDatabase, iFunzioni): CSSMenu.PageLoad's Page_Load is built
 	/**
 	* @brief Caricamento della pagina
 	*
