@@ -1289,8 +1289,8 @@ public partial class CreateModifySite : System.Web.UI.Page
                         sb.Append("2,");
                         sb.Append(nvl(strModalitaTransIn, "0") + ",");
                         sb.Append(nvl(strModalitaTransOut, "0") + ",");
-                        sb.Append(nvl(strTempoTransIn, strTransTime) + ",");
-                        sb.Append(nvl(strTempoTransOut, strTransTime) + ",'");
+                        sb.Append("?,");
+                        sb.Append("?,'");
                         sb.Append(lblSiteNamed.Value.Replace("'", "''") + "',");
                         sb.Append(nvl(strHomePage, "-1") + ",'");
                         sb.Append(strMetatag + "','");
@@ -1337,9 +1337,9 @@ public partial class CreateModifySite : System.Web.UI.Page
                         sb.Append(", IDtrnsOut =");
                         sb.Append(nvl(strModalitaTransOut, "0"));
                         sb.Append(", TimetrnsEnter =");
-                        sb.Append(nvl(strTempoTransIn, strTransTime));
+                        sb.Append("?");
                         sb.Append(", TimetrnsExit =");
-                        sb.Append(nvl(strTempoTransOut, strTransTime));
+                        sb.Append("?");
                         sb.Append(", PercorsoLocale='");
                         sb.Append(lblSiteNamed.Value.Replace("'", "''"));
                         sb.Append("', IDHomePage=");
@@ -1364,7 +1364,11 @@ public partial class CreateModifySite : System.Web.UI.Page
                     }
                     try
                     {
-                        objDatabase.ExecuteNonQuery(sb.ToString());
+                        // I tempi di transizione sono parametri interi: un testo non numerico non entra nella SQL
+                        OleDb.OleDbCommand cmdSito = new OleDb.OleDbCommand(sb.ToString(), objDatabase.GetCurrentConnection);
+                        cmdSito.Parameters.AddWithValue("?", Convert.ToInt32(nvl(strTempoTransIn, strTransTime)));
+                        cmdSito.Parameters.AddWithValue("?", Convert.ToInt32(nvl(strTempoTransOut, strTransTime)));
+                        cmdSito.ExecuteNonQuery();
                         try
                         {
                             string strDelPath = "DELETE FROM tabWRK_FTP WHERE IDSito=" + hdnSiteID.Value;
