@@ -179,7 +179,7 @@ namespace ZensaRix
                             }
                             bodytable = bodytable + "</table></body>";
                             bodyinner = clearScript(bodyinner);
-                            oMessage.Body = bodyinner.Trim() != string.Empty ? bodyinner : bodytable;
+                            oMessage.Body = bodyinner.Trim() != string.Empty ? bodyinner : clearScript(bodytable);
                             oMessage.BodyEncoding = System.Text.Encoding.Default;
 
                         }
