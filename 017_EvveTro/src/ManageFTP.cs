@@ -127,7 +127,7 @@ public class ManageFTP
             // Failure replies are reduced the same way as elsewhere: the reply code is dropped,
             // e.g. "550 File not found" becomes "File not found". Line breaks are removed. The
             // catch below keeps the whole text when the reply is shorter than 4 characters.
-            if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+            if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
             {
                 try
                 {
@@ -194,8 +194,10 @@ public class ManageFTP
 
             risposta = true;
         }
-        catch (WebException ex)
+        catch (Exception exc)
         {
+            // A local file that can't be created throws an I/O error, which is reported with its message.
+            WebException ex = exc as WebException ?? new WebException(exc.Message);
             try { outputStream.Close(); }
             catch { }
             try { ftpStream.Close(); }
@@ -209,7 +211,7 @@ public class ManageFTP
             else
             {
 
-                if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+                if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
                 {
                     try
                     {
@@ -244,16 +246,16 @@ public class ManageFTP
             FtpWebResponse Resp = (FtpWebResponse)FtpRequest_.GetResponse();
             string dataFileAppoggio_yyyyMMddHHmmss = Resp.StatusDescription.Substring(4).Replace("\n", "").Replace("\r", "");
             // MDTM answers with "yyyyMMddHHmmss" after the code. Example: "213 20090226110200"
-            // becomes "26/02/2009 11.02.00", which DateTime.Parse reads under the current culture.
+            // becomes "26/02/2009 11.02.00", which is read with that pattern whatever the culture.
             // On failure the result stays DateTime.MinValue.
             dataFileAppoggio_yyyyMMddHHmmss = dataFileAppoggio_yyyyMMddHHmmss.Substring(6, 2) + "/" + dataFileAppoggio_yyyyMMddHHmmss.Substring(4, 2) + "/" +
                                               dataFileAppoggio_yyyyMMddHHmmss.Substring(0, 4) + " " + dataFileAppoggio_yyyyMMddHHmmss.Substring(8, 2) + "." + dataFileAppoggio_yyyyMMddHHmmss.Substring(10, 2) + "." +
                                               dataFileAppoggio_yyyyMMddHHmmss.Substring(12, 2);
-            dataFile = DateTime.Parse(dataFileAppoggio_yyyyMMddHHmmss);
+            dataFile = DateTime.ParseExact(dataFileAppoggio_yyyyMMddHHmmss, "dd/MM/yyyy HH.mm.ss", System.Globalization.CultureInfo.InvariantCulture);
         }
         catch (WebException ex)
         {
-            if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+            if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
             {
                 try
                 {
@@ -291,7 +293,7 @@ public class ManageFTP
         }
         catch (WebException ex)
         {
-            if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+            if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
             {
                 try
                 {
@@ -324,9 +326,9 @@ public class ManageFTP
         {
             FtpWebResponse response = (FtpWebResponse)FtpRequest_.GetResponse();
             reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);
-            // NLST returns one name per line. On failure the result is a single empty string,
-            // never null.
-            risposta = (reader.ReadToEnd()).Split((Char)10);
+            // NLST returns one name per line, ended by CR LF. On failure the result is a single
+            // empty string, never null.
+            risposta = (reader.ReadToEnd()).Split(new char[] { (Char)13, (Char)10 }, StringSplitOptions.RemoveEmptyEntries);
             reader.Close();
 
             if (showLog) { SaveOnLogFile("List Directory Ok", "green"); }
@@ -336,7 +338,7 @@ public class ManageFTP
             try { reader.Close(); }
             catch { }
             risposta[0] = "";
-            if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+            if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
             {
                 try
                 {
@@ -480,7 +482,7 @@ public class ManageFTP
             try { reader.Close(); }
             catch { }
             risposta[0] = "";
-            if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+            if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
             {
                 try
                 {
@@ -649,7 +651,7 @@ public class ManageFTP
         }
         catch (WebException ex)
         {
-            if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+            if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
             {
                 try
                 {
@@ -683,7 +685,7 @@ public class ManageFTP
         }
         catch(WebException ex)
         {
-            if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+            if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
             {
                 try
                 {
@@ -719,7 +721,7 @@ public class ManageFTP
         }
         catch (WebException ex)
         {
-            if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+            if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
             {
                 try
                 {
@@ -758,7 +760,7 @@ public class ManageFTP
         }
         catch(WebException ex)
         {
-            if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+            if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
             {
                 try
                 {
@@ -831,8 +833,10 @@ public class ManageFTP
                 SaveOnLogFile("File " + fileName + " uploaded in " + FullFileName, "green");
                 risposta = true;
             }
-            catch (WebException ex)
+            catch (Exception exc)
             {
+                // A local file that can't be read throws an I/O error, which is reported with its message.
+                WebException ex = exc as WebException ?? new WebException(exc.Message);
                 try { fileStream.Close(); }
                 catch { }
                 try { requestStream.Close(); }
@@ -845,7 +849,7 @@ public class ManageFTP
                 }
                 else
                 {
-                    if (((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
+                    if (ex.Response != null && ((FtpWebResponse)ex.Response).StatusDescription != "" && ((FtpWebResponse)ex.Response).StatusDescription != null && ((FtpWebResponse)ex.Response).StatusDescription != string.Empty)
                     {
                         try
                         {

@@ -397,5 +397,33 @@ namespace SymeZa.Tests
             Assert.DoesNotContain("logo.txt", Log());
             Assert.Contains("media\\nuovo.txt", File.ReadAllText(Path.Combine(TestSite.Web, "File", "S808", "pblFiles.pl")));
         }
+
+        private static ManageFTP Ftp(string path)
+        {
+            ManageFTP ftp = new ManageFTP();
+            ftp.pathBase = Temp;
+            ftp.createFtpRequest("127.0.0.1", path, FtpUser, FtpPass, FtpPort, 10000, "1");
+            return ftp;
+        }
+
+        [Fact]
+        public void FtpClientReadsNamesAndDatesAndReportsWhatFails()
+        {
+            AddSite(810);
+            string local = Path.Combine(Temp, "nota810.txt");
+            File.WriteAllText(local, "nota");
+            ManageFTP ftp = Ftp("s810/nota810.txt");
+            Assert.True(ftp.UploadFile(local, false), ftp.ErrorStatusDescription);
+
+            Assert.Equal(new[] { "s810/nota810.txt" }, Ftp("s810").ListDirectory(false));
+            DateTime sent = File.GetLastWriteTimeUtc(Path.Combine(FtpDir, "s810", "nota810.txt"));
+            Assert.Equal(sent.AddTicks(-(sent.Ticks % TimeSpan.TicksPerSecond)), Ftp("s810/nota810.txt").GetDateTimestamp());
+
+            // A local file that isn't there ends in a message.
+            ftp = Ftp("s810/manca.txt");
+            Assert.False(ftp.UploadFile(Path.Combine(Temp, "manca810.txt"), false));
+            Assert.Equal("It's not possible to read " + Path.Combine(Temp, "manca810.txt"), ftp.ErrorStatusDescription);
+            File.Delete(local);
+        }
     }
 }
