@@ -32,7 +32,7 @@ public partial class ManageImportExport
     private ManagePublishedFiles mpf = new ManagePublishedFiles();
     private string textToList = string.Empty;
     private string strEdizFrom = string.Empty;
-    private DataTable plugInListXml;
+    private DataTable plugInListXml = new DataTable();   // vuota finché UpdateDBSite non carica PlugIn.xml
     private string[] PublishedFilesList;
     private string nomeSitoImp;
     private string IdSitoImp;
@@ -1158,7 +1158,8 @@ public partial class ManageImportExport
             try
             {
                 DirectoryInfo[] diArr = from.GetDirectories();
-                bool isFilePresent = false;
+                bool isFilePresent = false,
+                     isDirFailed = false;   // una sottocartella non copiata fa fallire la copia, anche se le seguenti riescono
                 for (int idx = 0; idx < diArr.Length; idx++)
                 {
                     #region Import
@@ -1209,12 +1210,14 @@ public partial class ManageImportExport
                         {
                             DirectoryInfo dbDir1 = new DirectoryInfo(diArr[idx].FullName);
                             result = CopyAllDirsFiles(false, dbDir1, to + "\\" + diArr[idx].Name, IDSite, tipo, pubblica, "PlugIn_Files");
+                            if (!result) isDirFailed = true;
                         }
                         #endregion
                         else if (!(FolderType.ToUpper() == "PLUGIN") || usePlugInFile == true)
                         {
                             DirectoryInfo dbDir = new DirectoryInfo(diArr[idx].FullName);
                             result = CopyAllDirsFiles(false, dbDir, to + "\\" + diArr[idx].Name, IDSite, tipo, pubblica, FolderType);
+                            if (!result) isDirFailed = true;
                         }
                     }
                     #endregion
@@ -1321,7 +1324,7 @@ public partial class ManageImportExport
 
                 if (isFilePresent == true)
                 {
-                    if (result == true)
+                    if (result == true && !isDirFailed)
                         buttonResult = true;
                     else
                         buttonResult = false;
@@ -1391,7 +1394,8 @@ public partial class ManageImportExport
             try
             {
                 DirectoryInfo[] diArr = from.GetDirectories();
-                bool isFilePresent = false;
+                bool isFilePresent = false,
+                     isDirFailed = false;   // una sottocartella non copiata fa fallire la copia, anche se le seguenti riescono
 
                 for (int idx = 0; idx < diArr.Length; idx++)
                 {
@@ -1470,6 +1474,7 @@ public partial class ManageImportExport
                     {
                         DirectoryInfo dbDir = new DirectoryInfo(diArr[idx].FullName);
                         result = CopyAllDirsFiles(false, dbDir, to + "\\" + diArr[idx].Name, IDSite, tipo, pubblica, nextFolderType);
+                        if (!result) isDirFailed = true;
                     }
                     #endregion
                 }
@@ -1571,7 +1576,7 @@ public partial class ManageImportExport
                 }
 
                 if (isFilePresent == true)
-                    if (result == true)
+                    if (result == true && !isDirFailed)
                         buttonResult = true;
                     else
                         buttonResult = false;
