@@ -189,7 +189,8 @@ public class ManageXml
                 }
             }
         }
-        catch { }
+        // An item that can't be written fails the whole writer, which then returns false.
+        catch { throw; }
     }
     /// <summary>
     /// Returns values of xml in wich headers are neighbors to other.
