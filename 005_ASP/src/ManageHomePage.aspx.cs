@@ -506,9 +506,10 @@ public partial class SymeZaControls_Program_Dialogs_ManageHomePage : System.Web.
 			readData.Close();
 			readData.Dispose();
         }
-        catch
+        catch (Exception ex)
         {
-
+            // Un errore (un file di notizie che non si legge, un'immagine che manca) si mostra all'utente.
+            Response.Write("<script type=\"text/javascript\">alert(\"" + HttpUtility.JavaScriptStringEncode(ex.Message) + "\")</script>");
         }
 
 

@@ -387,6 +387,7 @@ namespace SymeZa.Tests
             string count = "SELECT count(1) FROM tabWRK_Notizie WHERE IDEdizione IN (" + editions + ")";
             // Another site's edition of the same date is neither taken as this site's nor cleared with its list.
             db.ExecuteNonQuery("INSERT INTO tabWRK_Edizione (IDSito, Notizia, DataNotizia) VALUES (?, ?, ?)", 942, "Altra", "05/12/2006");
+            string broken = Path.Combine(TestSite.Web, "SymeZaControls", "HomePage", "Rotto941.xml");
             try
             {
                 string page = Submit(url, TestSite.Get(url), new Dictionary<string, string> { { "hdnAcquisisciClick", "1" } });
@@ -402,9 +403,15 @@ namespace SymeZa.Tests
                 Submit(url, page, new Dictionary<string, string> { { "hdnClearList", "1" } });
                 Assert.Equal(0, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_Edizione WHERE IDSito=941"));
                 Assert.Equal(1, (int)db.ExecuteScalar("SELECT count(1) FROM tabWRK_Edizione WHERE IDSito=942"));
+
+                // A news file that can't be read is reported.
+                File.WriteAllText(broken, "<ID_NOTIZIA><IDNotizia>20061205_9</IDNotizia>");
+                page = Submit(url, page, new Dictionary<string, string> { { "hdnAcquisisciClick", "1" } });
+                Assert.Contains("<script type=\"text/javascript\">alert(\"", page);
             }
             finally
             {
+                File.Delete(broken);
                 db.ExecuteNonQuery("DELETE FROM tabWRK_Notizie WHERE IDEdizione IN (" + editions + ")");
                 db.ExecuteNonQuery("DELETE FROM tabWRK_Edizione WHERE IDEdizione IN (" + editions + ")");
                 Remove(db, 941);
