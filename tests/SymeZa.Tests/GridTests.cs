@@ -83,6 +83,11 @@ namespace SymeZa.Tests
             // The selection is kept by the grid across the next postback.
             page = Event(page, "Sort:Eta");
             Assert.Matches("<tr id=\"Grid_Master_i2\" [^>]*style=\"background-color:Yellow;\"", page);
+
+            // Rows posted in several entries of one field are all selected.
+            page = Post(TestSite.Get(Url), "GridPostDataValue", "SelectedRows,Grid_Master,2;SelectedRows,Grid_Master,3;");
+            Assert.Matches("<tr id=\"Grid_Master_i2\" [^>]*style=\"background-color:Yellow;\"", page);
+            Assert.Matches("<tr id=\"Grid_Master_i3\" [^>]*style=\"background-color:Yellow;\"", page);
         }
 
         [Fact]

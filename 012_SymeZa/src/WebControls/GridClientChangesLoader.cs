@@ -782,9 +782,9 @@ namespace SymeZa.WebControls
 				string[] items = singleControls[i].Split(',');
 				string controlId = items[0];
 				GridTableView currTableView = this.owner.MasterTableView;
-				// The owner grid's selected indexes are cleared at the start of every entry,
-				// before that entry's rows are marked.
-				currTableView.OwnerGrid.SelectedIndexes.Clear();
+				// The owner grid's selected indexes are cleared once, before the first entry's rows
+				// are marked, so that every entry's rows stay selected.
+				if(i == 0) currTableView.OwnerGrid.SelectedIndexes.Clear();
 
 				int rowIndex;
 				for(int j = 1; j < items.Length; j++)
