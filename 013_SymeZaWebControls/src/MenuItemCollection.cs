@@ -54,10 +54,9 @@ namespace SymeZa.WebControls
 		public virtual int Add(MenuItem inputItem)
 		{
 			inputItem.ParentGroup = _ParentGroup;
-			// Requires a parent group: with the parameterless constructor _ParentGroup is null and
-			// this dereference throws. The level comes from the group, not from _MenuLevel as in
-			// AddNew.
-			inputItem.Level = _ParentGroup.Level;
+			// The level comes from the group, not from _MenuLevel as in AddNew; without a group
+			// (the parameterless constructor) it is left as it is, as Insert does.
+			if (_ParentGroup != null) inputItem.Level = _ParentGroup.Level;
 			inputItem.ParentItem = _ParentItem;
 			inputItem.ParentMenu = _ParentMenu;
 			return List.Add(inputItem);
