@@ -259,6 +259,7 @@ public partial class SymeZaControls_Program_Dialogs_ManageIframe : System.Web.UI
         cboScroll.Items.Add(new SolviNexItem(lblScrollAuto, "auto"));
         
         SchemePath = "../../Editor/Schemes/" + GetSiteStyle + "/";
+        objDatabase.CloseConnection();
     }
     /// <summary>
     /// Returns the plug-in names from the XML file whose "iframe" field reads "true" in any letter

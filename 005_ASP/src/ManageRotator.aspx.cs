@@ -277,6 +277,7 @@ public partial class SymeZaControls_Program_Dialogs_ManageBanner : System.Web.UI
         }
         // Relative to this page, pointing to the current skin's folder under Editor/Schemes.
         SchemePath = "../../Editor/Schemes/" + GetSiteStyle + "/";
+        objDatabase.CloseConnection();
     }
 
     /// <summary>

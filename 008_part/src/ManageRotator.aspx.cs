@@ -260,5 +260,6 @@ public partial class SymeZaControls_Program_Dialogs_ManageRotator : System.Web.U
         GetSiteStyle = objDatabase.GetSiteStyle;
         // The trailing slash lets the markup append file names directly to the scheme folder.
         SchemePath = "../../Editor/Schemes/" + GetSiteStyle + "/";
+        objDatabase.CloseConnection();
     }
 }
